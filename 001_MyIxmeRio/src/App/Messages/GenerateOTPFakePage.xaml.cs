@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace App.Messages
+{
+    public partial class OtpGeneratorPage : ContentPage
+    {
+    }
+}

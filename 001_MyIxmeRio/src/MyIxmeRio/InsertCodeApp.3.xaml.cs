@@ -1,0 +1,265 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using System.Text.Json;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Newtonsoft.Json;
+using System.Threading.Tasks;
+using ZXing.Net.Mobile.Forms;
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+
+namespace MyIxmeRio
+{
+	public partial class InsertCodeApp : ContentPage
+	{
+		private async void InsertCodeButton(object sender, EventArgs e)
+		{
+            // DisplayAlert is true for the accept button, so the disconnect path runs on the
+            // cancel choice.
+            if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString619(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
+            {
+                ClassGlobal.Default.Disconnessione = true;
+
+                global::App.Messages.SessionManager.g();
+
+                // Popping to root before pushing VerifyPage leaves it directly above the root
+                // page.
+                await Navigation.PopToRootAsync();
+                ClassGlobal.Default.MethodReload();
+
+                await Navigation.PushAsync(new VerifyPage());
+
+            }
+            else
+            {
+                global::App.Messages.SessionManager.n();
+            }
+        }
+
+        private async void OpenProfile()
+        {
+            global::App.Messages.SessionManager.B();
+
+            // The profile opens only when i() returns 1; any other value goes to
+            // ControllaNotifiche.
+            if (global::App.Messages.SessionManager.i() == 1)
+            {
+                await Navigation.PushAsync(new ProfilePage());
+            }
+            else
+            {
+                ControllaNotifiche();
+            }
+        }
+
+        private async void DenyButton(object sender, EventArgs e)
+        {
+            // This flag is set before the prompt, so it is true whichever button is chosen.
+            ClassGlobal.Default.Disconnessione = true;
+
+            // Both choices reset counterCode to 5 and call g(). Only accept returns to root, and
+            // neither pushes VerifyPage.
+            if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString620(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString578()))
+            {
+                ClassGlobal.Default.counterCode = 5;
+                global::App.Messages.SessionManager.g();
+
+                await Navigation.PopToRootAsync();
+                ClassGlobal.Default.MethodReload();
+
+
+            }
+            else
+            {
+                ClassGlobal.Default.counterCode = 5;
+                global::App.Messages.SessionManager.g();
+
+                global::App.Messages.SessionManager.n();
+            }
+
+
+        }
+
+
+        private async void BackButton(object sender, EventArgs e)
+        {
+            // The button chosen is ignored, and n() always runs after the alert closes.
+            await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString625(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString604());
+
+            global::App.Messages.SessionManager.n();
+        }
+
+        private async void home_clicked(object sender, EventArgs e)
+		{
+            // Same disconnect-and-verify flow as InsertCodeButton.
+            if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString621(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
+            {
+
+                ClassGlobal.Default.Disconnessione = true;
+                global::App.Messages.SessionManager.g();
+
+
+                await Navigation.PopToRootAsync();
+                ClassGlobal.Default.MethodReload();
+
+                await Navigation.PushAsync(new VerifyPage());
+            }
+            else
+            {
+                global::App.Messages.SessionManager.n();
+            }
+        }
+
+        private async void ConfirmReset()
+        {
+            // Same disconnect-and-verify flow as InsertCodeButton.
+            if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString626(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
+            {
+                ClassGlobal.Default.Disconnessione = true;
+                global::App.Messages.SessionManager.g();
+
+                await Navigation.PopToRootAsync();
+                ClassGlobal.Default.MethodReload();
+
+                await Navigation.PushAsync(new VerifyPage());
+            }
+            else
+            {
+                global::App.Messages.SessionManager.n();
+            }
+        }
+
+
+        private async void FingerPrint(object sender, EventArgs e)
+        {
+            try
+            { 
+                // These images are shown before availability is checked, so they stay visible even
+                // when no fingerprint is available.
+                ThirdPreviewImage.IsVisible = true;
+                FifthImage.IsVisible = true;
+                SeventhImage.IsVisible = true;
+
+                var t = global::App.Messages.ConnectionChecker.b();
+
+                var isAvailable = await CrossFingerprint.Current.IsAvailableAsync();
+
+                string msg = global::App.Text.StringTable.Text9();
+
+                // With no fingerprint available, the method ends without a message or fallback.
+                if (isAvailable)
+                {
+                    if (Device.RuntimePlatform == global::App.Text.StringTable.Text1())
+                    {
+                        if (t.StartsWith(global::App.Text.StringTable.GetString627()) || t.StartsWith(global::App.Text.StringTable.GetString628()))
+                        {
+                            msg = global::App.Text.StringTable.GetString629();
+                        }
+                        else
+                        {
+                            msg = global::App.Text.StringTable.GetString630();
+                        }
+
+
+                    }
+                    else
+                    {
+                        msg = global::App.Text.StringTable.GetString630();
+                    }
+
+
+
+
+
+
+                    var dialogConfig = new AuthenticationRequestConfiguration(global::App.Text.StringTable.GetString631(), global::App.Text.StringTable.GetString632())
+
+
+                    {
+                        FallbackTitle = global::App.Text.StringTable.Text324(),
+                        CancelTitle = global::App.Text.StringTable.GetString618(),
+                    };
+
+
+                    var result = await CrossFingerprint.Current.AuthenticateAsync(dialogConfig).ConfigureAwait(false);
+
+
+
+                    // Only a successful scan unlocks. Canceled and FallbackRequested are ruled out
+                    // even before the Authenticated flag is checked.
+                    if (result.Status != FingerprintAuthenticationResultStatus.Canceled && result.Status != FingerprintAuthenticationResultStatus.FallbackRequested && result.Authenticated)
+                    {
+                        AbilitaActivity();
+
+                        // The discarded task runs apart from this method, so its exceptions never
+                        // reach the catch below.
+                        _ = Task.Run(() => EnableTouchAndOpenProfile());
+                    }
+                }
+
+
+            }
+            catch (Exception)
+            {
+                // Any exception from the availability check or authentication falls back to
+                // StartAsyncVerification on a background task.
+                _ = Task.Run(() => StartAsyncVerification());
+            }
+		}
+
+        /// <summary>
+        /// Countdown state. Tick returns true while remaining, after being decremented, is still 0
+        /// or more. Starting at 2, it returns true, true and then false, so the text shows for N
+        /// calls and the grids hide on call N+1.
+        /// </summary>
+        private sealed class AbilitaGridTimer
+        {
+            public int remaining;
+            public InsertCodeApp owner;
+            public string text;
+
+            internal bool Tick()
+            {
+                int j = remaining;
+                remaining = j - 1;
+                if (remaining >= 0)
+                {
+                    owner.ContentGrid.IsVisible = true;
+                    owner.TitleLabel.Text = text;
+
+                    owner.FooterGrid.IsVisible = true;
+                    owner.FooterLabel.Text = text;
+
+                    owner.ThirdGrid.IsVisible = true;
+                    owner.EighthLabel.Text = text;
+                    return true;
+                }
+
+                // The grids are hidden and the global message is set only on the call where the
+                // count drops below zero.
+                owner.ContentGrid.IsVisible = false;
+                owner.FooterGrid.IsVisible = false;
+                owner.ThirdGrid.IsVisible = false;
+
+                ClassGlobal.Default.message = global::App.Text.StringTable.Text3();
+                return false;
+            }
+        }
+
+
+
+        private async void BiometriaNon(object sender, EventArgs e)
+        {
+            // g() and DisabilitaActivity run before the alert, and n() only after it is dismissed.
+            global::App.Messages.SessionManager.g();
+            DisabilitaActivity();
+
+            await DisplayAlert(global::App.Text.StringTable.GetString622(), global::App.Text.StringTable.GetString623(), global::App.Text.StringTable.GetString624());
+
+            global::App.Messages.SessionManager.n();
+
+        }
+    }
+}

@@ -1,0 +1,968 @@
+using System;
+using Xamarin.Forms;
+using hv;
+
+namespace MyIxmeRio
+{
+    public partial class InsertCodeApp : ContentPage
+    {
+        /// <summary>
+        /// Builds phone, tablet and desktop trees; only the one matching Device.Idiom becomes
+        /// Content.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            double NamedSize(string value) => (double)new FontSizeConverter().ConvertFromInvariantString(value);
+            TextAlignment AlignmentOf(string value) => (TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString(value);
+            bool VisibleOf(string value) => (bool)new VisualElement.VisibilityConverter().ConvertFromInvariantString(value);
+            GridLength LengthOf(string value) => (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString(value);
+            ImageSource ImageOf(string value) => (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(value);
+            Keyboard KeyboardOf(string value) => (Keyboard)new KeyboardTypeConverter().ConvertFromInvariantString(value);
+            string PlatformFont()
+            {
+                switch (Device.RuntimePlatform)
+                {
+                    case Device.iOS:
+                        return ki.z();
+                    case Device.Android:
+                    case Device.UWP:
+                        return ki.aA();
+                    default:
+                        return null;
+                }
+            }
+            TapGestureRecognizer Tap(EventHandler handler)
+            {
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += handler;
+                return tap;
+            }
+            void FillParent(View view)
+            {
+                AbsoluteLayout.SetLayoutFlags(view, AbsoluteLayoutFlags.All);
+                AbsoluteLayout.SetLayoutBounds(view, new Rectangle(0, 0, 1, 1));
+            }
+
+            var darkBlue = Color.FromRgb(3, 45, 114);
+            var navy = Color.FromRgb(0, 46, 110);
+            var buttonBlue = Color.FromRgb(3, 44, 111);
+            var greyBlue = Color.FromRgb(138, 154, 178);
+            var entryText = Color.FromRgb(68, 68, 68);
+            var lightGrey = Color.FromRgb(240, 239, 239);
+            var placeholderGrey = Color.FromRgb(153, 153, 153);
+            var separatorGrey = Color.FromRgb(244, 244, 244);
+            var shade = Color.FromRgba(0, 0, 0, 34);
+            var overlay = Color.FromRgba(128, 128, 128, 192);
+
+            BackgroundColor = lightGrey;
+
+            // Phone
+            wf = new Label
+            {
+                Text = ki.e(),
+                BackgroundColor = Color.Black,
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.ai())
+            };
+            we = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { wf } };
+            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { we } };
+
+            wg = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.CR(),
+                TextColor = darkBlue,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.Z()),
+                FontFamily = PlatformFont()
+            };
+            var phoneTitleFrame = new Frame
+            {
+                BackgroundColor = Color.White,
+                HasShadow = false,
+                WidthRequest = 550,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                Content = wg
+            };
+            var phoneTitle = new StackLayout { Padding = new Thickness(10), Children = { phoneTitleFrame } };
+
+            wh = new Label
+            {
+                Text = ki.Cr(),
+                TextColor = navy,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ab()),
+                IsVisible = VisibleOf(ki.BL())
+            };
+
+            var phoneCodeLabel = new Label
+            {
+                Text = ki.CT(),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                FontSize = NamedSize(ki.ai()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetColumnSpan(phoneCodeLabel, 1);
+            Grid.SetRow(phoneCodeLabel, 0);
+            Grid.SetColumn(phoneCodeLabel, 0);
+
+            wj = new Entry
+            {
+                Keyboard = KeyboardOf(ki.Ct()),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ai()),
+                TextColor = entryText,
+                BackgroundColor = lightGrey,
+                Placeholder = ki.CU(),
+                PlaceholderColor = placeholderGrey,
+                IsPassword = true,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetColumnSpan(wj, 1);
+            Grid.SetRow(wj, 0);
+            Grid.SetColumn(wj, 1);
+
+            wk = new Image
+            {
+                Margin = new Thickness(-50, 0, 0, 0),
+                Source = ImageOf(ki.CD()),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                BackgroundColor = Color.Transparent,
+                WidthRequest = 25,
+                HeightRequest = 25,
+                GestureRecognizers = { Tap(OnButtonTapped) }
+            };
+            Grid.SetColumnSpan(wk, 1);
+            Grid.SetRow(wk, 0);
+            Grid.SetColumn(wk, 2);
+
+            var phoneCodeGrid = new Grid
+            {
+                ColumnSpacing = 0,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.Center,
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.CS()) },
+                    new ColumnDefinition { Width = LengthOf(ki.Cs()) },
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) }
+                },
+                Children = { phoneCodeLabel, wj, wk }
+            };
+            var phoneCodeRow = new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Padding = new Thickness(5),
+                Children = { phoneCodeGrid }
+            };
+
+            var phoneSeparator = new BoxView
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                WidthRequest = 600,
+                Color = separatorGrey,
+                HeightRequest = 1
+            };
+
+            wm = new Image
+            {
+                Margin = new Thickness(5, 0, 0, 0),
+                Source = ImageOf(ki.Cu()),
+                WidthRequest = 20,
+                HeightRequest = 20,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand
+            };
+            Grid.SetRow(wm, 0);
+            Grid.SetColumn(wm, 0);
+
+            wn = new Label
+            {
+                Text = ki.CV(),
+                TextColor = Color.White,
+                FontSize = NamedSize(ki.ai()),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(wn, 0);
+            Grid.SetColumn(wn, 1);
+
+            var phoneLoginGrid = new Grid
+            {
+                RowDefinitions = { new RowDefinition { Height = LengthOf(ki.ae()) } },
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) },
+                    new ColumnDefinition { Width = LengthOf(ki.aF()) }
+                },
+                Children = { wm, wn }
+            };
+            wl = new Frame
+            {
+                HasShadow = false,
+                BackgroundColor = buttonBlue,
+                WidthRequest = 80,
+                HeightRequest = 20,
+                Padding = new Thickness(10),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                GestureRecognizers = { Tap(OnTappedAccedi) },
+                Content = phoneLoginGrid
+            };
+
+            wo = new Image
+            {
+                Source = ImageOf(ki.Cv()),
+                WidthRequest = 35,
+                HeightRequest = 35,
+                HorizontalOptions = LayoutOptions.EndAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                IsVisible = VisibleOf(ki.BL()),
+                GestureRecognizers = { Tap(TapFingerprint_Tapped) }
+            };
+            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { wl, wo } };
+
+            var phoneForgotLabel = new Label
+            {
+                Text = ki.CW(),
+                TextColor = greyBlue,
+                FontSize = NamedSize(ki.ai()),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                GestureRecognizers = { Tap(TapForgoutCode_Tapped) },
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(phoneForgotLabel, 0);
+            Grid.SetColumn(phoneForgotLabel, 1);
+            var phoneForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { phoneForgotLabel } };
+
+            wi = new Frame
+            {
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                BackgroundColor = Color.White,
+                WidthRequest = 500,
+                Content = new StackLayout { Children = { phoneCodeRow, phoneSeparator, phoneLoginRow, phoneForgotRow } }
+            };
+
+            wp = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.Bl(),
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+            var phoneNoticeFrame = new Frame
+            {
+                Margin = new Thickness(0, 10, 0, 0),
+                HasShadow = false,
+                BackgroundColor = greyBlue,
+                WidthRequest = 500,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                Content = wp
+            };
+
+            wr = new Label
+            {
+                Text = ki.Cw(),
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Start,
+                FontFamily = PlatformFont()
+            };
+            wq = new Frame
+            {
+                HasShadow = false,
+                Margin = new Thickness(0, 0, 0, 10),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                BackgroundColor = Color.White,
+                WidthRequest = 500,
+                Content = new StackLayout
+                {
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { wr } } }
+                }
+            };
+
+            var phoneBody = new StackLayout
+            {
+                Padding = new Thickness(20, 0, 20, 0),
+                Children = { wh, wi, phoneNoticeFrame, wq }
+            };
+
+            wd = new StackLayout { Children = { phoneHeader, phoneTitle, phoneBody } };
+            var phoneScroll = new ScrollView { Content = wd };
+            FillParent(phoneScroll);
+
+            wt = new ActivityIndicator
+            {
+                Color = navy,
+                HeightRequest = 30,
+                HorizontalOptions = LayoutOptions.Center,
+                Margin = new Thickness(0, 50, 0, 0),
+                VerticalOptions = LayoutOptions.Center,
+                WidthRequest = 30,
+                IsRunning = true
+            };
+            var phoneBusyLabel = new Label
+            {
+                HorizontalOptions = LayoutOptions.Center,
+                Text = ki.Cr(),
+                TextColor = navy,
+                VerticalOptions = LayoutOptions.Center,
+                VerticalTextAlignment = AlignmentOf(ki.ah())
+            };
+            var phoneBusyBox = new ContentView
+            {
+                BackgroundColor = overlay,
+                IsVisible = VisibleOf(ki.CX()),
+                Padding = new Thickness(10, 0),
+                Content = new StackLayout
+                {
+                    HorizontalOptions = LayoutOptions.Center,
+                    VerticalOptions = LayoutOptions.Center,
+                    Children =
+                    {
+                        new StackLayout
+                        {
+                            BackgroundColor = Color.White,
+                            HeightRequest = 150,
+                            Orientation = StackOrientation.Vertical,
+                            WidthRequest = 200,
+                            Children = { wt, phoneBusyLabel }
+                        }
+                    }
+                }
+            };
+            FillParent(phoneBusyBox);
+            ws = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { phoneBusyBox } };
+            FillParent(ws);
+
+            var phoneLayout = new AbsoluteLayout { Children = { phoneScroll, ws } };
+
+            // Tablet
+            ww = new Label
+            {
+                Text = ki.e(),
+                BackgroundColor = Color.Black,
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.ai())
+            };
+            wv = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { ww } };
+            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { wv } };
+
+            wx = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.CR(),
+                TextColor = darkBlue,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.Z()),
+                FontFamily = PlatformFont()
+            };
+            var tabletTitleFrame = new Frame
+            {
+                BackgroundColor = Color.White,
+                HasShadow = false,
+                WidthRequest = 700,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                Content = wx
+            };
+            var tabletTitle = new StackLayout { Padding = new Thickness(5), Children = { tabletTitleFrame } };
+
+            wy = new Label
+            {
+                Text = ki.Cr(),
+                TextColor = navy,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ab()),
+                IsVisible = VisibleOf(ki.BL())
+            };
+
+            var tabletCodeLabel = new Label
+            {
+                Text = ki.CT(),
+                Margin = new Thickness(0, 0, 30, 0),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Start,
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetColumnSpan(tabletCodeLabel, 1);
+            Grid.SetRow(tabletCodeLabel, 0);
+            Grid.SetColumn(tabletCodeLabel, 0);
+
+            xa = new Entry
+            {
+                Keyboard = KeyboardOf(ki.Ct()),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ab()),
+                TextColor = entryText,
+                BackgroundColor = lightGrey,
+                Placeholder = ki.CU(),
+                PlaceholderColor = placeholderGrey,
+                IsPassword = true,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetColumnSpan(xa, 1);
+            Grid.SetRow(xa, 0);
+            Grid.SetColumn(xa, 1);
+
+            xb = new Image
+            {
+                Margin = new Thickness(-32, 0, 0, 0),
+                Source = ImageOf(ki.CD()),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                BackgroundColor = Color.Transparent,
+                WidthRequest = 24,
+                HeightRequest = 24,
+                GestureRecognizers = { Tap(OnButtonTapped) }
+            };
+            Grid.SetColumnSpan(xb, 1);
+            Grid.SetRow(xb, 0);
+            Grid.SetColumn(xb, 2);
+
+            var tabletCodeGrid = new Grid
+            {
+                ColumnSpacing = 0,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.Center,
+                RowDefinitions = { new RowDefinition { Height = LengthOf(ki.Cx()) } },
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.CY()) },
+                    new ColumnDefinition { Width = LengthOf(ki.Cy()) },
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) }
+                },
+                Children = { tabletCodeLabel, xa, xb }
+            };
+            var tabletCodeRow = new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Padding = new Thickness(10),
+                Children = { tabletCodeGrid }
+            };
+
+            var tabletSeparator = new BoxView
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                WidthRequest = 600,
+                Color = separatorGrey,
+                HeightRequest = 1,
+                Margin = new Thickness(0, 0, 0, 6)
+            };
+
+            xd = new Image
+            {
+                Margin = new Thickness(5, 4, 0, 0),
+                Source = ImageOf(ki.Cu()),
+                WidthRequest = 30,
+                HeightRequest = 30,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand
+            };
+            Grid.SetRow(xd, 0);
+            Grid.SetColumn(xd, 0);
+
+            xe = new Label
+            {
+                Text = ki.CV(),
+                TextColor = Color.White,
+                FontSize = NamedSize(ki.ab()),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(xe, 0);
+            Grid.SetColumn(xe, 1);
+
+            var tabletLoginGrid = new Grid
+            {
+                RowDefinitions = { new RowDefinition { Height = LengthOf(ki.ae()) } },
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) },
+                    new ColumnDefinition { Width = LengthOf(ki.aF()) }
+                },
+                Children = { xd, xe }
+            };
+            xc = new Frame
+            {
+                HasShadow = false,
+                BackgroundColor = buttonBlue,
+                WidthRequest = 100,
+                HeightRequest = 20,
+                Padding = new Thickness(10, 10, 10, 13),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                GestureRecognizers = { Tap(OnTappedAccedi) },
+                Content = tabletLoginGrid
+            };
+
+            xf = new Image
+            {
+                Source = ImageOf(ki.Cv()),
+                WidthRequest = 40,
+                HeightRequest = 40,
+                HorizontalOptions = LayoutOptions.EndAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                IsVisible = VisibleOf(ki.BL()),
+                GestureRecognizers = { Tap(TapFingerprint_Tapped) }
+            };
+            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xc, xf } };
+
+            var tabletForgotLabel = new Label
+            {
+                Text = ki.CW(),
+                TextColor = greyBlue,
+                FontSize = NamedSize(ki.ai()),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                GestureRecognizers = { Tap(TapForgoutCode_Tapped) },
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(tabletForgotLabel, 0);
+            Grid.SetColumn(tabletForgotLabel, 1);
+            var tabletForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { tabletForgotLabel } };
+
+            wz = new Frame
+            {
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                BackgroundColor = Color.White,
+                WidthRequest = 680,
+                Content = new StackLayout { Children = { tabletCodeRow, tabletSeparator, tabletLoginRow, tabletForgotRow } }
+            };
+
+            xg = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.Bl(),
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+            var tabletNoticeFrame = new Frame
+            {
+                Margin = new Thickness(0, 20, 0, 0),
+                HasShadow = false,
+                BackgroundColor = greyBlue,
+                WidthRequest = 680,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                Content = xg
+            };
+
+            xi = new Label
+            {
+                Text = ki.CZ(),
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Start,
+                FontFamily = PlatformFont()
+            };
+            xh = new Frame
+            {
+                HasShadow = false,
+                Margin = new Thickness(0, 0, 0, 20),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                BackgroundColor = Color.White,
+                WidthRequest = 680,
+                Content = new StackLayout
+                {
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { xi } } }
+                }
+            };
+
+            var tabletBody = new StackLayout
+            {
+                Padding = new Thickness(20, 0, 20, 0),
+                Children = { wy, wz, tabletNoticeFrame, xh }
+            };
+
+            wu = new StackLayout { Children = { tabletHeader, tabletTitle, tabletBody } };
+            var tabletScroll = new ScrollView { Content = wu };
+            FillParent(tabletScroll);
+
+            xk = new ActivityIndicator
+            {
+                Color = navy,
+                HeightRequest = 30,
+                HorizontalOptions = LayoutOptions.Center,
+                Margin = new Thickness(0, 50, 0, 0),
+                VerticalOptions = LayoutOptions.Center,
+                WidthRequest = 30,
+                IsRunning = true
+            };
+            var tabletBusyLabel = new Label
+            {
+                HorizontalOptions = LayoutOptions.Center,
+                Text = ki.Cr(),
+                TextColor = navy,
+                VerticalOptions = LayoutOptions.Center,
+                VerticalTextAlignment = AlignmentOf(ki.ah())
+            };
+            var tabletBusyBox = new ContentView
+            {
+                BackgroundColor = overlay,
+                IsVisible = VisibleOf(ki.CX()),
+                Padding = new Thickness(10, 0),
+                Content = new StackLayout
+                {
+                    HorizontalOptions = LayoutOptions.Center,
+                    VerticalOptions = LayoutOptions.Center,
+                    Children =
+                    {
+                        new StackLayout
+                        {
+                            BackgroundColor = Color.White,
+                            HeightRequest = 150,
+                            Orientation = StackOrientation.Vertical,
+                            WidthRequest = 200,
+                            Children = { xk, tabletBusyLabel }
+                        }
+                    }
+                }
+            };
+            FillParent(tabletBusyBox);
+            xj = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { tabletBusyBox } };
+            FillParent(xj);
+
+            var tabletLayout = new AbsoluteLayout { Children = { tabletScroll, xj } };
+
+            // Desktop
+            xn = new Label
+            {
+                Text = ki.e(),
+                BackgroundColor = Color.Black,
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.ai())
+            };
+            xm = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { xn } };
+
+            xo = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.CR(),
+                TextColor = darkBlue,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontSize = NamedSize(ki.Z()),
+                FontFamily = PlatformFont()
+            };
+            var desktopTitleFrame = new Frame
+            {
+                BackgroundColor = Color.White,
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Content = xo
+            };
+            var desktopTitle = new StackLayout { Padding = new Thickness(10), Children = { desktopTitleFrame } };
+            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { xm, desktopTitle } };
+
+            var desktopIntroLabel = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.Cz(),
+                TextColor = darkBlue,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+            var desktopIntroFrame = new Frame
+            {
+                BackgroundColor = Color.White,
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Content = desktopIntroLabel
+            };
+
+            xq = new Label
+            {
+                Text = ki.CT(),
+                Margin = new Thickness(0, 0, 30, 0),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.Start,
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+
+            xr = new MyCustomPasswordNumericEntry
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ab()),
+                TextColor = entryText,
+                BackgroundColor = lightGrey,
+                Placeholder = ki.CU(),
+                PlaceholderColor = placeholderGrey,
+                HorizontalTextAlignment = AlignmentOf(ki.y())
+            };
+            Grid.SetRow(xr, 0);
+            Grid.SetColumn(xr, 0);
+            Grid.SetColumnSpan(xr, 1);
+
+            var desktopCodeGrid = new Grid
+            {
+                ColumnSpacing = 0,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.Center,
+                RowDefinitions = { new RowDefinition { Height = LengthOf(ki.Cx()) } },
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.Cy()) },
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) }
+                },
+                Children = { xr }
+            };
+            var desktopCodeRow = new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Padding = new Thickness(10),
+                Children = { xq, desktopCodeGrid }
+            };
+
+            xs = new Label
+            {
+                Text = ki.Cr(),
+                TextColor = navy,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                FontSize = NamedSize(ki.ab()),
+                IsVisible = VisibleOf(ki.BL())
+            };
+
+            var desktopSeparator = new BoxView
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                WidthRequest = 600,
+                Color = separatorGrey,
+                HeightRequest = 1,
+                Margin = new Thickness(0, 0, 0, 6)
+            };
+
+            xu = new Image
+            {
+                Margin = new Thickness(5, 0, 0, 0),
+                Source = ImageOf(ki.Cu()),
+                WidthRequest = 20,
+                HeightRequest = 20,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand
+            };
+            Grid.SetRow(xu, 0);
+            Grid.SetColumn(xu, 0);
+
+            I = new Label
+            {
+                Text = ki.CV(),
+                TextColor = Color.White,
+                FontSize = NamedSize(ki.ai()),
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalTextAlignment = AlignmentOf(ki.ah()),
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(I, 0);
+            Grid.SetColumn(I, 1);
+
+            var desktopLoginGrid = new Grid
+            {
+                RowDefinitions = { new RowDefinition { Height = LengthOf(ki.ae()) } },
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = LengthOf(ki.ae()) },
+                    new ColumnDefinition { Width = LengthOf(ki.aF()) }
+                },
+                Children = { xu, I }
+            };
+            xt = new Frame
+            {
+                BackgroundColor = buttonBlue,
+                WidthRequest = 90,
+                HeightRequest = 20,
+                Padding = new Thickness(10),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                GestureRecognizers = { Tap(OnTappedAccedi) },
+                Content = desktopLoginGrid
+            };
+
+            xv = new Image
+            {
+                Source = ImageOf(ki.Cv()),
+                WidthRequest = 50,
+                HeightRequest = 50,
+                HorizontalOptions = LayoutOptions.EndAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                IsVisible = VisibleOf(ki.BL()),
+                GestureRecognizers = { Tap(TapFingerprint_Tapped) }
+            };
+            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xt, xv } };
+
+            var desktopForgotLabel = new Label
+            {
+                Text = ki.CW(),
+                TextColor = greyBlue,
+                FontSize = NamedSize(ki.ai()),
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                GestureRecognizers = { Tap(TapForgoutCode_Tapped) },
+                FontFamily = PlatformFont()
+            };
+            Grid.SetRow(desktopForgotLabel, 0);
+            Grid.SetColumn(desktopForgotLabel, 1);
+            var desktopForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { desktopForgotLabel } };
+
+            xp = new Frame
+            {
+                BackgroundColor = Color.White,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Content = new StackLayout { Children = { desktopCodeRow, xs, desktopSeparator, desktopLoginRow, desktopForgotRow } }
+            };
+
+            var desktopLeft = new StackLayout
+            {
+                Children =
+                {
+                    new StackLayout { Padding = new Thickness(20, 0, 10, 30), Children = { desktopIntroFrame, xp } }
+                }
+            };
+            Grid.SetRow(desktopLeft, 0);
+            Grid.SetColumn(desktopLeft, 0);
+
+            i = new Label
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Text = ki.Bl(),
+                TextColor = Color.White,
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                FontSize = NamedSize(ki.ab()),
+                FontFamily = PlatformFont()
+            };
+            var desktopNoticeFrame = new Frame
+            {
+                BackgroundColor = greyBlue,
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Content = i
+            };
+
+            J = new Label
+            {
+                Text = ki.CZ(),
+                HorizontalTextAlignment = AlignmentOf(ki.y()),
+                TextColor = darkBlue,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Start,
+                FontFamily = PlatformFont()
+            };
+            xw = new Frame
+            {
+                Margin = new Thickness(0, 0, 0, 20),
+                BackgroundColor = Color.White,
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Content = new StackLayout
+                {
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { J } } }
+                }
+            };
+
+            var desktopRight = new StackLayout
+            {
+                Children =
+                {
+                    new StackLayout { Padding = new Thickness(10, 0, 20, 30), Children = { desktopNoticeFrame, xw } }
+                }
+            };
+            Grid.SetRow(desktopRight, 0);
+            Grid.SetColumn(desktopRight, 1);
+
+            var desktopColumns = new Grid { Children = { desktopLeft, desktopRight } };
+
+            xl = new StackLayout { Children = { desktopHeader, desktopColumns } };
+            var desktopScroll = new ScrollView { Content = xl };
+            FillParent(desktopScroll);
+
+            xy = new ActivityIndicator
+            {
+                Color = navy,
+                HeightRequest = 30,
+                HorizontalOptions = LayoutOptions.Center,
+                Margin = new Thickness(0, 50, 0, 0),
+                VerticalOptions = LayoutOptions.Center,
+                WidthRequest = 30
+            };
+            var desktopBusyLabel = new Label
+            {
+                HorizontalOptions = LayoutOptions.Center,
+                Text = ki.Cr(),
+                TextColor = navy,
+                VerticalOptions = LayoutOptions.Center,
+                VerticalTextAlignment = AlignmentOf(ki.ah())
+            };
+            var desktopBusyBox = new ContentView
+            {
+                BackgroundColor = overlay,
+                IsVisible = VisibleOf(ki.CX()),
+                Padding = new Thickness(10, 0),
+                Content = new StackLayout
+                {
+                    HorizontalOptions = LayoutOptions.Center,
+                    VerticalOptions = LayoutOptions.Center,
+                    Children =
+                    {
+                        new StackLayout
+                        {
+                            BackgroundColor = Color.White,
+                            HeightRequest = 150,
+                            Orientation = StackOrientation.Vertical,
+                            WidthRequest = 200,
+                            Children = { xy, desktopBusyLabel }
+                        }
+                    }
+                }
+            };
+            FillParent(desktopBusyBox);
+            xx = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { desktopBusyBox } };
+            FillParent(xx);
+
+            var desktopLayout = new AbsoluteLayout { Children = { desktopScroll, xx } };
+
+            switch (Device.Idiom)
+            {
+                case TargetIdiom.Phone:
+                    Content = phoneLayout;
+                    break;
+                case TargetIdiom.Tablet:
+                    Content = tabletLayout;
+                    break;
+                case TargetIdiom.Desktop:
+                    Content = desktopLayout;
+                    break;
+            }
+        }
+    }
+}

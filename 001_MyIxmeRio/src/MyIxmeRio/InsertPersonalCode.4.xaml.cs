@@ -1,0 +1,82 @@
+using System;
+using Xamarin.Forms;
+using System.Timers;
+using Xamarin.Essentials;
+using App.Messages;
+using App.Text;
+
+namespace MyIxmeRio
+{
+    public partial class InsertPersonalCode : ContentPage
+    {
+
+        private async void  OnRefresh(object sender, EventArgs e)
+        {
+
+            string btnSendStr = await new HttpClientHelper().C(SessionManager.l());
+
+            if (btnSendStr.Equals(StringTable.Text3()))
+            {
+                SessionManager.G();
+
+                await DisplayAlert(StringTable.GetString622(), StringTable.GetString623(), StringTable.Text210());
+                await Navigation.PushAsync(new AccountPage());
+            }
+        }
+
+        private async void ShowState()
+        {
+
+            // The button result is discarded, so SessionManager.n runs whichever button is
+            // pressed.
+            await DisplayAlert(StringTable.GetString576(), StringTable.GetString625(), StringTable.Text210(), StringTable.GetString604());
+
+            SessionManager.n();
+        }
+
+        private async void OpenAccountPage()
+        {
+            await Navigation.PushAsync(new AccountPage());
+        }
+
+
+        private async void StateStoveLogOff()
+        {
+
+            // DisplayAlert returns false for the cancel button, so only that choice calls
+            // SessionManager.n.
+            bool isYes = await DisplayAlert(StringTable.GetString576(), StringTable.GetString638(), StringTable.Text210(), StringTable.GetString578());
+
+            if (!isYes) { SessionManager.n(); }
+        }
+
+
+
+        private async void StateStove()
+        {
+
+            // Only the cancel button (false) disconnects and restarts verification. The accept
+            // button just calls SessionManager.n.
+            bool isYes = await DisplayAlert(StringTable.GetString576(), StringTable.GetString639(), StringTable.GetString578(), StringTable.GetString579());
+
+            if (isYes)
+            {
+                SessionManager.n();
+            }
+            else if (!isYes)
+            {
+
+                ClassGlobal.Default.Disconnessione = true;
+
+                SessionManager.g();
+
+                // Popping to root first leaves VerifyPage directly above the root page, not on top
+                // of the old stack.
+                await Navigation.PopToRootAsync();
+                ClassGlobal.Default.MethodReload();
+                await Navigation.PushAsync(new VerifyPage());
+
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace MyIxmeRio
+{
+    public partial class LoginPage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,149 @@
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+using System;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using App.Messages;
+using App.Text;
+
+namespace MyIxmeRio
+{
+    public partial class SecureCodePage : ContentPage
+    {
+        bool SubmitSecureCode()
+        {
+            ClassGlobal.Default.firstTime = true;
+            if (Device.RuntimePlatform == StringTable.Text1())
+            {
+                SessionManager.H(this.enteredCode);
+                Console.WriteLine(StringTable.GetString380());
+            }
+            else if(Device.RuntimePlatform == StringTable.Text0())
+            {
+                SessionManager.h(this.enteredCode);
+            }
+            SessionManager.i(null);
+            Credentials credentials = SessionManager.g(null);
+            credentials.touchID = ClassGlobal.Default.touchid ? StringTable.GetString382() : StringTable.GetString381();
+            credentials.secureCode = ClassSimmetricCriptography.MD5Enc(this.enteredCode);
+            credentials.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
+            credentials.stO = this.savedCode;
+            credentials.slO = this.pendingCode;
+            credentials.color = ClassGlobal.Default.Color[0];
+            if (SessionManager.A(credentials))
+            {
+                Device.BeginInvokeOnMainThread(async () =>
+                {
+                    SessionManager.B();
+                    await Navigation.PushAsync(new ProfilePage());
+                });
+            }
+            else
+            {
+                Task<bool> me = Task.Run(() =>
+                {
+                    Device.BeginInvokeOnMainThread(async () =>
+                    {
+
+                        bool response3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString674(), StringTable.Text210(), StringTable.GetString604());
+                        if (response3)
+                        {
+                            SessionManager.H();
+                            await Navigation.PopToRootAsync();
+                            ClassGlobal.Default.MethodReload();
+                        }
+                        else
+                        { 
+                            SessionManager.H();
+                            SessionManager.n();
+                        }
+
+                    });
+                    return true;
+                });
+            }
+
+            return true;
+        }
+
+        bool StartConfirmReloadFlow()
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString671(), StringTable.Text210(), StringTable.GetString604());
+                if (response == false)
+                {
+                    SessionManager.n();
+                }
+                else
+                {
+                    await Navigation.PopToRootAsync();
+                    ClassGlobal.Default.MethodReload();
+                }
+            });
+            return true;
+        }
+
+        bool StartAlternateReloadFlow()
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString672(), StringTable.Text210(), StringTable.GetString604());
+                if (response == false)
+                {
+                    SessionManager.n();
+                }
+                else
+                {
+                    await Navigation.PopToRootAsync();
+                    ClassGlobal.Default.MethodReload();
+                }
+            });
+            return true;
+        }
+
+        async Task<bool> RequestTokenAsync()
+        {
+            System.Console.WriteLine(StringTable.GetString673());
+            bool response = await this.GeneraToken();
+            return response;
+        }
+
+        bool StartSimpleAlertFlow()
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString655(), StringTable.Text210(), StringTable.GetString604());
+                if(response)
+                {
+                    SessionManager.n();
+                }
+                else
+                {
+                    SessionManager.n();
+                }
+            });
+            return true;
+        }
+
+        bool StartConfirmExitFlow()
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString675(), StringTable.Text210(), StringTable.GetString604());
+                if (response)
+                {
+                    await Navigation.PopToRootAsync();
+                    ClassGlobal.Default.MethodReload();
+                }
+                else
+                {
+                    SessionManager.n();
+                }
+            });
+            return true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Android.Content;
+using Xamarin.Forms;
+
+namespace MyIxmeRio.Droid
+{
+    class ClipboardManagerAndroid : IClipboardManager
+    {
+        public void Copy(string text)
+        {
+            var clipboard = (ClipboardManager) Forms.Context.GetSystemService(Context.ClipboardService);
+            var clip = ClipData.NewPlainText("Copiato", text);
+            clipboard.PrimaryClip = clip;
+        }
+    }
+}

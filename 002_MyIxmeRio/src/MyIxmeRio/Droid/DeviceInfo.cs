@@ -1,0 +1,45 @@
+using Android.Content;
+using Java.Lang;
+using Java.IO;
+using Java.Net;
+
+namespace MyIxmeRio.Droid
+{
+    public class DeviceInfo : IDeviceInfo
+    {
+        public bool notOriginal()
+        {
+            var boolean = false;
+            try
+            {
+                Process proc = Java.Lang.Runtime.GetRuntime().Exec("su");
+                var os = new DataOutputStream(proc.OutputStream);
+                var osRes = new DataInputStream(proc.InputStream);
+                if (null != os && null != osRes)
+                {
+                    return true;
+                }
+                return false;
+            }
+            catch (Java.Lang.Exception x) //gestione rooted
+            {
+                boolean = false;
+            }
+            return boolean;
+        }
+
+
+        public void TerminateApp()
+        {
+            System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+        }
+
+        public void GoBackgroundApp()
+        {
+            Intent intent = new Intent();
+            intent.AddCategory(Intent.CategoryHome);
+            intent.SetAction(Intent.ActionMain);
+            MainActivity.Instance.StartActivity(intent);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace MyIxmeRio.Droid
+{
+    public class PushNotification_Android : IPushNotifications
+    {
+        public string GetToken()
+        {
+            var token = MainActivity.GetToken();
+            return token;
+        }
+    }
+}
