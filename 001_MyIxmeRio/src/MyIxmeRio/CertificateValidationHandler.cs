@@ -14,7 +14,7 @@ namespace MyIxmeRio
     /// Accepts a server only when its certificate public key equals the current or previous bundled
     /// key, so either key keeps working during rotation.
     /// </summary>
-    public class CertificateValidationHandler : DelegatingHandler
+    public class CertificateValidationHandler : HttpClientHandler
     {
         private string YourPublicKey = "";
 
@@ -38,15 +38,12 @@ namespace MyIxmeRio
                 YourPublicKeyOld = reader.ReadToEnd();
             }
 
-            InnerHandler = new HttpClientHandler()
+            ServerCertificateCustomValidationCallback = (sender, cert, chain, sslPolicyErrors) =>
             {
-                ServerCertificateCustomValidationCallback = (sender, cert, chain, sslPolicyErrors) =>
-                {
-                    var response = ValidateServerCertificate(
-                        sender,
-                        cert);
-                    return response;
-                }
+                var response = ValidateServerCertificate(
+                    sender,
+                    cert);
+                return response;
             };
         }
 

@@ -5,10 +5,11 @@ using Xamarin.Forms;
 namespace MyIxmeRio {
     public static class ClassProfile {
         public static string GetURL_api() {
-            return @"https://identity.example/mobileapi/";
+            // MYIXMERIO_API_URL points the app at another server, such as the local stand-in.
+            return Environment.GetEnvironmentVariable("MYIXMERIO_API_URL") ?? @"https://identity.example/mobileapi/";
         }
         public static string GetURL_apiNot() {
-            return @"https://identity.example/mobileapi/push/";
+            return GetURL_api() + "push/";
         }
         public static String FormatColor(String user = null) {
             user = user ?? GetUserID();
