@@ -1,5 +1,3 @@
-using MyIxmeRio.Pagine.PaginaNativa;
-using MyIxmeRio.Pagine.PaginaPushNative;
 using Acr.DeviceInfo;
 using App.Messages;
 using App.Text;

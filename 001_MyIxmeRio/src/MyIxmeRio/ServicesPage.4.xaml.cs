@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Messages;
 using App.Text;
-using MyIxmeRio.Const;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 

@@ -1,5 +1,4 @@
 using App.Text;
-using MyIxmeRio.Model;
 
 using Xamarin.Forms;
 

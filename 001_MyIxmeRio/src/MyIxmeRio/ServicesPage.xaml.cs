@@ -8,7 +8,6 @@ using Xamarin.Forms;
 
 namespace MyIxmeRio
 {
-    [XamlFilePath("Page\\NativePage\\ServicesPage.xaml")]
     public partial class ServicesPage : ContentPage
     {
         /// <summary>

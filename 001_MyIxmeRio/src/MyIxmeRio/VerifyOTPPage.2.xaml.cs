@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using Xamarin.Forms;
-using MyIxmeRio.Model;
 
 namespace MyIxmeRio
 {

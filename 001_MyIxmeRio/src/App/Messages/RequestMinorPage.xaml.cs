@@ -14,7 +14,7 @@ namespace App.Messages
         /// Field initializers run before the constructor body, so the request is captured here
         /// before the constructor clears the global.
         /// </summary>
-        readonly MinorRequest minorRequest = ClassGlobal.Default.minorRequest;
+        readonly RequestItem minorRequest = ClassGlobal.Default.minorRequest;
 
         public RequestMinorPage()
         {   
