@@ -191,7 +191,7 @@ namespace MyIxmeRio
             {
                 var requestContent = new FormUrlEncodedContent(new[]
                 {
-                    new KeyValuePair<string, string>("version",Resources.version),
+                    new KeyValuePair<string, string>("version",Properties.Resources.version),
                 });
 
                 HttpClientHandler handler = new CertificateValidationHandler();

@@ -3,9 +3,9 @@ using Xamarin.Forms;
 
 namespace MyIxmeRio
 {
-	public class App2 :Application
+	public class App :Application
 	{
-		public App2()
+		public App()
 		{
 			try
 			{

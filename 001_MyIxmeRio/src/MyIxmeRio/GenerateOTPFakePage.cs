@@ -1,11 +1,35 @@
 using System.Reflection;
 using System.CodeDom.Compiler;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace MyIxmeRio
 {
     public partial class GenerateOTPFakePage : ContentPage
     {
+        private Grid gridmessageP, gridotpP, gridmessageT, gridotp, gridmessageD, gridotpD;
+        private Label messageP, codP, nameAccountP, otpcalculateP, timeP, enterPLabel, guiP, descrP;
+        private Label messageT, codT, nameAccountT, otpcalculateT, timeT, guiT, descrT;
+        private Label messageD, codD, nameAccountD, otpcalculateD, timeD, guiD, descrD;
+        private Frame frameP, enterP, frameP2, frameT, enterT, frameT2, frameD, enterD, frameD2;
+        private StackLayout stackotplblP, stackotplblT, stackotplblD;
+        private Image accountP, enterPImage, accountT, accountD;
+        private CustomProgressBar progressBarP, progressBarT;
+        private ProgressBar progressBarPUWP, progressBarD;
+
+        // The view from a XAML file that a resource provider hands over: load it, then bind each named element to its field.
+        private void __InitComponentRuntime()
+        {
+            this.LoadFromXaml(typeof(GenerateOTPFakePage));
+            foreach (var field in typeof(GenerateOTPFakePage).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (typeof(Element).IsAssignableFrom(field.FieldType))
+                {
+                    field.SetValue(this, this.FindByName<Element>(field.Name));
+                }
+            }
+        }
+
         [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         void InitializeComponent()
         {

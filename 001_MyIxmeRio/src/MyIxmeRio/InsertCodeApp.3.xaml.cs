@@ -22,7 +22,7 @@ namespace MyIxmeRio
             {
                 ClassGlobal.Default.Disconnessione = true;
 
-                global::App.Messages.SessionManager.g();
+                global::App.Messages.SessionManager.SetArray();
 
                 // Popping to root before pushing VerifyPage leaves it directly above the root
                 // page.
@@ -59,12 +59,12 @@ namespace MyIxmeRio
             // This flag is set before the prompt, so it is true whichever button is chosen.
             ClassGlobal.Default.Disconnessione = true;
 
-            // Both choices reset counterCode to 5 and call g(). Only accept returns to root, and
+            // Both choices reset counterCode to 5 and call SetArray(). Only accept returns to root, and
             // neither pushes VerifyPage.
             if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString620(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString578()))
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.g();
+                global::App.Messages.SessionManager.SetArray();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -74,7 +74,7 @@ namespace MyIxmeRio
             else
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.g();
+                global::App.Messages.SessionManager.SetArray();
 
                 global::App.Messages.SessionManager.n();
             }
@@ -98,7 +98,7 @@ namespace MyIxmeRio
             {
 
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.g();
+                global::App.Messages.SessionManager.SetArray();
 
 
                 await Navigation.PopToRootAsync();
@@ -118,7 +118,7 @@ namespace MyIxmeRio
             if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString626(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
             {
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.g();
+                global::App.Messages.SessionManager.SetArray();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -252,8 +252,8 @@ namespace MyIxmeRio
 
         private async void BiometriaNon(object sender, EventArgs e)
         {
-            // g() and DisabilitaActivity run before the alert, and n() only after it is dismissed.
-            global::App.Messages.SessionManager.g();
+            // SetArray() and DisabilitaActivity run before the alert, and n() only after it is dismissed.
+            global::App.Messages.SessionManager.SetArray();
             DisabilitaActivity();
 
             await DisplayAlert(global::App.Text.StringTable.GetString622(), global::App.Text.StringTable.GetString623(), global::App.Text.StringTable.GetString624());

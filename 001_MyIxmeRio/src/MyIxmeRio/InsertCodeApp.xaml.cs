@@ -32,7 +32,7 @@ namespace MyIxmeRio
                             {
                                 await Navigation.PopAsync(false);
                                 await Navigation.PopAsync(false);
-                                await Navigation.PushAsync(new RichiestaAccount(), false);
+                                await Navigation.PushAsync(new IndexPage(), false);
                             });
                             return true;
                         });
@@ -46,7 +46,7 @@ namespace MyIxmeRio
                         {
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new RichiestaAccount(), false);
+                            await Navigation.PushAsync(new IndexPage(), false);
                         });
                         return true;
                     });
@@ -113,7 +113,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RedirectAccount(), false);
+                        await Navigation.PushAsync(new AccountPage(), false);
                     });
                 }
 
@@ -132,7 +132,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RichiestaAccount(), false);
+                        await Navigation.PushAsync(new IndexPage(), false);
                     });
                     return true;
                 });
@@ -316,25 +316,25 @@ namespace MyIxmeRio
                                             }
                                             else
                                             {
-                                                await Navigation.PushAsync(new SigninPage());
+                                                await Navigation.PushAsync(new LoginPage());
                                             }
                                         }
                                         else if (SessionManager.i() == 1)
                                         {
-                                            await Navigation.PushAsync(new SigninPage());
+                                            await Navigation.PushAsync(new LoginPage());
                                         }
                                         else
                                         {
                                             await Navigation.PopAsync(false);
                                             await Navigation.PopAsync(false);
-                                            await Navigation.PushAsync(new RedirectAccount());
+                                            await Navigation.PushAsync(new AccountPage());
                                         }
                                     }
                                     else
                                     {
                                         await Navigation.PopAsync(false);
                                         await Navigation.PopAsync(false);
-                                        await Navigation.PushAsync(new RedirectAccount());
+                                        await Navigation.PushAsync(new AccountPage());
                                     }
                                 });
                                 return true;
@@ -350,12 +350,12 @@ namespace MyIxmeRio
                         {
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new RedirectAccount());
+                            await Navigation.PushAsync(new AccountPage());
                         }
                         else
                         {
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new RedirectAccount(), false);
+                            await Navigation.PushAsync(new AccountPage(), false);
                         }
                     });
                 }
@@ -369,7 +369,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RichiestaAccount(), false);
+                        await Navigation.PushAsync(new IndexPage(), false);
                     });
                     return true;
                 });
@@ -420,7 +420,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RichiestaAccount(), false);
+                        await Navigation.PushAsync(new IndexPage(), false);
                     });
                     return true;
                 });
@@ -508,7 +508,7 @@ namespace MyIxmeRio
                             SessionManager.r(String.Empty);
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new AncorSigninPage());
+                            await Navigation.PushAsync(new LoginPage());
                         });
                         return true;
                     });
@@ -534,7 +534,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RichiestaAccount(), false);
+                        await Navigation.PushAsync(new IndexPage(), false);
                     });
                     return true;
                 });
@@ -557,12 +557,12 @@ namespace MyIxmeRio
                         {
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new RichiestaAccount());
+                            await Navigation.PushAsync(new IndexPage());
                         }
                         else
                         {
                             await Navigation.PopAsync(false);
-                            await Navigation.PushAsync(new RichiestaAccount(), false);
+                            await Navigation.PushAsync(new IndexPage(), false);
                         }
 
                     });
@@ -577,7 +577,7 @@ namespace MyIxmeRio
                     {
                         await Navigation.PopAsync(false);
                         await Navigation.PopAsync(false);
-                        await Navigation.PushAsync(new RichiestaAccount(), false);
+                        await Navigation.PushAsync(new IndexPage(), false);
                     });
                     return true;
                 });

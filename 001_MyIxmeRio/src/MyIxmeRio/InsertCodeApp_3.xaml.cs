@@ -6,6 +6,18 @@ namespace MyIxmeRio
 {
     public partial class InsertCodeApp : ContentPage
     {
+        private Label TitleLabel, FirstFieldLabel, wh, wn, FourthFieldLabel, FirstSizedLabel, FooterLabel, FifthFieldLabel, wy, xe, SixthFieldLabel, SecondSizedLabel,
+            EighthLabel, SeventhFieldLabel, xq, xs, I, EleventhLabel, ThirdSizedLabel, TwelfthLabel;
+        private Grid ContentGrid, FooterGrid, ThirdGrid, NinthCodeFrame;
+        private Entry FirstCodeEntry, SecondCodeEntry;
+        private MyCustomPasswordNumericEntry ThirdCodeEntry;
+        private Image FirstToggleIcon, wm, ThirdPreviewImage, SecondToggleIcon, xd, FifthImage, xu, SeventhImage;
+        private Frame wl, wi, wq, xc, wz, xh, xt, xp, xw;
+        private StackLayout wd, wu, xl;
+        private ActivityIndicator FirstSpinner, SecondSpinner, ThirdSpinner;
+        private AbsoluteLayout ActivityOverlay, SecondActivityOverlay, ThirdActivityOverlay;
+        private TapGestureRecognizer TapFingerprint = new TapGestureRecognizer();
+
         /// <summary>
         /// Builds phone, tablet and desktop trees; only the one matching Device.Idiom becomes
         /// Content.
@@ -57,7 +69,7 @@ namespace MyIxmeRio
             BackgroundColor = lightGrey;
 
             // Phone
-            wf = new Label
+            TitleLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -65,10 +77,10 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            we = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { wf } };
-            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { we } };
+            ContentGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { TitleLabel } };
+            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ContentGrid } };
 
-            wg = new Label
+            FirstFieldLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -84,7 +96,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 550,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = wg
+                Content = FirstFieldLabel
             };
             var phoneTitle = new StackLayout { Padding = new Thickness(10), Children = { phoneTitleFrame } };
 
@@ -110,7 +122,7 @@ namespace MyIxmeRio
             Grid.SetRow(phoneCodeLabel, 0);
             Grid.SetColumn(phoneCodeLabel, 0);
 
-            wj = new Entry
+            FirstCodeEntry = new Entry
             {
                 Keyboard = KeyboardOf(ki.Ct()),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -124,11 +136,11 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetColumnSpan(wj, 1);
-            Grid.SetRow(wj, 0);
-            Grid.SetColumn(wj, 1);
+            Grid.SetColumnSpan(FirstCodeEntry, 1);
+            Grid.SetRow(FirstCodeEntry, 0);
+            Grid.SetColumn(FirstCodeEntry, 1);
 
-            wk = new Image
+            FirstToggleIcon = new Image
             {
                 Margin = new Thickness(-50, 0, 0, 0),
                 Source = ImageOf(ki.CD()),
@@ -138,9 +150,9 @@ namespace MyIxmeRio
                 HeightRequest = 25,
                 GestureRecognizers = { Tap(OnButtonTapped) }
             };
-            Grid.SetColumnSpan(wk, 1);
-            Grid.SetRow(wk, 0);
-            Grid.SetColumn(wk, 2);
+            Grid.SetColumnSpan(FirstToggleIcon, 1);
+            Grid.SetRow(FirstToggleIcon, 0);
+            Grid.SetColumn(FirstToggleIcon, 2);
 
             var phoneCodeGrid = new Grid
             {
@@ -153,7 +165,7 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.Cs()) },
                     new ColumnDefinition { Width = LengthOf(ki.ae()) }
                 },
-                Children = { phoneCodeLabel, wj, wk }
+                Children = { phoneCodeLabel, FirstCodeEntry, FirstToggleIcon }
             };
             var phoneCodeRow = new StackLayout
             {
@@ -217,7 +229,7 @@ namespace MyIxmeRio
                 Content = phoneLoginGrid
             };
 
-            wo = new Image
+            ThirdPreviewImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 35,
@@ -227,7 +239,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { wl, wo } };
+            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { wl, ThirdPreviewImage } };
 
             var phoneForgotLabel = new Label
             {
@@ -253,7 +265,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { phoneCodeRow, phoneSeparator, phoneLoginRow, phoneForgotRow } }
             };
 
-            wp = new Label
+            FourthFieldLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -270,10 +282,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 500,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = wp
+                Content = FourthFieldLabel
             };
 
-            wr = new Label
+            FirstSizedLabel = new Label
             {
                 Text = ki.Cw(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -291,7 +303,7 @@ namespace MyIxmeRio
                 WidthRequest = 500,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { wr } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { FirstSizedLabel } } }
                 }
             };
 
@@ -305,7 +317,7 @@ namespace MyIxmeRio
             var phoneScroll = new ScrollView { Content = wd };
             FillParent(phoneScroll);
 
-            wt = new ActivityIndicator
+            FirstSpinner = new ActivityIndicator
             {
                 Color = navy,
                 HeightRequest = 30,
@@ -340,19 +352,19 @@ namespace MyIxmeRio
                             HeightRequest = 150,
                             Orientation = StackOrientation.Vertical,
                             WidthRequest = 200,
-                            Children = { wt, phoneBusyLabel }
+                            Children = { FirstSpinner, phoneBusyLabel }
                         }
                     }
                 }
             };
             FillParent(phoneBusyBox);
-            ws = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { phoneBusyBox } };
-            FillParent(ws);
+            ActivityOverlay = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { phoneBusyBox } };
+            FillParent(ActivityOverlay);
 
-            var phoneLayout = new AbsoluteLayout { Children = { phoneScroll, ws } };
+            var phoneLayout = new AbsoluteLayout { Children = { phoneScroll, ActivityOverlay } };
 
             // Tablet
-            ww = new Label
+            FooterLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -360,10 +372,10 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            wv = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { ww } };
-            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { wv } };
+            FooterGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FooterLabel } };
+            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FooterGrid } };
 
-            wx = new Label
+            FifthFieldLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -379,7 +391,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 700,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = wx
+                Content = FifthFieldLabel
             };
             var tabletTitle = new StackLayout { Padding = new Thickness(5), Children = { tabletTitleFrame } };
 
@@ -406,7 +418,7 @@ namespace MyIxmeRio
             Grid.SetRow(tabletCodeLabel, 0);
             Grid.SetColumn(tabletCodeLabel, 0);
 
-            xa = new Entry
+            SecondCodeEntry = new Entry
             {
                 Keyboard = KeyboardOf(ki.Ct()),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -420,11 +432,11 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetColumnSpan(xa, 1);
-            Grid.SetRow(xa, 0);
-            Grid.SetColumn(xa, 1);
+            Grid.SetColumnSpan(SecondCodeEntry, 1);
+            Grid.SetRow(SecondCodeEntry, 0);
+            Grid.SetColumn(SecondCodeEntry, 1);
 
-            xb = new Image
+            SecondToggleIcon = new Image
             {
                 Margin = new Thickness(-32, 0, 0, 0),
                 Source = ImageOf(ki.CD()),
@@ -434,9 +446,9 @@ namespace MyIxmeRio
                 HeightRequest = 24,
                 GestureRecognizers = { Tap(OnButtonTapped) }
             };
-            Grid.SetColumnSpan(xb, 1);
-            Grid.SetRow(xb, 0);
-            Grid.SetColumn(xb, 2);
+            Grid.SetColumnSpan(SecondToggleIcon, 1);
+            Grid.SetRow(SecondToggleIcon, 0);
+            Grid.SetColumn(SecondToggleIcon, 2);
 
             var tabletCodeGrid = new Grid
             {
@@ -450,7 +462,7 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.Cy()) },
                     new ColumnDefinition { Width = LengthOf(ki.ae()) }
                 },
-                Children = { tabletCodeLabel, xa, xb }
+                Children = { tabletCodeLabel, SecondCodeEntry, SecondToggleIcon }
             };
             var tabletCodeRow = new StackLayout
             {
@@ -515,7 +527,7 @@ namespace MyIxmeRio
                 Content = tabletLoginGrid
             };
 
-            xf = new Image
+            FifthImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 40,
@@ -525,7 +537,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xc, xf } };
+            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xc, FifthImage } };
 
             var tabletForgotLabel = new Label
             {
@@ -551,7 +563,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { tabletCodeRow, tabletSeparator, tabletLoginRow, tabletForgotRow } }
             };
 
-            xg = new Label
+            SixthFieldLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -568,10 +580,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 680,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = xg
+                Content = SixthFieldLabel
             };
 
-            xi = new Label
+            SecondSizedLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -589,7 +601,7 @@ namespace MyIxmeRio
                 WidthRequest = 680,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { xi } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { SecondSizedLabel } } }
                 }
             };
 
@@ -603,7 +615,7 @@ namespace MyIxmeRio
             var tabletScroll = new ScrollView { Content = wu };
             FillParent(tabletScroll);
 
-            xk = new ActivityIndicator
+            SecondSpinner = new ActivityIndicator
             {
                 Color = navy,
                 HeightRequest = 30,
@@ -638,19 +650,19 @@ namespace MyIxmeRio
                             HeightRequest = 150,
                             Orientation = StackOrientation.Vertical,
                             WidthRequest = 200,
-                            Children = { xk, tabletBusyLabel }
+                            Children = { SecondSpinner, tabletBusyLabel }
                         }
                     }
                 }
             };
             FillParent(tabletBusyBox);
-            xj = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { tabletBusyBox } };
-            FillParent(xj);
+            SecondActivityOverlay = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { tabletBusyBox } };
+            FillParent(SecondActivityOverlay);
 
-            var tabletLayout = new AbsoluteLayout { Children = { tabletScroll, xj } };
+            var tabletLayout = new AbsoluteLayout { Children = { tabletScroll, SecondActivityOverlay } };
 
             // Desktop
-            xn = new Label
+            EighthLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -658,9 +670,9 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            xm = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { xn } };
+            ThirdGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { EighthLabel } };
 
-            xo = new Label
+            SeventhFieldLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -675,10 +687,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.White,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = xo
+                Content = SeventhFieldLabel
             };
             var desktopTitle = new StackLayout { Padding = new Thickness(10), Children = { desktopTitleFrame } };
-            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { xm, desktopTitle } };
+            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdGrid, desktopTitle } };
 
             var desktopIntroLabel = new Label
             {
@@ -709,7 +721,7 @@ namespace MyIxmeRio
                 FontFamily = PlatformFont()
             };
 
-            xr = new MyCustomPasswordNumericEntry
+            ThirdCodeEntry = new MyCustomPasswordNumericEntry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -720,9 +732,9 @@ namespace MyIxmeRio
                 PlaceholderColor = placeholderGrey,
                 HorizontalTextAlignment = AlignmentOf(ki.y())
             };
-            Grid.SetRow(xr, 0);
-            Grid.SetColumn(xr, 0);
-            Grid.SetColumnSpan(xr, 1);
+            Grid.SetRow(ThirdCodeEntry, 0);
+            Grid.SetColumn(ThirdCodeEntry, 0);
+            Grid.SetColumnSpan(ThirdCodeEntry, 1);
 
             var desktopCodeGrid = new Grid
             {
@@ -735,7 +747,7 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.Cy()) },
                     new ColumnDefinition { Width = LengthOf(ki.ae()) }
                 },
-                Children = { xr }
+                Children = { ThirdCodeEntry }
             };
             var desktopCodeRow = new StackLayout
             {
@@ -808,7 +820,7 @@ namespace MyIxmeRio
                 Content = desktopLoginGrid
             };
 
-            xv = new Image
+            SeventhImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 50,
@@ -818,7 +830,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xt, xv } };
+            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xt, SeventhImage } };
 
             var desktopForgotLabel = new Label
             {
@@ -851,7 +863,7 @@ namespace MyIxmeRio
             Grid.SetRow(desktopLeft, 0);
             Grid.SetColumn(desktopLeft, 0);
 
-            i = new Label
+            EleventhLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -866,10 +878,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = i
+                Content = EleventhLabel
             };
 
-            J = new Label
+            ThirdSizedLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -886,7 +898,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { J } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { ThirdSizedLabel } } }
                 }
             };
 
@@ -906,7 +918,7 @@ namespace MyIxmeRio
             var desktopScroll = new ScrollView { Content = xl };
             FillParent(desktopScroll);
 
-            xy = new ActivityIndicator
+            ThirdSpinner = new ActivityIndicator
             {
                 Color = navy,
                 HeightRequest = 30,
@@ -940,27 +952,33 @@ namespace MyIxmeRio
                             HeightRequest = 150,
                             Orientation = StackOrientation.Vertical,
                             WidthRequest = 200,
-                            Children = { xy, desktopBusyLabel }
+                            Children = { ThirdSpinner, desktopBusyLabel }
                         }
                     }
                 }
             };
             FillParent(desktopBusyBox);
-            xx = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { desktopBusyBox } };
-            FillParent(xx);
+            ThirdActivityOverlay = new AbsoluteLayout { BackgroundColor = shade, IsVisible = VisibleOf(ki.BL()), Children = { desktopBusyBox } };
+            FillParent(ThirdActivityOverlay);
 
-            var desktopLayout = new AbsoluteLayout { Children = { desktopScroll, xx } };
+            var desktopLayout = new AbsoluteLayout { Children = { desktopScroll, ThirdActivityOverlay } };
 
             switch (Device.Idiom)
             {
                 case TargetIdiom.Phone:
                     Content = phoneLayout;
+                    NinthCodeFrame = ContentGrid;
+                    TwelfthLabel = TitleLabel;
                     break;
                 case TargetIdiom.Tablet:
                     Content = tabletLayout;
+                    NinthCodeFrame = FooterGrid;
+                    TwelfthLabel = FooterLabel;
                     break;
                 case TargetIdiom.Desktop:
                     Content = desktopLayout;
+                    NinthCodeFrame = ThirdGrid;
+                    TwelfthLabel = EighthLabel;
                     break;
             }
         }

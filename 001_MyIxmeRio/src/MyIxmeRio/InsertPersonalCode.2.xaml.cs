@@ -7,6 +7,19 @@ namespace MyIxmeRio
     [XamlFilePath("Page\\NativePage\\InsertPersonalCode.xaml")]
     public partial class InsertPersonalCode : ContentPage
     {
+        private StackLayout phoneMainLayout, tabletMainLayout, desktopMainLayout;
+        private Grid phoneBannerGrid, tabletBannerGrid, desktopBannerGrid;
+        private Label labelTip, tabletBannerLabel, desktopBannerLabel, labelHeadline, labelHintSecond, labelCaption, labelHiddenFirst, labelDetail, labelForgotCode,
+            labelAccountHolder, labelAccountName, labelAccountTitle, desktopCodeLabel, labelSubmitText, labelConfirmText, labelTimer,
+            labelSubtitle, labelConfirmHint, labelNote, labelSmall, labelPrimary, labelFootnote;
+        private Image imageHolder, imageAccount, imageAccountLogo, imageEyeToggle, imageConfirmToggle, imageSubmitIcon, imageConfirmIcon, imageFifth;
+        private BoxView boxViewAccent, boxViewDivider, boxViewSeparator;
+        private Entry entryCode, entryConfirm;
+        private MyCustomPasswordNumericEntry entryPassword;
+        private Frame frameSubmit, frameConfirm, frameFifth, phoneCodeFrame, tabletCodeFrame, desktopCodeFrame, phoneNoteFrame, tabletNoteFrame, desktopNoteFrame;
+        private ActivityIndicator phoneActivityIndicator, tabletActivityIndicator, desktopActivityIndicator;
+        private AbsoluteLayout layoutLoading, layoutRoot, desktopLoadingOverlay;
+
         /// <summary>
         /// Builds all three idiom layouts up front, not only the one for the current device.
         /// OnIdiom receives three finished views, so every phone, tablet and desktop field is
@@ -57,18 +70,18 @@ namespace MyIxmeRio
 
             // Zero padding lets the black banner label reach the edges of its row.
             phoneBannerGrid = new Grid { Padding = new Thickness(0, 0, 0, 0) };
-            phoneBannerLabel = new Label
+            labelTip = new Label
             {
                 Text = "",
                 BackgroundColor = Color.Black,
                 TextColor = Color.White
             };
-            phoneBannerGrid.Children.Add(phoneBannerLabel);
+            phoneBannerGrid.Children.Add(labelTip);
             var bannerLayout = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand };
             bannerLayout.Children.Add(phoneBannerGrid);
             phoneMainLayout.Children.Add(bannerLayout);
 
-            phoneTitleLabel = new Label
+            labelHeadline = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -83,7 +96,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 550,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = phoneTitleLabel
+                Content = labelHeadline
             };
             var titleLayout = new StackLayout { Padding = new Thickness(10) };
             titleLayout.Children.Add(titleFrame);
@@ -93,13 +106,13 @@ namespace MyIxmeRio
             // screen edge when the 500-wide requests exceed the phone width.
             var contentLayout = new StackLayout { Padding = new Thickness(20, 0, 20, 0) };
 
-            phoneStatusLabel = new Label
+            labelHiddenFirst = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            contentLayout.Children.Add(phoneStatusLabel);
+            contentLayout.Children.Add(labelHiddenFirst);
 
             var codeLayout = new StackLayout();
 
@@ -115,22 +128,22 @@ namespace MyIxmeRio
             // the grid width evenly.
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            phoneHeaderLabel = new Label
+            labelAccountHolder = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(phoneHeaderLabel, 0, 0);
-            phoneHeaderImage = new Image
+            headerGrid.Children.Add(labelAccountHolder, 0, 0);
+            imageHolder = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(phoneHeaderImage, 1, 0);
+            headerGrid.Children.Add(imageHolder, 1, 0);
             // Padding of 3 here differs from the tablet (6) and desktop (7) headers. Each idiom
             // keeps its own spacing, so changing one does not change the others.
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(3) };
@@ -138,7 +151,7 @@ namespace MyIxmeRio
             codeLayout.Children.Add(headerLayout);
 
             // A 3-unit-high filled BoxView drawn as an underline below the header row.
-            phoneHeaderLine = new BoxView
+            boxViewAccent = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -146,7 +159,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(phoneHeaderLine);
+            lineLayout.Children.Add(boxViewAccent);
             codeLayout.Children.Add(lineLayout);
 
             // Three equal star columns: caption, code entry and reveal icon. Each gets a third of
@@ -171,7 +184,7 @@ namespace MyIxmeRio
             // IsPassword starts as true, so the code is masked until the reveal icon is tapped.
             // The phone and tablet entries are plain Entry controls, so the numeric-only behaviour
             // exists only on the desktop entry.
-            phoneCodeEntry = new Entry
+            entryCode = new Entry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -181,11 +194,11 @@ namespace MyIxmeRio
                 PlaceholderColor = Color.FromRgb(153, 153, 153),
                 IsPassword = true
             };
-            entryGrid.Children.Add(phoneCodeEntry, 1, 0);
+            entryGrid.Children.Add(entryCode, 1, 0);
             // The negative left margin of 50 pulls the 25-wide icon back over the right end of the
             // entry in the middle column, so it appears inside the field. If the entry column gets
             // narrower than about 50, the icon can cover text.
-            phoneShowCodeImage = new Image
+            imageEyeToggle = new Image
             {
                 Margin = new Thickness(-50, 0, 0, 0),
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -197,8 +210,8 @@ namespace MyIxmeRio
             // toggles has to cover both entries, because both trees exist at once.
             var showCodeTap = new TapGestureRecognizer();
             showCodeTap.Tapped += OnButtonTapped;
-            phoneShowCodeImage.GestureRecognizers.Add(showCodeTap);
-            entryGrid.Children.Add(phoneShowCodeImage, 2, 0);
+            imageEyeToggle.GestureRecognizers.Add(showCodeTap);
+            entryGrid.Children.Add(imageEyeToggle, 2, 0);
             var entryLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(10) };
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
@@ -217,7 +230,7 @@ namespace MyIxmeRio
             // The sign-in button is a Frame with a tap gesture, not a Button. It has no pressed
             // state or disabled state of its own, so it keeps taking taps while the overlay is
             // hidden.
-            phoneLoginButton = new Frame
+            frameSubmit = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = Color.FromRgb(3, 44, 111),
@@ -229,14 +242,14 @@ namespace MyIxmeRio
             // All three idioms route the sign-in tap to the same OnTappedAccedi handler.
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            phoneLoginButton.GestureRecognizers.Add(loginTap);
+            frameSubmit.GestureRecognizers.Add(loginTap);
             // Two equal star columns put the icon on the left half and the label on the right half
             // of the 80-wide button.
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            phoneLoginIcon = new Image
+            imageSubmitIcon = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 WidthRequest = 20,
@@ -244,18 +257,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(phoneLoginIcon, 0, 0);
-            phoneLoginLabel = new Label
+            loginGrid.Children.Add(imageSubmitIcon, 0, 0);
+            labelSubmitText = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(phoneLoginLabel, 1, 0);
-            phoneLoginButton.Content = loginGrid;
+            loginGrid.Children.Add(labelSubmitText, 1, 0);
+            frameSubmit.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(phoneLoginButton);
+            loginLayout.Children.Add(frameSubmit);
             codeLayout.Children.Add(loginLayout);
 
             // The forgot-code link is a tappable Label. Only the phone and tablet layouts create
@@ -290,7 +303,7 @@ namespace MyIxmeRio
             };
             contentLayout.Children.Add(phoneCodeFrame);
 
-            phoneInfoLabel = new Label
+            labelSubtitle = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -306,10 +319,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 WidthRequest = 500,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = phoneInfoLabel
+                Content = labelSubtitle
             });
 
-            phoneNoteLabel = new Label
+            labelSmall = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -317,7 +330,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(phoneNoteLabel);
+            noteInner.Children.Add(labelSmall);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             // The bottom margin of 10 leaves space below the last card before the end of the
@@ -355,8 +368,8 @@ namespace MyIxmeRio
             };
             // Added after the ScrollView, so it draws above the page and receives touches first
             // while visible.
-            phoneLoadingOverlay = BuildLoadingOverlay(phoneActivityIndicator);
-            root.Children.Add(phoneLoadingOverlay);
+            layoutLoading = BuildLoadingOverlay(phoneActivityIndicator);
+            root.Children.Add(layoutLoading);
 
             return root;
         }
@@ -384,7 +397,7 @@ namespace MyIxmeRio
             bannerLayout.Children.Add(tabletBannerGrid);
             tabletMainLayout.Children.Add(bannerLayout);
 
-            tabletTitleLabel = new Label
+            labelHintSecond = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -397,7 +410,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 700,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = tabletTitleLabel
+                Content = labelHintSecond
             };
             var titleLayout = new StackLayout { Padding = new Thickness(5) };
             titleLayout.Children.Add(titleFrame);
@@ -405,13 +418,13 @@ namespace MyIxmeRio
 
             var contentLayout = new StackLayout { Padding = new Thickness(20, 0, 20, 0) };
 
-            tabletStatusLabel = new Label
+            labelDetail = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            contentLayout.Children.Add(tabletStatusLabel);
+            contentLayout.Children.Add(labelDetail);
 
             var codeLayout = new StackLayout();
 
@@ -423,27 +436,27 @@ namespace MyIxmeRio
             };
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            tabletHeaderLabel = new Label
+            labelAccountName = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(tabletHeaderLabel, 0, 0);
-            tabletHeaderImage = new Image
+            headerGrid.Children.Add(labelAccountName, 0, 0);
+            imageAccount = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(tabletHeaderImage, 1, 0);
+            headerGrid.Children.Add(imageAccount, 1, 0);
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(6) };
             headerLayout.Children.Add(headerGrid);
             codeLayout.Children.Add(headerLayout);
 
-            tabletHeaderLine = new BoxView
+            boxViewDivider = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -451,7 +464,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(tabletHeaderLine);
+            lineLayout.Children.Add(boxViewDivider);
             codeLayout.Children.Add(lineLayout);
 
             // Unlike the phone grid, this grid declares an explicit row. A single undeclared row
@@ -477,7 +490,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             entryGrid.Children.Add(codeCaption, 0, 0);
-            tabletCodeEntry = new Entry
+            entryConfirm = new Entry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -487,11 +500,11 @@ namespace MyIxmeRio
                 PlaceholderColor = Color.FromRgb(153, 153, 153),
                 IsPassword = true
             };
-            entryGrid.Children.Add(tabletCodeEntry, 1, 0);
+            entryGrid.Children.Add(entryConfirm, 1, 0);
             // A 32-unit pull-back sized for the 24-wide icon places it just inside the right end
             // of the entry. StartAndExpand anchors it to the left of its column before the margin
             // shifts it.
-            tabletShowCodeImage = new Image
+            imageConfirmToggle = new Image
             {
                 Margin = new Thickness(-32, 0, 0, 0),
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -501,8 +514,8 @@ namespace MyIxmeRio
             };
             var showCodeTap = new TapGestureRecognizer();
             showCodeTap.Tapped += OnButtonTapped;
-            tabletShowCodeImage.GestureRecognizers.Add(showCodeTap);
-            entryGrid.Children.Add(tabletShowCodeImage, 2, 0);
+            imageConfirmToggle.GestureRecognizers.Add(showCodeTap);
+            entryGrid.Children.Add(imageConfirmToggle, 2, 0);
             var entryLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(15) };
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
@@ -518,7 +531,7 @@ namespace MyIxmeRio
 
             // Bottom padding of 13 against 10 on the other sides raises the content slightly. The
             // icon's top margin of 4 compensates for this.
-            tabletLoginButton = new Frame
+            frameConfirm = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = Color.FromRgb(3, 44, 111),
@@ -529,12 +542,12 @@ namespace MyIxmeRio
             };
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            tabletLoginButton.GestureRecognizers.Add(loginTap);
+            frameConfirm.GestureRecognizers.Add(loginTap);
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            tabletLoginIcon = new Image
+            imageConfirmIcon = new Image
             {
                 Margin = new Thickness(5, 4, 0, 0),
                 WidthRequest = 30,
@@ -542,18 +555,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(tabletLoginIcon, 0, 0);
-            tabletLoginLabel = new Label
+            loginGrid.Children.Add(imageConfirmIcon, 0, 0);
+            labelConfirmText = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(tabletLoginLabel, 1, 0);
-            tabletLoginButton.Content = loginGrid;
+            loginGrid.Children.Add(labelConfirmText, 1, 0);
+            frameConfirm.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(tabletLoginButton);
+            loginLayout.Children.Add(frameConfirm);
             codeLayout.Children.Add(loginLayout);
 
             var forgotLabel = new Label
@@ -582,7 +595,7 @@ namespace MyIxmeRio
             };
             contentLayout.Children.Add(tabletCodeFrame);
 
-            tabletInfoLabel = new Label
+            labelConfirmHint = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -596,10 +609,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 WidthRequest = 680,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = tabletInfoLabel
+                Content = labelConfirmHint
             });
 
-            tabletNoteLabel = new Label
+            labelPrimary = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -607,7 +620,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(tabletNoteLabel);
+            noteInner.Children.Add(labelPrimary);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             tabletNoteFrame = new Frame
@@ -637,8 +650,8 @@ namespace MyIxmeRio
                 WidthRequest = 30,
                 IsRunning = true
             };
-            tabletLoadingOverlay = BuildLoadingOverlay(tabletActivityIndicator);
-            root.Children.Add(tabletLoadingOverlay);
+            layoutRoot = BuildLoadingOverlay(tabletActivityIndicator);
+            root.Children.Add(layoutRoot);
 
             return root;
         }
@@ -666,7 +679,7 @@ namespace MyIxmeRio
             desktopBannerGrid.Children.Add(desktopBannerLabel);
             topLayout.Children.Add(desktopBannerGrid);
 
-            desktopTitleLabel = new Label
+            labelCaption = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -678,7 +691,7 @@ namespace MyIxmeRio
                 BackgroundColor = Color.White,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = desktopTitleLabel
+                Content = labelCaption
             };
             var titleLayout = new StackLayout { Padding = new Thickness(10) };
             titleLayout.Children.Add(titleFrame);
@@ -723,27 +736,27 @@ namespace MyIxmeRio
             };
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            desktopHeaderLabel = new Label
+            labelAccountTitle = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(desktopHeaderLabel, 0, 0);
-            desktopHeaderImage = new Image
+            headerGrid.Children.Add(labelAccountTitle, 0, 0);
+            imageAccountLogo = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(desktopHeaderImage, 1, 0);
+            headerGrid.Children.Add(imageAccountLogo, 1, 0);
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(7) };
             headerLayout.Children.Add(headerGrid);
             codeLayout.Children.Add(headerLayout);
 
-            desktopHeaderLine = new BoxView
+            boxViewSeparator = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -751,7 +764,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(desktopHeaderLine);
+            lineLayout.Children.Add(boxViewSeparator);
             codeLayout.Children.Add(lineLayout);
 
             // The caption sits directly in the horizontal stack, outside the entry grid. The grid
@@ -779,7 +792,7 @@ namespace MyIxmeRio
             entryGrid.ColumnDefinitions.Add(new ColumnDefinition());
             // MyCustomPasswordNumericEntry replaces the plain Entry, and no IsPassword value is
             // set here. Masking and input rules come from that type.
-            desktopCodeEntry = new MyCustomPasswordNumericEntry
+            entryPassword = new MyCustomPasswordNumericEntry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -788,19 +801,19 @@ namespace MyIxmeRio
                 Placeholder = "",
                 PlaceholderColor = Color.FromRgb(153, 153, 153)
             };
-            entryGrid.Children.Add(desktopCodeEntry, 0, 0);
+            entryGrid.Children.Add(entryPassword, 0, 0);
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
 
             // On desktop the status label sits inside the code card under the entry. On phone and
             // tablet it sits above the card.
-            desktopStatusLabel = new Label
+            labelForgotCode = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            codeLayout.Children.Add(desktopStatusLabel);
+            codeLayout.Children.Add(labelForgotCode);
 
             codeLayout.Children.Add(new BoxView
             {
@@ -813,7 +826,7 @@ namespace MyIxmeRio
 
             // HasShadow is not set here, unlike the phone and tablet buttons and the other desktop
             // frames. This frame and the code card keep the Frame default.
-            desktopLoginButton = new Frame
+            frameFifth = new Frame
             {
                 BackgroundColor = Color.FromRgb(3, 44, 111),
                 WidthRequest = 90,
@@ -823,12 +836,12 @@ namespace MyIxmeRio
             };
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            desktopLoginButton.GestureRecognizers.Add(loginTap);
+            frameFifth.GestureRecognizers.Add(loginTap);
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            desktopLoginIcon = new Image
+            imageFifth = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 WidthRequest = 20,
@@ -836,18 +849,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(desktopLoginIcon, 0, 0);
-            desktopLoginLabel = new Label
+            loginGrid.Children.Add(imageFifth, 0, 0);
+            labelTimer = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(desktopLoginLabel, 1, 0);
-            desktopLoginButton.Content = loginGrid;
+            loginGrid.Children.Add(labelTimer, 1, 0);
+            frameFifth.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(desktopLoginButton);
+            loginLayout.Children.Add(frameFifth);
             codeLayout.Children.Add(loginLayout);
 
             desktopCodeFrame = new Frame
@@ -867,7 +880,7 @@ namespace MyIxmeRio
             // side.
             var rightLayout = new StackLayout { Padding = new Thickness(10, 0, 20, 30) };
 
-            desktopInfoLabel = new Label
+            labelNote = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -879,10 +892,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = desktopInfoLabel
+                Content = labelNote
             });
 
-            desktopNoteLabel = new Label
+            labelFootnote = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -890,7 +903,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(desktopNoteLabel);
+            noteInner.Children.Add(labelFootnote);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             desktopNoteFrame = new Frame

@@ -22,10 +22,10 @@ namespace MyIxmeRio
 			}
 			else
 			{
-				// The order is flag, g(), pop to root, reload, then push, so VerifyPage sits
+				// The order is flag, SetArray(), pop to root, reload, then push, so VerifyPage sits
 				// directly above the root page.
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.g();
+				SessionManager.SetArray();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -54,7 +54,7 @@ namespace MyIxmeRio
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.g();
+				SessionManager.SetArray();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -104,7 +104,7 @@ namespace MyIxmeRio
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.g();
+				SessionManager.SetArray();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());

@@ -68,7 +68,7 @@ namespace MyIxmeRio
 
                 ClassGlobal.Default.Disconnessione = true;
 
-                SessionManager.g();
+                SessionManager.SetArray();
 
                 // Popping to root first leaves VerifyPage directly above the root page, not on top
                 // of the old stack.

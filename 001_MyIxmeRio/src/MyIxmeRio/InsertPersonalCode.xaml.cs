@@ -315,7 +315,7 @@ namespace MyIxmeRio
                         var file_path = SessionManager.m();
                         if (ClassGlobal.Default.acrVerifyCode.Equals(StringTable.Text169()))
                         {
-                            file_path = SessionManager.n();
+                            file_path = SessionManager.n(file_path);
                         }
                         if (ClassGlobal.Default.tipoAttivazione.Equals(StringTable.Text171()))
                         {
@@ -326,7 +326,7 @@ namespace MyIxmeRio
                         ClassGlobal.Default.isVerifyCode = true;
                         ClassGlobal.Default.tokenStatus = StringTable.Text3();
 
-                        await Navigation.PopModalAsync();
+                        await Navigation.PopAsync();
                     });
                 }
                 else if (ClassGlobal.Default.counterCode < 4)
@@ -517,7 +517,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        DisconnectionPage page = new DisconnectionPage();
+                        LogoutPage page = new LogoutPage();
                         await Navigation.PushModalAsync(page);
                     });
                     return true;
@@ -535,6 +535,11 @@ namespace MyIxmeRio
                     return true;
                 });
             }
+        }
+
+        public async void returnAppMirovio()
+        {
+            await Navigation.PopAsync();
         }
 
         public void AbilitaActivity()

@@ -316,6 +316,14 @@ namespace MyIxmeRio
         //Metodo che verifica cosa deve viene fatto dopo la chiusura della pagina
         public void Verifiche()
         {
+            Verifiche(this);
+        }
+
+        /// <summary>
+        /// The routing itself, from any page: VerifyPage runs it too.
+        /// </summary>
+        public static void Verifiche(Page page)
+        {
             // Routing order: with no account, check the connection and go to IndexPage. With an
             // account but not authenticated, go to InsertCodeApp. Otherwise go to ProfilePage.
             // PushAsync is not awaited, so faults inside the push itself do not reach these catch
@@ -331,22 +339,22 @@ namespace MyIxmeRio
                         String desc = "Per effettuare questa operazione è necessario verificare che la propria connessione Internet sia attiva.";
                         // With no connection an error-type MessagePage is pushed, and its only
                         // button closes the app.
-                        Navigation.PushAsync(new MessagePage(titl, desc, tipo: "errore"));
+                        page.Navigation.PushAsync(new MessagePage(titl, desc, tipo: "errore"));
                     }
                     else
                     {
-                        Navigation.PushAsync(new IndexPage());
+                        page.Navigation.PushAsync(new IndexPage());
                     }
                 }
                 #endregion ChkHasAccount
 
                 else if (!ClassGlobal.Default.isAuthenticated)
                 {
-                    Navigation.PushAsync(new InsertCodeApp());
+                    page.Navigation.PushAsync(new InsertCodeApp());
                 }
                 else
                 {
-                    Navigation.PushAsync(new ProfilePage());
+                    page.Navigation.PushAsync(new ProfilePage());
                 }
             }
             #region CatchWebException
@@ -361,7 +369,7 @@ namespace MyIxmeRio
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 48", "Ok", "Chiudi l'App");
+                            bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 48", "Ok", "Chiudi l'App");
                             if (answer || !answer)
                             {
                                 ClassProfile.TerminaApp();
@@ -376,7 +384,7 @@ namespace MyIxmeRio
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 57", "Ok", "Chiudi l'App");
+                            bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 57", "Ok", "Chiudi l'App");
                             if (answer || !answer)
                             {
                                 ClassProfile.TerminaApp();
@@ -391,7 +399,7 @@ namespace MyIxmeRio
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 71", "Ok", "Chiudi l'App");
+                            bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 71", "Ok", "Chiudi l'App");
                             if (answer || !answer)
                             {
                                 ClassProfile.TerminaApp();
@@ -408,7 +416,7 @@ namespace MyIxmeRio
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 72", "Ok", "Chiudi l'App");
+                            bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 72", "Ok", "Chiudi l'App");
                             if (answer || !answer)
                             {
                                 ClassProfile.TerminaApp();
@@ -426,7 +434,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 73", "Ok", "Chiudi l'App");
+                        bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Verificare che il dispositivo navighi su Internet correttamente. Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 73", "Ok", "Chiudi l'App");
                         if (answer || !answer)
                         {
                             ClassProfile.TerminaApp();
@@ -443,7 +451,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        bool answer = await DisplayAlert("Errore", "Si è verificato un errore. Si prega di riaccedere all'App. Verificare che il dispositivo navighi su Internet correttamente."
+                        bool answer = await page.DisplayAlert("Errore", "Si è verificato un errore. Si prega di riaccedere all'App. Verificare che il dispositivo navighi su Internet correttamente."
                         + "Se il problema persiste, contattare l'assistenza e comunicare il codice d'errore 74", "Ok", "Chiudi l'App");
                         if (answer || !answer)
                         {

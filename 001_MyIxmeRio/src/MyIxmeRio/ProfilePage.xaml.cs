@@ -48,7 +48,7 @@ namespace MyIxmeRio
                 {
                     if(SessionManager.Fisso() == StringTable.Text130())
                     {
-                        OtpGeneratorPage cernia = new OtpGeneratorPage()
+                        GenerateOTPFakePage cernia = new GenerateOTPFakePage()
                         {
                             Icon = StringTable.Text327(), 
                              Title = StringTable.Text328()
@@ -57,7 +57,7 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        GenerateOTPPage OTP = new GenerateOTPPage()
+                        GenerateOTPFakePage OTP = new GenerateOTPFakePage()
                         {
                             Icon = StringTable.Text327(), 
                              Title = StringTable.Text328()

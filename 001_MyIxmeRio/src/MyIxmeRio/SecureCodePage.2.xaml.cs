@@ -26,34 +26,34 @@ namespace MyIxmeRio {
 		private static readonly Color VeloAttesa = Color.FromRgba(128, 128, 128, 192);
 
 		private StackLayout stackTelefono;
-		private Label sottotitolo;
+		private Label LblCodice;
 		private Label etichettaAttesa;
 		private Frame frameCodici;
-		private Entry codice;
-		private Image occhioCodice;
-		private Entry codiceRip;
-		private Image occhioCodiceRip;
-		private Label messaggioErrore;
-		private Frame pulsanteAccedi;
+		private Entry phoneCodeEntry;
+		private Image phoneCodeToggleImage;
+		private Entry phonePasswordEntry;
+		private Image phonePasswordToggleImage;
+		private Label firstErrorLabel;
+		private Frame primaryConfirmFrame;
 		private Image iconaAccedi;
 		private Label testoAccedi;
-		private AbsoluteLayout layoutAttesa;
-		private ActivityIndicator imgConfig;
+		private AbsoluteLayout phoneLoadingLayout;
+		private ActivityIndicator phoneActivityIndicator;
 		private StackLayout stackTablet;
 		private Label titoloTablet;
-		private Label sottotitoloTablet;
+		private Label descriptionLabel;
 		private Label etichettaAttesaTablet;
 		private Frame frameCodiciTablet;
-		private Entry codiceTablet;
-		private Image occhioCodiceTablet;
-		private Entry codiceRipTablet;
-		private Image occhioCodiceRipTablet;
-		private Label messaggioErroreTablet;
-		private Frame pulsanteAccediTablet;
+		private Entry tabletCodeEntry;
+		private Image tabletCodeToggleImage;
+		private Entry tabletPasswordEntry;
+		private Image tabletPasswordToggleImage;
+		private Label secondErrorLabel;
+		private Frame secondaryConfirmFrame;
 		private Image iconaAccediTablet;
 		private Label testoAccediTablet;
-		private AbsoluteLayout layoutAttesaTablet;
-		private ActivityIndicator imgConfigTablet;
+		private AbsoluteLayout tabletLoadingLayout;
+		private ActivityIndicator tabletActivityIndicator;
 
 		private void InitializeComponent() {
 			BackgroundColor = Sfondo;
@@ -83,7 +83,7 @@ namespace MyIxmeRio {
 				}
 			});
 
-			sottotitolo = new Label {
+			LblCodice = new Label {
 				FontAttributes = Attributi(Testi.AttributiTitolo()),
 				VerticalOptions = LayoutOptions.CenterAndExpand,
 				HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -101,7 +101,7 @@ namespace MyIxmeRio {
 						HasShadow = false,
 						WidthRequest = 500,
 						HorizontalOptions = LayoutOptions.CenterAndExpand,
-						Content = sottotitolo
+						Content = LblCodice
 					}
 				}
 			});
@@ -116,11 +116,11 @@ namespace MyIxmeRio {
 			};
 			corpoTelefono.Children.Add(etichettaAttesa);
 
-			codice = new Entry();
-			occhioCodice = new Image();
-			codiceRip = new Entry();
-			occhioCodiceRip = new Image();
-			messaggioErrore = new Label {
+			phoneCodeEntry = new Entry();
+			phoneCodeToggleImage = new Image();
+			phonePasswordEntry = new Entry();
+			phonePasswordToggleImage = new Image();
+			firstErrorLabel = new Label {
 				IsVisible = Visibile(Testi.NonVisibile()),
 				HorizontalOptions = LayoutOptions.Center,
 				TextColor = Color.Red,
@@ -145,7 +145,7 @@ namespace MyIxmeRio {
 				HorizontalTextAlignment = Allineamento(Testi.AllineamentoTesto()),
 				FontFamily = Carattere()
 			};
-			pulsanteAccedi = new Frame {
+			primaryConfirmFrame = new Frame {
 				HasShadow = false,
 				BackgroundColor = BluPulsante,
 				WidthRequest = 250,
@@ -156,7 +156,7 @@ namespace MyIxmeRio {
 			};
 			var toccoAccedi = new TapGestureRecognizer();
 			toccoAccedi.Tapped += OnTappedAccedi;
-			pulsanteAccedi.GestureRecognizers.Add(toccoAccedi);
+			primaryConfirmFrame.GestureRecognizers.Add(toccoAccedi);
 
 			frameCodici = new Frame {
 				HasShadow = false,
@@ -168,18 +168,18 @@ namespace MyIxmeRio {
 						new StackLayout {
 							Padding = new Thickness(1),
 							Children = {
-								CreaGrigliaCodice(Testi.EtichettaPrimoCodice(), Testi.SegnapostoPrimoCodice(), codice, occhioCodice, Testi.DimensioneTesto(), OnCheckCodiceTapped),
-								CreaGrigliaCodice(Testi.EtichettaSecondoCodice(), Testi.SegnapostoSecondoCodice(), codiceRip, occhioCodiceRip, Testi.DimensioneTesto(), OnCheckPassTapped)
+								CreaGrigliaCodice(Testi.EtichettaPrimoCodice(), Testi.SegnapostoPrimoCodice(), phoneCodeEntry, phoneCodeToggleImage, Testi.DimensioneTesto(), OnCheckCodiceTapped),
+								CreaGrigliaCodice(Testi.EtichettaSecondoCodice(), Testi.SegnapostoSecondoCodice(), phonePasswordEntry, phonePasswordToggleImage, Testi.DimensioneTesto(), OnCheckPassTapped)
 							}
 						},
 						new StackLayout {
 							Orientation = StackOrientation.Horizontal,
-							Children = { messaggioErrore }
+							Children = { firstErrorLabel }
 						},
 						new StackLayout {
 							Orientation = StackOrientation.Horizontal,
 							Padding = new Thickness(0, 10),
-							Children = { pulsanteAccedi }
+							Children = { primaryConfirmFrame }
 						}
 					}
 				}
@@ -230,9 +230,9 @@ namespace MyIxmeRio {
 			AbsoluteLayout.SetLayoutFlags(scrollTelefono, AbsoluteLayoutFlags.All);
 			AbsoluteLayout.SetLayoutBounds(scrollTelefono, new Rectangle(0, 0, 1, 1));
 			layoutTelefono.Children.Add(scrollTelefono);
-			imgConfig = new ActivityIndicator();
-			layoutAttesa = CreaAttesa(imgConfig);
-			layoutTelefono.Children.Add(layoutAttesa);
+			phoneActivityIndicator = new ActivityIndicator();
+			phoneLoadingLayout = CreaAttesa(phoneActivityIndicator);
+			layoutTelefono.Children.Add(phoneLoadingLayout);
 
 			// Layout tablet
 			stackTablet = new StackLayout();
@@ -258,7 +258,7 @@ namespace MyIxmeRio {
 				}
 			});
 
-			sottotitoloTablet = new Label {
+			descriptionLabel = new Label {
 				FontAttributes = Attributi(Testi.AttributiTitolo()),
 				VerticalOptions = LayoutOptions.CenterAndExpand,
 				HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -276,7 +276,7 @@ namespace MyIxmeRio {
 						HasShadow = false,
 						WidthRequest = 680,
 						HorizontalOptions = LayoutOptions.CenterAndExpand,
-						Content = sottotitoloTablet
+						Content = descriptionLabel
 					}
 				}
 			});
@@ -291,11 +291,11 @@ namespace MyIxmeRio {
 			};
 			corpoTablet.Children.Add(etichettaAttesaTablet);
 
-			codiceTablet = new Entry();
-			occhioCodiceTablet = new Image();
-			codiceRipTablet = new Entry();
-			occhioCodiceRipTablet = new Image();
-			messaggioErroreTablet = new Label {
+			tabletCodeEntry = new Entry();
+			tabletCodeToggleImage = new Image();
+			tabletPasswordEntry = new Entry();
+			tabletPasswordToggleImage = new Image();
+			secondErrorLabel = new Label {
 				IsVisible = Visibile(Testi.NonVisibile()),
 				HorizontalOptions = LayoutOptions.Center,
 				TextColor = Color.Red,
@@ -320,7 +320,7 @@ namespace MyIxmeRio {
 				HorizontalTextAlignment = Allineamento(Testi.AllineamentoVerticale()),
 				FontFamily = Carattere()
 			};
-			pulsanteAccediTablet = new Frame {
+			secondaryConfirmFrame = new Frame {
 				HasShadow = false,
 				BackgroundColor = BluPulsante,
 				WidthRequest = 350,
@@ -331,7 +331,7 @@ namespace MyIxmeRio {
 			};
 			var toccoAccediTablet = new TapGestureRecognizer();
 			toccoAccediTablet.Tapped += OnTappedAccedi;
-			pulsanteAccediTablet.GestureRecognizers.Add(toccoAccediTablet);
+			secondaryConfirmFrame.GestureRecognizers.Add(toccoAccediTablet);
 
 			frameCodiciTablet = new Frame {
 				HasShadow = false,
@@ -343,13 +343,13 @@ namespace MyIxmeRio {
 						new StackLayout {
 							Padding = new Thickness(1),
 							Children = {
-								CreaGrigliaCodice(Testi.EtichettaPrimoCodice(), Testi.SegnapostoPrimoCodice(), codiceTablet, occhioCodiceTablet, Testi.DimensioneTestoAmpio(), OnCheckCodiceTapped),
-								CreaGrigliaCodice(Testi.EtichettaSecondoCodice(), Testi.SegnapostoSecondoCodice(), codiceRipTablet, occhioCodiceRipTablet, Testi.DimensioneTestoAmpio(), OnCheckPassTapped)
+								CreaGrigliaCodice(Testi.EtichettaPrimoCodice(), Testi.SegnapostoPrimoCodice(), tabletCodeEntry, tabletCodeToggleImage, Testi.DimensioneTestoAmpio(), OnCheckCodiceTapped),
+								CreaGrigliaCodice(Testi.EtichettaSecondoCodice(), Testi.SegnapostoSecondoCodice(), tabletPasswordEntry, tabletPasswordToggleImage, Testi.DimensioneTestoAmpio(), OnCheckPassTapped)
 							}
 						},
 						new StackLayout {
 							Orientation = StackOrientation.Horizontal,
-							Children = { messaggioErroreTablet }
+							Children = { secondErrorLabel }
 						},
 						new BoxView {
 							HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -360,7 +360,7 @@ namespace MyIxmeRio {
 						},
 						new StackLayout {
 							Orientation = StackOrientation.Horizontal,
-							Children = { pulsanteAccediTablet }
+							Children = { secondaryConfirmFrame }
 						}
 					}
 				}
@@ -411,9 +411,9 @@ namespace MyIxmeRio {
 			AbsoluteLayout.SetLayoutFlags(scrollTablet, AbsoluteLayoutFlags.All);
 			AbsoluteLayout.SetLayoutBounds(scrollTablet, new Rectangle(0, 0, 1, 1));
 			layoutTablet.Children.Add(scrollTablet);
-			imgConfigTablet = new ActivityIndicator();
-			layoutAttesaTablet = CreaAttesa(imgConfigTablet);
-			layoutTablet.Children.Add(layoutAttesaTablet);
+			tabletActivityIndicator = new ActivityIndicator();
+			tabletLoadingLayout = CreaAttesa(tabletActivityIndicator);
+			layoutTablet.Children.Add(tabletLoadingLayout);
 
 			Content = new OnIdiom<View> { Phone = layoutTelefono, Tablet = layoutTablet };
 		}

@@ -82,6 +82,23 @@ namespace MyIxmeRio
 			return await GeneraToken();
 		}
 
+		/// <summary>
+		/// Runs once the codes match: the token request, then the credentials and the profile. A
+		/// refused request gives the button back and offers to start over.
+		/// </summary>
+		async void GoToProfile()
+		{
+			if (await GenerateTokenAsync())
+			{
+				SetupCredentials();
+			}
+			else
+			{
+				DisabilitaActivity();
+				StartCancelFlow();
+			}
+		}
+
 		bool StartConfirmFlow()
 		{
 			Device.BeginInvokeOnMainThread(async () =>

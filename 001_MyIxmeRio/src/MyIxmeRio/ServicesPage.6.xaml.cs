@@ -15,6 +15,8 @@ namespace MyIxmeRio
     {
         private sealed partial class ClosureState
         {
+            internal object[] Ancestors;
+
             internal object BuildViewCell()
             {
                 // Both converters parse with the invariant culture, so these size strings read the

@@ -23,35 +23,35 @@ namespace MyIxmeRio
         StackLayout PhoneContent;
         Label lblWait;
         Frame frmForm;
-        Entry txtCodice;
-        Image tapCodice;
-        Entry txtPass;
-        Image tapPass;
-        Entry txtCodicer2;
-        Image tapCodicer2;
-        Label lblError;
-        Frame btnConfirm;
+        Entry FirstCodeEntry;
+        Image FirstCodeImage;
+        Entry SecondCodeEntry;
+        Image SecondCodeImage;
+        Entry ThirdCodeEntry;
+        Image ThirdCodeImage;
+        Label FirstHintLabel;
+        Frame SecondFrame;
         Image imgConfirm;
         Label lblConfirm;
-        AbsoluteLayout ValidationModal;
-        ActivityIndicator activityIndicator;
+        AbsoluteLayout MainLayout;
+        ActivityIndicator BusyIndicator;
 
         StackLayout TabletContent;
         Label lblTitleTablet;
         Label lblWaitTablet;
         Frame frmFormTablet;
-        Entry txtCodiceTablet;
-        Image tapCodiceTablet;
-        Entry txtPassTablet;
-        Image tapPassTablet;
-        Entry txtCodicer2Tablet;
-        Image tapCodicer2Tablet;
-        Label lblErrorTablet;
-        Frame btnConfirmTablet;
+        Entry FourthCodeEntry;
+        Image FifthImage;
+        Entry FifthCodeEntry;
+        Image SixthImage;
+        Entry SixthCodeEntry;
+        Image SeventhImage;
+        Label ThirdHintLabel;
+        Frame ThirdFrame;
         Image imgConfirmTablet;
         Label lblConfirmTablet;
-        AbsoluteLayout ValidationModalTablet;
-        ActivityIndicator activityIndicatorTablet;
+        AbsoluteLayout SecondLayout;
+        ActivityIndicator SecondBusyIndicator;
 
         void InitializeComponent()
         {
@@ -76,21 +76,21 @@ namespace MyIxmeRio
             body.Children.Add(lblWait);
 
             var fields = new StackLayout { Padding = new Thickness(1) };
-            fields.Children.Add(CreateCodeRow(OnCheckCodiceTapped, out txtCodice, out tapCodice));
-            fields.Children.Add(CreateCodeRow(OnCheckPassTapped, out txtPass, out tapPass));
-            fields.Children.Add(CreateCodeRow(OnCheckPass2Tapped, out txtCodicer2, out tapCodicer2));
+            fields.Children.Add(CreateCodeRow(OnCheckCodiceTapped, out FirstCodeEntry, out FirstCodeImage));
+            fields.Children.Add(CreateCodeRow(OnCheckPassTapped, out SecondCodeEntry, out SecondCodeImage));
+            fields.Children.Add(CreateCodeRow(OnCheckPass2Tapped, out ThirdCodeEntry, out ThirdCodeImage));
 
             var form = new StackLayout();
             form.Children.Add(fields);
-            form.Children.Add(CreateErrorRow(out lblError));
+            form.Children.Add(CreateErrorRow(out FirstHintLabel));
 
             var buttonRow = new StackLayout
             {
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(0, 10)
             };
-            btnConfirm = CreateConfirmButton(250, new Thickness(10), new Thickness(5, 0, 0, 0), 20, out imgConfirm, out lblConfirm);
-            buttonRow.Children.Add(btnConfirm);
+            SecondFrame = CreateConfirmButton(250, new Thickness(10), new Thickness(5, 0, 0, 0), 20, out imgConfirm, out lblConfirm);
+            buttonRow.Children.Add(SecondFrame);
             form.Children.Add(buttonRow);
 
             frmForm = new Frame
@@ -106,8 +106,8 @@ namespace MyIxmeRio
             body.Children.Add(CreateInfoFrame(500));
             PhoneContent.Children.Add(body);
 
-            ValidationModal = CreateValidationModal(out activityIndicator);
-            return CreateRoot(PhoneContent, ValidationModal);
+            MainLayout = CreateValidationModal(out BusyIndicator);
+            return CreateRoot(PhoneContent, MainLayout);
         }
 
         View CreateTabletLayout()
@@ -121,13 +121,13 @@ namespace MyIxmeRio
             body.Children.Add(lblWaitTablet);
 
             var fields = new StackLayout { Padding = new Thickness(1) };
-            fields.Children.Add(CreateCodeRow(OnCheckCodiceTapped, out txtCodiceTablet, out tapCodiceTablet));
-            fields.Children.Add(CreateCodeRow(OnCheckPassTapped, out txtPassTablet, out tapPassTablet));
-            fields.Children.Add(CreateCodeRow(OnCheckPass2Tapped, out txtCodicer2Tablet, out tapCodicer2Tablet));
+            fields.Children.Add(CreateCodeRow(OnCheckCodiceTapped, out FourthCodeEntry, out FifthImage));
+            fields.Children.Add(CreateCodeRow(OnCheckPassTapped, out FifthCodeEntry, out SixthImage));
+            fields.Children.Add(CreateCodeRow(OnCheckPass2Tapped, out SixthCodeEntry, out SeventhImage));
 
             var form = new StackLayout();
             form.Children.Add(fields);
-            form.Children.Add(CreateErrorRow(out lblErrorTablet));
+            form.Children.Add(CreateErrorRow(out ThirdHintLabel));
             form.Children.Add(new BoxView
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -138,8 +138,8 @@ namespace MyIxmeRio
             });
 
             var buttonRow = new StackLayout { Orientation = StackOrientation.Horizontal };
-            btnConfirmTablet = CreateConfirmButton(350, new Thickness(10, 10, 10, 13), new Thickness(5, 4, 0, 0), 30, out imgConfirmTablet, out lblConfirmTablet);
-            buttonRow.Children.Add(btnConfirmTablet);
+            ThirdFrame = CreateConfirmButton(350, new Thickness(10, 10, 10, 13), new Thickness(5, 4, 0, 0), 30, out imgConfirmTablet, out lblConfirmTablet);
+            buttonRow.Children.Add(ThirdFrame);
             form.Children.Add(buttonRow);
 
             frmFormTablet = new Frame
@@ -155,8 +155,8 @@ namespace MyIxmeRio
             body.Children.Add(CreateInfoFrame(680));
             TabletContent.Children.Add(body);
 
-            ValidationModalTablet = CreateValidationModal(out activityIndicatorTablet);
-            return CreateRoot(TabletContent, ValidationModalTablet);
+            SecondLayout = CreateValidationModal(out SecondBusyIndicator);
+            return CreateRoot(TabletContent, SecondLayout);
         }
 
         AbsoluteLayout CreateRoot(View content, View modal)

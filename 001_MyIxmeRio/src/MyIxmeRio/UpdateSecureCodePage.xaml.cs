@@ -40,7 +40,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        Navigation.PushAsync(new LogIn());
+                        Navigation.PushAsync(new LoginPage());
                     });
                     return true;
                 });
@@ -396,7 +396,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        Navigation.PushAsync(new LogIn());
+                        Navigation.PushAsync(new LoginPage());
                     });
                     return true;
                 });

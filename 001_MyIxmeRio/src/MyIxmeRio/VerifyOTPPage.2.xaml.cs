@@ -1,4 +1,8 @@
+using System;
+using System.Threading.Tasks;
+using App.Text;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using Xamarin.Forms;
@@ -26,32 +30,95 @@ namespace MyIxmeRio
         private Label phoneTitleLabel;
         private Label phoneMessageLabel;
         private Frame phoneOtpFrame;
-        private Entry phoneOtpEntry;
-        private Label phoneErrorLabel;
-        private Frame phoneConfirmFrame;
+        private Entry codiceUsername;
+        private Label erroreLabel;
+        private Frame frameEntry;
         private Image phoneConfirmImage;
         private Label phoneConfirmLabel;
         private Label phoneInfoLabel;
         private Frame phoneHelpFrame;
-        private AbsoluteLayout phoneLoadingOverlay;
-        private ActivityIndicator phoneActivityIndicator;
+        private AbsoluteLayout layoutIndicator;
+        private ActivityIndicator indicator;
         private StackLayout tabletContentLayout;
         private Grid tabletBannerGrid;
         private Label tabletBannerLabel;
         private Label tabletTitleLabel;
         private Label tabletMessageLabel;
         private Frame tabletOtpFrame;
-        private Entry tabletOtpEntry;
+        private Entry tabletCodice;
         private Label tabletErrorLabel;
-        private Frame tabletConfirmFrame;
+        private Frame frameImage;
         private Image tabletConfirmImage;
         private Label tabletConfirmLabel;
-        private AbsoluteLayout tabletLoadingOverlay;
-        private ActivityIndicator tabletActivityIndicator;
+        private AbsoluteLayout stackLayoutVerificaCodiceButton;
+        private ActivityIndicator indicatorLogin;
 
         #region Public methods
+        /// <summary>
+        /// Asks the server to text the activation code to the user's phone; a failure is shown
+        /// on the error labels.
+        /// </summary>
+        public async void SendSMS()
+        {
+            bool sent = false;
+            try
+            {
+                sent = await Task.Run(APIClass.SendOTPCode);
+            }
+            catch (Exception)
+            {
+            }
+            if (!sent)
+            {
+                ShowError(StringTable.ErroreGenerico());
+            }
+        }
+
+        /// <summary>
+        /// Checks the texted code with the server, then goes on to the code setup as the QR path
+        /// of AccessTypePage does; otherwise shows the server's message and restores the form.
+        /// </summary>
+        public async void checkOTP(string code)
+        {
+            try
+            {
+                JObject answer = await Task.Run(() => APIClass.CheckOTPCode(code));
+                string err = (string)answer?["errore"];
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    if (err == "")
+                    {
+                        if (ClassGlobal.Default.addAccount)
+                            GoToSecurePersonalCode();
+                        else
+                            GoToSecureCode();
+                    }
+                    else
+                    {
+                        DisabilitaActivity();
+                        ShowError(err ?? StringTable.ErroreGenerico());
+                    }
+                });
+            }
+            catch (Exception)
+            {
+                Device.BeginInvokeOnMainThread(DisabilitaActivity);
+                ShowError(StringTable.ErroreGenerico());
+            }
+        }
         #endregion
         #region Supporting methods
+        private void ShowError(string message)
+        {
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                erroreLabel.Text = message;
+                tabletErrorLabel.Text = message;
+                erroreLabel.IsVisible = true;
+                tabletErrorLabel.IsVisible = true;
+            });
+        }
+
         /// <summary>
         /// Builds the page in code instead of XAML. It creates a phone tree and a tablet tree with
         /// the same parts, and OnIdiom picks one by device, so any change to one layout usually has
@@ -111,10 +178,10 @@ namespace MyIxmeRio
             Grid.SetRow(phoneOtpCaptionLabel, 0);
             Grid.SetColumn(phoneOtpCaptionLabel, 0);
 
-            phoneOtpEntry = CreateOtpEntry();
-            Grid.SetColumnSpan(phoneOtpEntry, 1);
-            Grid.SetRow(phoneOtpEntry, 1);
-            Grid.SetColumn(phoneOtpEntry, 0);
+            codiceUsername = CreateOtpEntry();
+            Grid.SetColumnSpan(codiceUsername, 1);
+            Grid.SetRow(codiceUsername, 1);
+            Grid.SetColumn(codiceUsername, 0);
 
             var phoneOtpGrid = new Grid
             {
@@ -123,7 +190,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.Center,
                 ColumnDefinitions = { new ColumnDefinition() },
-                Children = { phoneOtpCaptionLabel, phoneOtpEntry }
+                Children = { phoneOtpCaptionLabel, codiceUsername }
             };
             var phoneOtpRow = new StackLayout
             {
@@ -132,8 +199,8 @@ namespace MyIxmeRio
                 Children = { phoneOtpGrid }
             };
 
-            phoneErrorLabel = CreateErrorLabel();
-            var phoneErrorRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { phoneErrorLabel } };
+            erroreLabel = CreateErrorLabel();
+            var phoneErrorRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { erroreLabel } };
 
             var phoneSeparator = new BoxView
             {
@@ -170,7 +237,7 @@ namespace MyIxmeRio
                 Children = { phoneConfirmImage, phoneConfirmLabel }
             };
 
-            phoneConfirmFrame = new Frame
+            frameEntry = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = ButtonColor,
@@ -182,9 +249,9 @@ namespace MyIxmeRio
             };
             var phoneConfirmTap = new TapGestureRecognizer();
             phoneConfirmTap.Tapped += OnTappedAccedi;
-            phoneConfirmFrame.GestureRecognizers.Add(phoneConfirmTap);
+            frameEntry.GestureRecognizers.Add(phoneConfirmTap);
 
-            var phoneConfirmRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { phoneConfirmFrame } };
+            var phoneConfirmRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { frameEntry } };
 
             phoneOtpFrame = new Frame
             {
@@ -246,9 +313,9 @@ namespace MyIxmeRio
             var phoneScrollView = new ScrollView { Content = phoneContentLayout };
             SetFullScreen(phoneScrollView);
 
-            phoneLoadingOverlay = CreateLoadingOverlay(out phoneActivityIndicator);
+            layoutIndicator = CreateLoadingOverlay(out indicator);
 
-            var phoneLayout = new AbsoluteLayout { Children = { phoneScrollView, phoneLoadingOverlay } };
+            var phoneLayout = new AbsoluteLayout { Children = { phoneScrollView, layoutIndicator } };
 
             // Tablet layout
             tabletBannerLabel = new Label
@@ -318,10 +385,10 @@ namespace MyIxmeRio
             Grid.SetRow(tabletOtpCaptionLabel, 0);
             Grid.SetColumn(tabletOtpCaptionLabel, 0);
 
-            tabletOtpEntry = CreateOtpEntry();
-            Grid.SetColumnSpan(tabletOtpEntry, 1);
-            Grid.SetRow(tabletOtpEntry, 0);
-            Grid.SetColumn(tabletOtpEntry, 1);
+            tabletCodice = CreateOtpEntry();
+            Grid.SetColumnSpan(tabletCodice, 1);
+            Grid.SetRow(tabletCodice, 0);
+            Grid.SetColumn(tabletCodice, 1);
 
             var tabletOtpGrid = new Grid
             {
@@ -330,7 +397,7 @@ namespace MyIxmeRio
                 VerticalOptions = LayoutOptions.Center,
                 RowDefinitions = { new RowDefinition() },
                 ColumnDefinitions = { new ColumnDefinition(), new ColumnDefinition(), new ColumnDefinition() },
-                Children = { tabletOtpCaptionLabel, tabletOtpEntry }
+                Children = { tabletOtpCaptionLabel, tabletCodice }
             };
             var tabletOtpRow = new StackLayout
             {
@@ -378,7 +445,7 @@ namespace MyIxmeRio
                 Children = { tabletConfirmImage, tabletConfirmLabel }
             };
 
-            tabletConfirmFrame = new Frame
+            frameImage = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = ButtonColor,
@@ -390,9 +457,9 @@ namespace MyIxmeRio
             };
             var tabletConfirmTap = new TapGestureRecognizer();
             tabletConfirmTap.Tapped += OnTappedAccedi;
-            tabletConfirmFrame.GestureRecognizers.Add(tabletConfirmTap);
+            frameImage.GestureRecognizers.Add(tabletConfirmTap);
 
-            var tabletConfirmRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { tabletConfirmFrame } };
+            var tabletConfirmRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { frameImage } };
 
             tabletOtpFrame = new Frame
             {
@@ -454,9 +521,9 @@ namespace MyIxmeRio
             var tabletScrollView = new ScrollView { Content = tabletContentLayout };
             SetFullScreen(tabletScrollView);
 
-            tabletLoadingOverlay = CreateLoadingOverlay(out tabletActivityIndicator);
+            stackLayoutVerificaCodiceButton = CreateLoadingOverlay(out indicatorLogin);
 
-            var tabletLayout = new AbsoluteLayout { Children = { tabletScrollView, tabletLoadingOverlay } };
+            var tabletLayout = new AbsoluteLayout { Children = { tabletScrollView, stackLayoutVerificaCodiceButton } };
 
             Content = new OnIdiom<View> { Phone = phoneLayout, Tablet = tabletLayout };
         }

@@ -138,8 +138,8 @@ namespace App.Messages
             headerStack.Children.Add(registrationRow);
 
             RelativeLayout headerLayout = new RelativeLayout();
-            headerLayout.Children.Add(login_logo);
-            headerLayout.Children.Add(headerStack);
+            ((System.Collections.Generic.ICollection<View>)headerLayout.Children).Add(login_logo);
+            ((System.Collections.Generic.ICollection<View>)headerLayout.Children).Add(headerStack);
 
             StackLayout footerStack = new StackLayout
             {

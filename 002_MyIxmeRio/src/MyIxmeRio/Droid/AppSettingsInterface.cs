@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Net;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MyIxmeRio.Droid.AppSettingsInterface))]
 namespace MyIxmeRio.Droid{
     public class AppSettingsInterface : IAppSettingsHelper
     {

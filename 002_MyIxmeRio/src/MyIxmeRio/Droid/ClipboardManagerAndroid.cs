@@ -1,6 +1,7 @@
 using Android.Content;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MyIxmeRio.Droid.ClipboardManagerAndroid))]
 namespace MyIxmeRio.Droid
 {
     class ClipboardManagerAndroid : IClipboardManager

@@ -3,6 +3,7 @@ using Java.Lang;
 using Java.IO;
 using Java.Net;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MyIxmeRio.Droid.DeviceInfo))]
 namespace MyIxmeRio.Droid
 {
     public class DeviceInfo : IDeviceInfo

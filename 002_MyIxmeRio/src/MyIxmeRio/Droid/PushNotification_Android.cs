@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.Dependency(typeof(MyIxmeRio.Droid.PushNotification_Android))]
 namespace MyIxmeRio.Droid
 {
     public class PushNotification_Android : IPushNotifications
