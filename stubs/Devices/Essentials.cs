@@ -1,4 +1,4 @@
-// Stand-in of Xamarin.Essentials: network state set by the launcher, a phone's display and model, Preferences, SecureStorage, Launcher.
+// Stand-in of Xamarin.Essentials: network state set by the launcher, a phone's display and model, SecureStorage, Launcher.
 using System;
 using System.Threading.Tasks;
 using Devices.Stubs;
@@ -42,21 +42,6 @@ namespace Xamarin.Essentials
     {
         public static string Model => "Pixel 5";
         public static string VersionString => "13";
-    }
-
-    public static class Preferences
-    {
-        private const string File = "Xamarin.Essentials.Preferences.json";
-
-        public static string Get(string key, string defaultValue)
-        {
-            return Store.Read(File).TryGetValue(key, out var value) ? value : defaultValue;
-        }
-
-        public static void Set(string key, string value)
-        {
-            Store.Change(File, values => values[key] = value);
-        }
     }
 
     public static class SecureStorage
