@@ -1,0 +1,136 @@
+// Sign-in and device activation, driven through the pages as the launcher shows them, against the server stand-in.
+using System.Linq;
+using Xunit;
+
+namespace MyIxmeRio.Tests
+{
+    public class SignInTests : IClassFixture<AppFixture>
+    {
+        readonly AppFixture app;
+
+        public SignInTests(AppFixture app)
+        {
+            this.app = app;
+            app.NewDevice();
+        }
+
+        [Fact]
+        public void IndexPageOpensTheRegisterAndContactAddresses()
+        {
+            var host = app.StartApp();
+            Assert.Contains("dat=https://myid.idcloud.example/signup", host.Run("tap 1"));
+            host.Run("resume");
+            Assert.Contains("dat=https://www.idservice.example/contact.html", host.Run("tap 2"));
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheServersMessageAndTheRightOneGoesOn()
+        {
+            var host = app.StartApp();
+            AppFixture.SignIn(host, "wrong");
+            AppFixture.Until(host, "necessary: Codice fiscale o password errati");
+            Assert.Contains("[3] tap testConfigUnify", host.Render());
+            host.Run("type entrypasswordUnify " + AppFixture.Password);
+            host.Run("tap testConfigUnify");
+            AppFixture.Until(host, "== AccessTypePage");
+        }
+
+        [Fact]
+        public void AnAccountOver16CharactersOrOfflineNeverReachesTheServer()
+        {
+            var host = app.StartApp();
+            int calls = 0;
+            app.Server.Store.Log = line => calls += line.Contains("verifyCredentials") ? 1 : 0;
+            host.Run("tap 0");
+            host.Run("type entryaccountUnify " + AppFixture.User + "X");
+            host.Run("type entrypasswordUnify " + AppFixture.Password);
+            host.Run("tap testConfigUnify");
+            host.Poll(1500);
+            host.Run("type entryaccountUnify " + AppFixture.User);
+            host.Run("net off");
+            host.Run("tap testConfigUnify");
+            AppFixture.Until(host, "alert: Connessione Internet assente");
+            Assert.Equal(0, calls);
+            Assert.Contains("== LoginPage", host.Render());
+        }
+
+        [Fact]
+        public void TheScannerRefusesAWrongQrCodeAndAcceptsTheServersOne()
+        {
+            var host = app.StartApp();
+            AppFixture.SignIn(host);
+            AppFixture.Until(host, "== AccessTypePage");
+            host.Run("tap 1");
+            host.Run("scan WRONG");
+            AppFixture.Until(host, "alert: Codice non corretto");
+            host.Run("answer OK");
+            AppFixture.Until(host, "== ZXingScannerPage");
+            host.Run("scan " + app.Server.Store.Qr(AppFixture.User));
+            AppFixture.Until(host, "== SecureCodePage");
+        }
+
+        [Fact]
+        public void TheSmsCodeIsCheckedByTheServer()
+        {
+            var host = app.StartApp();
+            AppFixture.SignIn(host);
+            AppFixture.Until(host, "== AccessTypePage");
+            host.Run("tap 0");
+            host.Poll(1000);
+            string code = app.Server.Store.State.Users[AppFixture.User].Sms;
+            host.Run("type codiceUsername 12345");
+            host.Run("tap frameEntry");
+            host.Poll(1500);
+            Assert.Contains("== VerifyOTPPage", host.Render());
+            host.Run("type codiceUsername " + (code == "000000" ? "111111" : "000000"));
+            host.Run("tap frameEntry");
+            AppFixture.Until(host, "erroreLabel: Codice non valido");
+            host.Run("type codiceUsername " + code);
+            host.Run("tap frameEntry");
+            AppFixture.Until(host, "== SecureCodePage");
+        }
+
+        [Fact]
+        public void ASecureCodeThatIsShortOrNotConfirmedIsNotTaken()
+        {
+            var host = app.StartApp();
+            AppFixture.SignIn(host);
+            AppFixture.Until(host, "== AccessTypePage");
+            host.Run("tap 1");
+            host.Run("scan " + app.Server.Store.Qr(AppFixture.User));
+            AppFixture.Until(host, "== SecureCodePage");
+            host.Run("finger enrol");
+            foreach (var (code, confirm) in new[] { ("12345", "12345"), ("123456", "123457") })
+            {
+                host.Run("type phoneCodeEntry " + code);
+                host.Run("type phonePasswordEntry " + confirm);
+                host.Run("tap primaryConfirmFrame");
+                host.Poll(1500);
+                Assert.DoesNotContain("alert:", host.Render());
+                Assert.Contains("[4] tap primaryConfirmFrame", host.Render());
+            }
+        }
+
+        [Fact]
+        public void VerifyPageStopsAnOutdatedVersionAndShowsTheServersMessage()
+        {
+            app.Server.Store.SetMessage("Manutenzione programmata", "successo");
+            try
+            {
+                var host = new Launcher.Host();
+                host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), AppFixture.NewDir());
+                AppFixture.Until(host, "Manutenzione programmata");
+                app.Server.Store.SetMessage("", "successo");
+                app.Server.Store.SetMinVersion("9.0.0.0");
+                host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), AppFixture.NewDir());
+                AppFixture.Until(host, "Aggiornamento necessario");
+                Assert.DoesNotContain("IndexPage", host.Render());
+            }
+            finally
+            {
+                app.Server.Store.SetMessage("", "successo");
+                app.Server.Store.SetMinVersion("1.0.0.0");
+            }
+        }
+    }
+}
