@@ -99,7 +99,7 @@ namespace Launcher
                     case "finger": Finger(rest); break;
                     case "wait": Pump(TimeSpan.FromSeconds(double.Parse(rest, CultureInfo.InvariantCulture))); break;
                     case "quit": Exit(); return Flush();
-                    default: throw new InvalidOperationException("commands: show, type <i|name> <text>, tap <i|name>, answer <yes|no|i|text>, back, sleep, resume, net off|on, push k=v…|{json}, open k=v…, scan <text>, finger enrol|touch|wrong, wait <s>, quit");
+                    default: throw new InvalidOperationException("commands: show, type <i|name> <text|stepper value>, tap <i|name>, answer <yes|no|i|text>, back, sleep, resume, net off|on, push k=v…|{json}, open k=v…, scan <text>, finger enrol|touch|wrong, wait <s>, quit");
                 }
             }
             catch (Exception e) when (e is InvalidOperationException || e is FormatException || e is JsonException)
@@ -186,6 +186,9 @@ namespace Launcher
                 case Switch toggle:
                     Item(sb, "switch", toggle, toggle, toggle.IsToggled ? "on" : "off");
                     return;
+                case Stepper stepper:
+                    Item(sb, "stepper", stepper, stepper, stepper.Value.ToString(CultureInfo.InvariantCulture) + " (" + stepper.Minimum + "-" + stepper.Maximum + ")");
+                    return;
                 case ListView list:
                     Rows(sb, list);
                     return;
@@ -218,7 +221,10 @@ namespace Launcher
                     Item(sb, "row", (g, -1), list, Describe(rows[g]));
                     continue;
                 }
-                sb.Append("   ").Append(Describe(rows[g])).Append('\n');
+                if (rows[g] is ViewCell header && header.View != null)
+                    Walk(sb, header.View, false);
+                else
+                    sb.Append("   ").Append(Describe(rows[g])).Append('\n');
                 var group = rows.GetGroup(g);
                 for (int i = 0; i < group.Count; i++)
                     Item(sb, "row", (g, i), list, Describe(group[i]));
@@ -275,6 +281,11 @@ namespace Launcher
         {
             var parts = args.Split(' ', 2);
             var item = Find(parts[0]);
+            if (item.Element is Stepper stepper)
+            {
+                loop.Run(() => stepper.Value = double.Parse(parts.Length > 1 ? parts[1] : "", CultureInfo.InvariantCulture));
+                return;
+            }
             if (!(item.Element is InputView input) || !input.IsEnabled || input.IsReadOnly)
                 throw new InvalidOperationException(parts[0] + " is not an entry that takes text");
             var text = parts.Length > 1 ? parts[1] : "";

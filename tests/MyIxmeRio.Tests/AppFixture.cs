@@ -31,19 +31,70 @@ namespace MyIxmeRio.Tests
         /// <summary>A new device: empty storage and the app's state at its start values.</summary>
         public void NewDevice()
         {
+            var context = System.Threading.SynchronizationContext.Current;
+            new Launcher.Host().Run("quit");
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            Plugin.Fingerprint.CrossFingerprint.Enrolled = false;
             Environment.SetEnvironmentVariable("HOME", NewDir());
             Environment.SetEnvironmentVariable("MYIXMERIO_API_URL", Server.BaseUrl);
             ClassGlobal.Default.MethodReload();
             Xamarin.Essentials.Connectivity.NetworkAccess = Xamarin.Essentials.NetworkAccess.Internet;
         }
 
+        /// <summary>
+        /// Activates the user on the server and stores the account as the app's code setup does
+        /// (accounts, credentials with the OTP secret and serial, API key), with its secure and
+        /// personal codes. Returns the device's data folder for StartApp.
+        /// </summary>
+        public string ConfigureAccount(string secureCode = "123456", string personalCode = "654321")
+        {
+            string dir = NewDir();
+            Environment.SetEnvironmentVariable("HOME", dir);
+            Assert.Equal("", APIClass.Auth(User, Password).Result);
+            ClassGlobal.Default.user = User;
+            ClassGlobal.Default.password = Password;
+            ClassProfile.SaveCredentials(new Credentials { user = User, secretKey = ClassGlobal.Default.responseAuth["secretKey"], tipoAccount = "IDENTITY", name = "Mario", familyName = "Rossi" });
+            ClassProfile.AddAccount();
+            Assert.True(APIClass.CheckVerificationCode(Server.Store.Qr(User)).Result);
+            var token = Newtonsoft.Json.Linq.JObject.Parse((string)APIClass.GenerateToken().Result);
+            Credentials credentials = ClassProfile.GetCredentials();
+            credentials.secureCode = ClassSimmetricCriptography.MD5Enc(secureCode);
+            credentials.personalCode = ClassSimmetricCriptography.MD5Enc(personalCode);
+            credentials.stO = (string)token["data_protocollo_ws"];
+            credentials.slO = (string)token["porta_ws"];
+            credentials.touchID = "NO";
+            credentials.dataCambioCodice = DateTime.Today.ToString("dd/MM/yyyy");
+            ClassProfile.SaveCredentials(credentials);
+            ClassProfile.SetColor();
+            ClassGlobal.Default.MethodReload();
+            return dir;
+        }
+
         /// <summary>Starts the app through the launcher, as Android does, and waits for its first page.</summary>
-        public Launcher.Host StartApp()
+        public Launcher.Host StartApp(string dir = null, string firstPage = "IndexPage")
         {
             var host = new Launcher.Host();
-            host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), NewDir());
-            Until(host, "IndexPage");
+            host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), dir ?? NewDir());
+            Until(host, firstPage);
             return host;
+        }
+
+        /// <summary>
+        /// A configured account whose session the unlock has opened (the flag SessionManager.B()
+        /// sets): VerifyPage routes it to ProfilePage.
+        /// </summary>
+        public Launcher.Host Unlocked(string dir = null, string firstPage = "ProfilePage")
+        {
+            dir = dir ?? ConfigureAccount();
+            ClassGlobal.Default.isAuthenticated = true;
+            return StartApp(dir, firstPage);
+        }
+
+        /// <summary>Shows the page on the app's navigation stack, as the page before it would push it.</summary>
+        public static string Show(Launcher.Host host, Xamarin.Forms.Page page)
+        {
+            Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
+            return Until(host, page.GetType().Name);
         }
 
         /// <summary>Lets the app run until its screen shows the text (at most ten seconds).</summary>

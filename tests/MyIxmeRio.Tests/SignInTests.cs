@@ -1,5 +1,4 @@
 // Sign-in and device activation, driven through the pages as the launcher shows them, against the server stand-in.
-using System.Linq;
 using Xunit;
 
 namespace MyIxmeRio.Tests
@@ -117,14 +116,10 @@ namespace MyIxmeRio.Tests
             app.Server.Store.SetMessage("Manutenzione programmata", "successo");
             try
             {
-                var host = new Launcher.Host();
-                host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), AppFixture.NewDir());
-                AppFixture.Until(host, "Manutenzione programmata");
+                app.StartApp(null, "Manutenzione programmata");
                 app.Server.Store.SetMessage("", "successo");
                 app.Server.Store.SetMinVersion("9.0.0.0");
-                host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), AppFixture.NewDir());
-                AppFixture.Until(host, "Aggiornamento necessario");
-                Assert.DoesNotContain("IndexPage", host.Render());
+                Assert.DoesNotContain("IndexPage", app.StartApp(null, "Aggiornamento necessario").Render());
             }
             finally
             {

@@ -1,5 +1,4 @@
 // The start: the app run through the launcher as Android runs it.
-using System.Reflection;
 using Xunit;
 
 namespace MyIxmeRio.Tests
@@ -17,9 +16,7 @@ namespace MyIxmeRio.Tests
         [Fact]
         public void ANewDeviceStartsAtIndexPageAndSignInOpensLoginPage()
         {
-            var host = new Launcher.Host();
-            string screen = host.Start(Assembly.Load("MyIxmeRio.Droid"), AppFixture.NewDir());
-            screen += host.Poll(500);
+            var host = app.StartApp();
             Assert.Contains("back stack: VerifyPage > IndexPage", host.Render());
             Assert.Contains("== LoginPage", host.Run("tap 0"));
         }

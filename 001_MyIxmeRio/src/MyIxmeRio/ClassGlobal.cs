@@ -29,9 +29,9 @@ namespace MyIxmeRio
         /// <summary>Puts the state back to its start values.</summary>
         public void MethodReload()
         {
-            Disconnessione = addAccount = isAuthenticated = test = generaCodice = onresume = deviSalvare = false;
+            Disconnessione = addAccount = isAuthenticated = test = generaCodice = firstTime = onresume = deviSalvare = false;
             isEnabledTouch = touchid = isVerifyCode = accountEnabled = false;
-            firstTime = PrimoAccesso = true;
+            PrimoAccesso = true;
             message = user = secureCode = secureCodePersonal = tipoAttivazione = status = tokenStatus = acrVerifyCode = "";
             codiceSblocco = personalToken = identityfile = "";
             password = null;

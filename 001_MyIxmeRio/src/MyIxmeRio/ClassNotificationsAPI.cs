@@ -49,7 +49,7 @@ namespace MyIxmeRio
             return err;
         }
 
-        public async static Task<string> LogNotifications(string status, string id_request, string token_Request)
+        public async static Task<string> LogNotifications(string status, string id_request, string token_Request, string value)
         {
             string deviceIMEI = ClassDeviceInfo.GetDeviceIMEI();
 
@@ -62,6 +62,7 @@ namespace MyIxmeRio
                 new KeyValuePair<string, string>("date", ClassProfile.GetTimestamp()),
                 new KeyValuePair<string, string>("deviceIMEI", deviceIMEI),
                 new KeyValuePair<string, string>("token", token_Request),
+                new KeyValuePair<string, string>("value", value),
             });
 
             string err = "";

@@ -948,7 +948,7 @@ namespace MyIxmeRio
         private static AbsoluteLayout BuildLoadingOverlay(ActivityIndicator indicator)
         {
             // Int channels from 0 to 255: alpha 34 is about 13% opacity, a faint black tint.
-            var overlay = new AbsoluteLayout { BackgroundColor = Color.FromRgba(0, 0, 0, 34) };
+            var overlay = new AbsoluteLayout { BackgroundColor = Color.FromRgba(0, 0, 0, 34), IsVisible = false };
             FillAbsolute(overlay);
 
             var box = new StackLayout

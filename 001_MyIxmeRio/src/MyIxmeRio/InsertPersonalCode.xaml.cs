@@ -326,7 +326,7 @@ namespace MyIxmeRio
                         ClassGlobal.Default.isVerifyCode = true;
                         ClassGlobal.Default.tokenStatus = StringTable.Text3();
 
-                        await Navigation.PopAsync();
+                        InviaPermessoPer_rubrica(null, null);
                     });
                 }
                 else if (ClassGlobal.Default.counterCode < 4)

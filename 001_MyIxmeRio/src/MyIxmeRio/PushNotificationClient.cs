@@ -5,6 +5,6 @@ namespace MyIxmeRio
 {
     public class PushNotificationClient
     {
-        public Task<string> ConnectRESTService(string status, string idRequest, string pushToken, bool minor, string value) => ClassNotificationsAPI.LogNotifications(status, idRequest, pushToken);
+        public Task<string> ConnectRESTService(string status, string idRequest, string pushToken, bool minor, string value) => ClassNotificationsAPI.LogNotifications(status, idRequest, pushToken, value);
     }
 }

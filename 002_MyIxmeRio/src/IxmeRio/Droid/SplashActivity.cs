@@ -25,9 +25,9 @@ namespace IxmeRio.Droid
             base.OnResume();
             try
             {
+                dicIntent = new Dictionary<string, string>();
                 if (this.Intent.Extras != null)
                 {
-                    dicIntent = new Dictionary<string, string>();
                     foreach (var key in this.Intent.Extras.KeySet())
                     {
                         string value = this.Intent.Extras.GetString(key);

@@ -371,7 +371,7 @@ namespace MyIxmeRio.Droid
                 string ctext = File.ReadAllText(filePath);
                 return ctext;
             }
-            catch (Java.Lang.Exception)
+            catch (Exception)
             {
                 return "";
             }

@@ -1,0 +1,204 @@
+// Settings, accounts, secure-code change and support, from ProfilePage through the launcher.
+using App.Messages;
+using Xunit;
+
+namespace MyIxmeRio.Tests
+{
+    public class SettingsTests : IClassFixture<AppFixture>
+    {
+        const string Second = "BNCLCU85M41F205Z";
+        // SettingPage's rows as the launcher numbers them with no finger enrolled (tabs are 0-3).
+        const int PhoneSettings = 4, Requests = 5, AddAccount = 6, Accounts = 7, ChangeCode = 8;
+        readonly AppFixture app;
+
+        public SettingsTests(AppFixture app)
+        {
+            this.app = app;
+            app.NewDevice();
+        }
+
+        Launcher.Host Profile(string dir = null) => app.Unlocked(dir);
+
+        Launcher.Host Settings(string dir = null)
+        {
+            var host = Profile(dir);
+            host.Run("tap 1");
+            AppFixture.Until(host, "== SettingPage");
+            return host;
+        }
+
+        // What the add-account setup stores for a second user (SecurePersonalCodePage.SetupCredentials); it becomes the current account.
+        void ConfigureSecond()
+        {
+            Assert.Equal("", APIClass.Auth(Second, "Segreta2!").Result);
+            ClassGlobal.Default.user = Second;
+            ClassGlobal.Default.password = "Segreta2!";
+            ClassProfile.SaveCredentials(new Credentials { user = Second, secretKey = ClassGlobal.Default.responseAuth["secretKey"], tipoAccount = "IDENTITY", name = "Lucia", familyName = "Bianchi" });
+            Assert.True(APIClass.CheckVerificationCode(app.Server.Store.Qr(Second)).Result);
+            var token = Newtonsoft.Json.Linq.JObject.Parse((string)APIClass.GenerateToken().Result);
+            ClassProfile.AddAccount();
+            Credentials credentials = ClassProfile.GetCredentials();
+            credentials.personalCode = ClassSimmetricCriptography.MD5Enc("111111");
+            credentials.stO = (string)token["data_protocollo_ws"];
+            credentials.slO = (string)token["porta_ws"];
+            credentials.touchID = "NO";
+            ClassProfile.SaveCredentials(credentials);
+            ClassProfile.SetColor();
+        }
+
+        bool TokenEnabled(string user) => app.Server.Store.State.Users[user].TokenEnabled;
+
+        [Fact]
+        public void ThePhoneSettingsRowOpensTheAppsSystemSettingsAndTheRequestRowTheRequestList()
+        {
+            var host = Settings();
+            Assert.Contains("[intent] Intent { act=android.settings.APPLICATION_DETAILS_SETTINGS dat=package:it.company.pritetor", host.Run("tap " + PhoneSettings) + host.Poll(1000));
+            host.Run("resume");
+            host.Run("wait 4.5");
+            host.Run("tap " + Requests);
+            AppFixture.Until(host, "== ListaRichieste");
+        }
+
+        [Fact]
+        public void TheFingerprintSwitchIsShownWithAnEnrolledFinger()
+        {
+            Plugin.Fingerprint.CrossFingerprint.Enrolled = true;
+            string screen = Settings().Render();
+            Assert.Contains("[4] switch switchFaceID: off", screen);
+            Assert.Contains("[" + (AddAccount + 1) + "] tap carWithFaceID", screen);
+        }
+
+        [Fact]
+        public void TheAddAccountRowSignsASecondUserInToThePersonalCodeSetup()
+        {
+            var host = Settings();
+            Assert.Contains("[" + AddAccount + "] tap carWithFaceID", host.Render());
+            host.Run("tap " + AddAccount);
+            AppFixture.Until(host, "== LoginPage");
+            Assert.True(ClassGlobal.Default.addAccount);
+            host.Run("type entryaccountUnify " + Second);
+            host.Run("type entrypasswordUnify Segreta2!");
+            host.Run("tap testConfigUnify");
+            AppFixture.Until(host, "== AccessTypePage");
+            host.Run("tap 1");
+            host.Run("scan " + app.Server.Store.Qr(Second));
+            AppFixture.Until(host, "== SecurePersonalCodePage");
+        }
+
+        [Fact]
+        public void TheAccountsRowOpensAccountPageWhosePlusNeedsTheNetwork()
+        {
+            var host = Settings();
+            host.Run("tap " + Accounts);
+            AppFixture.Until(host, "== AccountPage");
+            host.Run("net off");
+            host.Run("tap plusP");
+            AppFixture.Until(host, "== MessagePage2");
+            host.Run("back");
+            host.Run("net on");
+            host.Run("tap plusP");
+            AppFixture.Until(host, "== LoginPage");
+            Assert.True(ClassGlobal.Default.addAccount);
+        }
+
+        [Fact]
+        public void TheChangeCodeRowOpensUpdateSecureCodePageOnlyOnline()
+        {
+            var host = Settings();
+            host.Run("net off");
+            host.Run("tap " + ChangeCode);
+            Assert.Contains("== SettingPage", host.Render());
+            host.Run("net on");
+            host.Run("wait 4.5");
+            host.Run("tap " + ChangeCode);
+            AppFixture.Until(host, "== UpdateSecureCodePage");
+        }
+
+        [Fact]
+        public void UpdateSecureCodePageRefusesAWrongShortOrUnconfirmedCodeAndStoresARightOne()
+        {
+            var host = Settings();
+            host.Run("tap " + ChangeCode);
+            AppFixture.Until(host, "== UpdateSecureCodePage");
+            foreach (var (current, code, confirm) in new[] { ("000000", "222222", "222222"), ("123456", "22222", "22222"), ("123456", "222222", "222223") })
+            {
+                host.Run("type FirstCodeEntry " + current);
+                host.Run("type SecondCodeEntry " + code);
+                host.Run("type ThirdCodeEntry " + confirm);
+                host.Run("tap SecondFrame");
+                host.Poll(1500);
+                Assert.Contains("== UpdateSecureCodePage", host.Render());
+                Assert.Equal(current == "000000", host.Render().Contains("FirstHintLabel: Il codice attuale non è corretto!"));
+                Assert.True(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("123456")));
+            }
+            host.Run("type ThirdCodeEntry 222222");
+            host.Run("tap SecondFrame");
+            AppFixture.Until(host, "back stack: VerifyPage > ProfilePage > UpdateSecureCodePage > ProfilePage");
+            Assert.True(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("222222")));
+            Assert.False(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("123456")));
+        }
+
+        [Fact]
+        public void SupportPageExpandsAndCollapsesItsFaqGroupsAndOpensTheSupportLink()
+        {
+            var host = Profile();
+            Assert.DoesNotContain("row faqListView", host.Run("tap 2"));
+            Assert.Contains("[5] row faqListView: Accedi con codice fiscale e password", host.Run("tap 4"));
+            Assert.DoesNotContain("row faqListView", host.Run("tap 4"));
+            Assert.Contains("[intent] Intent { act=android.intent.action.VIEW dat=https://www.idservice.example/contact.html", host.Run("tap 9") + host.Poll(1000));
+        }
+
+        [Fact]
+        public void TheHelpTabOpens()
+        {
+            Assert.Contains("== HelpPage", Profile().Run("tap 3"));
+        }
+
+        [Fact]
+        public void TheCodeChangeNeedsTheCurrentCodeAndADifferentNewOne()
+        {
+            app.ConfigureAccount();
+            string old = ClassSimmetricCriptography.MD5Enc("123456"), code = ClassSimmetricCriptography.MD5Enc("222222");
+            Assert.Equal("Il codice attuale non è corretto!", ClassProfile.CambioCodiceSblocco(code, code));
+            Assert.Equal("Il nuovo codice deve essere diverso da quello attuale!", ClassProfile.CambioCodiceSblocco(old, old));
+            Assert.Equal("", ClassProfile.CambioCodiceSblocco(old, code));
+            Assert.Equal(code, ClassProfile.GetCredentials().secureCode);
+        }
+
+        [Fact]
+        public void TheFirstAccountIsTheMasterAndEachAccountKeepsItsNameAndColour()
+        {
+            app.ConfigureAccount();
+            ConfigureSecond();
+            Assert.Equal(new[] { AppFixture.User, Second }, SessionManager.GetAccounts().ElencoAccout());
+            Assert.Equal(2, ClassProfile.GetAccountSize());
+            Assert.True(ClassProfile.IsMaster(AppFixture.User));
+            Assert.False(ClassProfile.IsMaster(Second));
+            Assert.Equal(new[] { "Mario Rossi", "Lucia Bianchi" }, new[] { SessionManager.GetNome(AppFixture.User), SessionManager.GetNome(Second) });
+            Assert.Equal(new[] { "#355596", "#0A7E8C" }, new[] { SessionManager.GetImg(AppFixture.User), SessionManager.GetImg(Second) });
+        }
+
+        [Fact]
+        public void TheDeletePathsUnregisterTheDeviceThenRemoveTheCurrentAccountOrAllData()
+        {
+            string dir = app.ConfigureAccount();
+            ConfigureSecond();
+            ClassGlobal.Default.MethodReload();
+            var host = Settings(dir);
+            var page = (SettingPage)host.CurrentPage;
+            ClassGlobal.Default.user = Second;
+            page.GotoDeleteAndSeeAccount();
+            host.Poll(1500);
+            Assert.False(TokenEnabled(Second));
+            Assert.True(TokenEnabled(AppFixture.User));
+            Assert.Equal(new[] { AppFixture.User }, ClassProfile.GetAccounts().accountList);
+            Assert.Null(ClassProfile.GetCredentials(Second));
+            ClassGlobal.Default.user = AppFixture.User;
+            page.GotoDeleteAll();
+            host.Poll(1500);
+            Assert.False(TokenEnabled(AppFixture.User));
+            Assert.False(ClassProfile.HasAccount());
+            Assert.Null(ClassProfile.GetCredentials(AppFixture.User));
+        }
+    }
+}

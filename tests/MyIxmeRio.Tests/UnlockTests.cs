@@ -1,0 +1,144 @@
+// Unlock, one-time codes and the session, driven through the pages as the launcher shows them, against the server stand-in.
+using System;
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+
+namespace MyIxmeRio.Tests
+{
+    public class UnlockTests : IClassFixture<AppFixture>
+    {
+        readonly AppFixture app;
+
+        public UnlockTests(AppFixture app)
+        {
+            this.app = app;
+            app.NewDevice();
+        }
+
+        Launcher.Host Unlocked() => app.Unlocked(null, "GenerateOTPFakePage");
+
+        string Shown(Launcher.Host host, string name) => host.CurrentPage.FindByName<Label>(name).Text;
+
+        int SecondsLeft(Launcher.Host host) => int.Parse(Shown(host, "timeP").Split(' ').Last());
+
+        // The code on screen is the server's for the stored secret at this minute (or the one before, if the minute just turned).
+        void AssertServersCode(string code)
+        {
+            string secret = app.Server.Store.State.Users[AppFixture.User].OtpSecret;
+            Assert.Contains(code.Replace(" ", ""), new[] { 0, -1 }.Select(step => MyIxmeRio.Server.Store.ComputeOtp(secret, DateTime.UtcNow, step)));
+        }
+
+        [Fact]
+        public void ThePersonalCodeUnlocksAfterAWrongOneAndRegistersTheDevice()
+        {
+            var host = Unlocked();
+            ClassGlobal.Default.isAuthenticated = false;
+            app.Server.Store.State.Devices.Clear();
+            AppFixture.Show(host, new InsertPersonalCode());
+            Assert.Contains("labelAccountHolder: Mario", host.Render());
+            host.Run("type entryCode 111111");
+            host.Run("tap frameSubmit");
+            host.Poll(1200);
+            Assert.Contains("4", ClassGlobal.Default.message);
+            Assert.False(ClassGlobal.Default.isAuthenticated);
+            host.Run("type entryCode 654321");
+            host.Run("tap frameSubmit");
+            AppFixture.Until(host, "InsertPersonalCode > ProfilePage");
+            Assert.True(ClassGlobal.Default.isAuthenticated);
+            for (int i = 0; i < 40 && app.Server.Store.State.Devices.Count == 0; i++)
+                host.Poll(50);
+            Assert.Contains(app.Server.Store.State.Devices, d => d.User == AppFixture.User);
+        }
+
+        [Fact]
+        public void TheOtpTabShowsTheServersCodeCountsDownAndCopiesIt()
+        {
+            var host = Unlocked();
+            string screen = host.Render();
+            Assert.Contains("nameAccountP: Mario Rossi", screen);
+            Assert.Equal(Color.FromHex(ClassProfile.GetColor()), host.CurrentPage.FindByName<Label>("nameAccountP").TextColor);
+            string code = Shown(host, "otpcalculateP");
+            AssertServersCode(code);
+            Assert.DoesNotContain("clipboard: " + code.Replace(" ", ""), screen);
+            host.Run("wait 2");
+            Assert.InRange(SecondsLeft(host), 50, 58);
+            host.Run("tap enterP");
+            Assert.Contains("clipboard: " + code.Replace(" ", ""), AppFixture.Until(host, "alert: OTP Copiato!"));
+            host.Run("answer OK");
+            host.Run("wait 60");
+            Assert.NotEqual(code, Shown(host, "otpcalculateP"));
+            AssertServersCode(Shown(host, "otpcalculateP"));
+        }
+
+        [Fact]
+        public void AShortAbsenceKeepsThePageAndRenewsTheCode()
+        {
+            var host = Unlocked();
+            host.Run("wait 3");
+            Assert.InRange(SecondsLeft(host), 50, 57);
+            host.Run("sleep");
+            Assert.False(ClassGlobal.Default.isAuthenticated);
+            host.Run("resume");
+            host.Poll(1100);
+            Assert.Contains("back stack: VerifyPage > ProfilePage", host.Render());
+            Assert.InRange(SecondsLeft(host), 59, 60);
+            AssertServersCode(Shown(host, "otpcalculateP"));
+        }
+
+        [Fact]
+        public void TheStoreReviewPromptComesAtTheTenthUse()
+        {
+            string dir = AppFixture.NewDir();
+            for (int use = 1; use < 10; use++)
+                Assert.DoesNotContain("action sheet:", app.StartApp(dir).Render());
+            Assert.Contains("action sheet: Ti piace usare MyIxmeRio?", app.StartApp(dir).Render());
+        }
+
+        [Fact]
+        public void OneTimeClassComputesTheServersTotpForTheSecret()
+        {
+            string secret = MyIxmeRio.Server.Store.ToBase32(System.Text.Encoding.ASCII.GetBytes("12345678901234567890"));
+            var otp = new OneTimeClass { Secret = MyIxmeRio.Server.Store.FromBase32(secret) };
+            otp.CalculateOneTimePassword();
+            Assert.Contains(otp.OneTimePassword.ToString("D6"), new[] { 0, -1 }.Select(step => MyIxmeRio.Server.Store.ComputeOtp(secret, DateTime.UtcNow, step)));
+        }
+
+        [Fact]
+        public void FiveWrongPersonalCodesLockOutAndAnEmptyOneIsNoTry()
+        {
+            var host = Unlocked();
+            AppFixture.Show(host, new InsertPersonalCode());
+            host.Run("tap frameSubmit");
+            host.Poll(1200);
+            Assert.Equal(0, ClassGlobal.Default.counterCode);
+            for (int left = 4; left >= 1; left--)
+            {
+                host.Run("type entryCode 111111");
+                host.Run("tap frameSubmit");
+                host.Poll(1200);
+                Assert.Contains(left.ToString(), ClassGlobal.Default.message);
+                Assert.StartsWith("== InsertPersonalCode", host.Render());
+            }
+            host.Run("type entryCode 111111");
+            host.Run("tap frameSubmit");
+            AppFixture.Until(host, "== MessagePritetorPage");
+        }
+
+        [Fact]
+        public void TheSessionRestartsAtVerifyPageAfterMoreThanItsMinutesAway()
+        {
+            var host = Unlocked();
+            foreach (double away in new[] { ClassGlobal.Default.session - 0.1, ClassGlobal.Default.session + 0.1 })
+            {
+                var main = Application.Current.MainPage;
+                host.Run("sleep");
+                ClassGlobal.Default.TimeBack = DateTime.UtcNow.AddMinutes(-away);
+                host.Run("resume");
+                Assert.Equal(away > ClassGlobal.Default.session, main != Application.Current.MainPage);
+            }
+            Assert.IsType<VerifyPage>(Application.Current.MainPage.Navigation.NavigationStack[0]);
+            Assert.DoesNotContain("ProfilePage", host.Render());
+        }
+    }
+}
