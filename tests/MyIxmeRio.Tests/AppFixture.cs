@@ -97,15 +97,18 @@ namespace MyIxmeRio.Tests
             return Until(host, page.GetType().Name);
         }
 
-        /// <summary>Lets the app run until its screen shows the text (at most ten seconds).</summary>
-        public static string Until(Launcher.Host host, string text)
+        /// <summary>Lets the app run until the condition holds (at most ten seconds); returns what the app printed meanwhile.</summary>
+        public static string Within(Launcher.Host host, Func<bool> condition)
         {
-            for (int i = 0; i < 200 && !host.Render().Contains(text); i++)
-                host.Poll(50);
-            string screen = host.Render();
-            Assert.Contains(text, screen);
-            return screen;
+            string printed = "";
+            for (int i = 0; i < 200 && !condition(); i++)
+                printed += host.Poll(50);
+            Assert.True(condition(), host.Render());
+            return printed;
         }
+
+        /// <summary>Lets the app run until its screen shows the text; returns what the app printed meanwhile and the screen.</summary>
+        public static string Until(Launcher.Host host, string text) => Within(host, () => host.Render().Contains(text)) + host.Render();
 
         /// <summary>Signs in from IndexPage with the typed password.</summary>
         public static void SignIn(Launcher.Host host, string password = Password)
@@ -114,7 +117,6 @@ namespace MyIxmeRio.Tests
             host.Run("type entryaccountUnify " + User);
             host.Run("type entrypasswordUnify " + password);
             host.Run("tap testConfigUnify");
-            host.Poll(1100);
         }
 
         public void Dispose()

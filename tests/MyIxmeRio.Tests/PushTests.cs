@@ -27,13 +27,6 @@ namespace MyIxmeRio.Tests
         // The push message as FCM hands it over: the request's data under "data".
         static string Message(Dictionary<string, string> data) => JsonSerializer.Serialize(new { data });
 
-        static void Within(Launcher.Host host, Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-                host.Poll(50);
-            Assert.True(condition());
-        }
-
         Launcher.Host Unlocked(bool register = true)
         {
             var host = app.Unlocked();
@@ -59,13 +52,13 @@ namespace MyIxmeRio.Tests
         {
             var host = Unlocked();
             string token = Token;
-            Within(host, () => app.Server.Store.State.Devices.Any(d => d.User == AppFixture.User && d.TokenPush == token));
+            AppFixture.Within(host, () => app.Server.Store.State.Devices.Any(d => d.User == AppFixture.User && d.TokenPush == token));
             string imei = app.Server.Store.State.Devices.Single(d => d.TokenPush == token).DeviceIMEI;
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".firebase_iid"));
             host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), Environment.GetEnvironmentVariable("HOME"));
             Assert.NotEqual(token, Token);
             global::App.Messages.SessionManager.B();
-            Within(host, () => app.Server.Store.State.Devices.Any(d => d.TokenPush == Token));
+            AppFixture.Within(host, () => app.Server.Store.State.Devices.Any(d => d.TokenPush == Token));
             Assert.Equal(Token, app.Server.Store.State.Devices.Single(d => d.DeviceIMEI == imei).TokenPush);
         }
 
@@ -80,7 +73,7 @@ namespace MyIxmeRio.Tests
             {
                 var data = app.Server.Store.CreateRequest(AppFixture.User, "INPS", "Accesso al fascicolo", minor);
                 host.Run("push " + Message(data));
-                Within(host, () => Stack.Count == pages + 1);
+                AppFixture.Within(host, () => Stack.Count == pages + 1);
                 Assert.IsType<ProfilePage>(Stack.Last());
                 Assert.Equal(data["id_request"], ClassGlobal.Default.dictNotifications[minor ? "myixmeriominor" : "myixmerioauth"]);
                 Assert.Equal("true", ClassGlobal.Default.dictNotifications["foreground"]);
@@ -96,7 +89,7 @@ namespace MyIxmeRio.Tests
             AppFixture.Until(host, "== MessagePage");
             Assert.Equal("Nuovi servizi disponibili", ClassGlobal.Default.dictNotifications["myixmerioinfo"]);
             host.Run("tap continueButton");
-            Within(host, () => Stack.Last() is ProfilePage);
+            AppFixture.Within(host, () => Stack.Last() is ProfilePage);
         }
 
         [Fact]
@@ -133,11 +126,11 @@ namespace MyIxmeRio.Tests
             app.Server.Store.CreateRequest(AppFixture.User, "INAIL", "Luca Rossi minore", true);
             var requests = app.Server.Store.State.Requests.Where(r => r.User == AppFixture.User && r.Status == "").TakeLast(2).ToList();
             AppFixture.Show(host, new ListaRichieste());
-            Within(host, () => calls.Contains("> push/getRequests " + AppFixture.User + ": ok"));
+            AppFixture.Within(host, () => calls.Contains("> push/getRequests " + AppFixture.User + ": ok"));
             Assert.Contains("LblUser: Mario Rossi minore", Answer(host, requests[0], "FrameAllow", "30"));
-            Within(host, () => requests[0].Status != "");
+            AppFixture.Within(host, () => requests[0].Status != "");
             Answer(host, requests[1], "FrameDissent");
-            Within(host, () => requests[1].Status != "");
+            AppFixture.Within(host, () => requests[1].Status != "");
             Assert.Equal(("Verified", "30"), (requests[0].Status, requests[0].Value));
             Assert.Equal(("Rejected", "1"), (requests[1].Status, requests[1].Value));
         }
@@ -152,13 +145,13 @@ namespace MyIxmeRio.Tests
             Request request = app.Server.Store.State.Requests.Last();
             string Answered() => calls.LastOrDefault(c => c.StartsWith("> push/setRequestStatus " + AppFixture.User + ": "));
             Answer(host, request, "FrameAllow");
-            Within(host, () => Answered() != null);
+            AppFixture.Within(host, () => Answered() != null);
             Assert.EndsWith(": Dispositivo non registrato per le notifiche", Answered());
             global::App.Messages.SessionManager.B();
-            Within(host, () => calls.Any(c => c.Contains("registerDevice")));
+            AppFixture.Within(host, () => calls.Any(c => c.Contains("registerDevice")));
             calls.Clear();
             Answer(host, new Request { Id = "999", Description = "Sconosciuta" }, "FrameAllow");
-            Within(host, () => Answered() != null);
+            AppFixture.Within(host, () => Answered() != null);
             Assert.EndsWith(": Richiesta inesistente", Answered());
             Assert.Equal("", request.Status);
         }

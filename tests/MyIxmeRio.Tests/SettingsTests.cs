@@ -52,7 +52,7 @@ namespace MyIxmeRio.Tests
         public void ThePhoneSettingsRowOpensTheAppsSystemSettingsAndTheRequestRowTheRequestList()
         {
             var host = Settings();
-            Assert.Contains("[intent] Intent { act=android.settings.APPLICATION_DETAILS_SETTINGS dat=package:it.company.pritetor", host.Run("tap " + PhoneSettings) + host.Poll(1000));
+            Assert.Contains("[intent] Intent { act=android.settings.APPLICATION_DETAILS_SETTINGS dat=package:it.company.pritetor", host.Run("tap " + PhoneSettings) + AppFixture.Until(host, "(in background)"));
             host.Run("resume");
             host.Run("wait 4.5");
             host.Run("tap " + Requests);
@@ -120,15 +120,16 @@ namespace MyIxmeRio.Tests
             var host = Settings();
             host.Run("tap " + ChangeCode);
             AppFixture.Until(host, "== UpdateSecureCodePage");
-            foreach (var (current, code, confirm) in new[] { ("000000", "222222", "222222"), ("123456", "22222", "22222"), ("123456", "222222", "222223") })
+            foreach (var (current, code, confirm, hint) in new[] { ("000000", "222222", "222222", "Il codice attuale non è corretto!"),
+                ("123456", "123456", "123456", "Il nuovo codice deve essere diverso da quello attuale!"), ("123456", "22222", "22222", ""), ("123456", "222222", "222223", "") })
             {
                 host.Run("type FirstCodeEntry " + current);
                 host.Run("type SecondCodeEntry " + code);
                 host.Run("type ThirdCodeEntry " + confirm);
                 host.Run("tap SecondFrame");
-                host.Poll(1500);
-                Assert.Contains("== UpdateSecureCodePage", host.Render());
-                Assert.Equal(current == "000000", host.Render().Contains("FirstHintLabel: Il codice attuale non è corretto!"));
+                string screen = AppFixture.Until(host, "tap SecondFrame");
+                Assert.Contains("== UpdateSecureCodePage", screen);
+                Assert.Equal(hint != "", screen.Contains("FirstHintLabel: " + hint));
                 Assert.True(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("123456")));
             }
             host.Run("type ThirdCodeEntry 222222");
@@ -145,24 +146,13 @@ namespace MyIxmeRio.Tests
             Assert.DoesNotContain("row faqListView", host.Run("tap 2"));
             Assert.Contains("[5] row faqListView: Accedi con codice fiscale e password", host.Run("tap 4"));
             Assert.DoesNotContain("row faqListView", host.Run("tap 4"));
-            Assert.Contains("[intent] Intent { act=android.intent.action.VIEW dat=https://www.idservice.example/contact.html", host.Run("tap 9") + host.Poll(1000));
+            Assert.Contains("[intent] Intent { act=android.intent.action.VIEW dat=https://www.idservice.example/contact.html", host.Run("tap 9") + AppFixture.Until(host, "(in background)"));
         }
 
         [Fact]
         public void TheHelpTabOpens()
         {
             Assert.Contains("== HelpPage", Profile().Run("tap 3"));
-        }
-
-        [Fact]
-        public void TheCodeChangeNeedsTheCurrentCodeAndADifferentNewOne()
-        {
-            app.ConfigureAccount();
-            string old = ClassSimmetricCriptography.MD5Enc("123456"), code = ClassSimmetricCriptography.MD5Enc("222222");
-            Assert.Equal("Il codice attuale non è corretto!", ClassProfile.CambioCodiceSblocco(code, code));
-            Assert.Equal("Il nuovo codice deve essere diverso da quello attuale!", ClassProfile.CambioCodiceSblocco(old, old));
-            Assert.Equal("", ClassProfile.CambioCodiceSblocco(old, code));
-            Assert.Equal(code, ClassProfile.GetCredentials().secureCode);
         }
 
         [Fact]
@@ -188,16 +178,14 @@ namespace MyIxmeRio.Tests
             var page = (SettingPage)host.CurrentPage;
             ClassGlobal.Default.user = Second;
             page.GotoDeleteAndSeeAccount();
-            host.Poll(1500);
+            AppFixture.Within(host, () => ClassProfile.GetCredentials(Second) == null);
             Assert.False(TokenEnabled(Second));
             Assert.True(TokenEnabled(AppFixture.User));
             Assert.Equal(new[] { AppFixture.User }, ClassProfile.GetAccounts().accountList);
-            Assert.Null(ClassProfile.GetCredentials(Second));
             ClassGlobal.Default.user = AppFixture.User;
             page.GotoDeleteAll();
-            host.Poll(1500);
+            AppFixture.Within(host, () => !ClassProfile.HasAccount());
             Assert.False(TokenEnabled(AppFixture.User));
-            Assert.False(ClassProfile.HasAccount());
             Assert.Null(ClassProfile.GetCredentials(AppFixture.User));
         }
     }

@@ -28,10 +28,13 @@ namespace MyIxmeRio.Tests
             var host = app.StartApp();
             AppFixture.SignIn(host, "wrong");
             AppFixture.Until(host, "necessary: Codice fiscale o password errati");
-            Assert.Contains("[3] tap testConfigUnify", host.Render());
+            AppFixture.Until(host, "[3] tap testConfigUnify");
+            host.Run("type entryaccountUnify " + AppFixture.User.ToLower());
             host.Run("type entrypasswordUnify " + AppFixture.Password);
             host.Run("tap testConfigUnify");
             AppFixture.Until(host, "== AccessTypePage");
+            Assert.Equal("Mario", ClassGlobal.Default.responseAuth["name"]);
+            Assert.False(string.IsNullOrEmpty(ClassGlobal.Default.responseAuth["secretKey"]));
         }
 
         [Fact]
@@ -44,7 +47,7 @@ namespace MyIxmeRio.Tests
             host.Run("type entryaccountUnify " + AppFixture.User + "X");
             host.Run("type entrypasswordUnify " + AppFixture.Password);
             host.Run("tap testConfigUnify");
-            host.Poll(1500);
+            AppFixture.Until(host, "tap testConfigUnify");
             host.Run("type entryaccountUnify " + AppFixture.User);
             host.Run("net off");
             host.Run("tap testConfigUnify");
@@ -75,12 +78,11 @@ namespace MyIxmeRio.Tests
             AppFixture.SignIn(host);
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 0");
-            host.Poll(1000);
+            AppFixture.Within(host, () => app.Server.Store.State.Users[AppFixture.User].Sms != null);
             string code = app.Server.Store.State.Users[AppFixture.User].Sms;
             host.Run("type codiceUsername 12345");
             host.Run("tap frameEntry");
-            host.Poll(1500);
-            Assert.Contains("== VerifyOTPPage", host.Render());
+            Assert.Contains("== VerifyOTPPage", AppFixture.Until(host, "tap frameEntry"));
             host.Run("type codiceUsername " + (code == "000000" ? "111111" : "000000"));
             host.Run("tap frameEntry");
             AppFixture.Until(host, "erroreLabel: Codice non valido");
@@ -104,9 +106,8 @@ namespace MyIxmeRio.Tests
                 host.Run("type phoneCodeEntry " + code);
                 host.Run("type phonePasswordEntry " + confirm);
                 host.Run("tap primaryConfirmFrame");
-                host.Poll(1500);
+                AppFixture.Until(host, "[4] tap primaryConfirmFrame");
                 Assert.DoesNotContain("alert:", host.Render());
-                Assert.Contains("[4] tap primaryConfirmFrame", host.Render());
             }
         }
 

@@ -29,6 +29,14 @@ namespace MyIxmeRio.Tests
             Assert.Contains(code.Replace(" ", ""), new[] { 0, -1 }.Select(step => MyIxmeRio.Server.Store.ComputeOtp(secret, DateTime.UtcNow, step)));
         }
 
+        // Submits a personal code and waits until the page takes the next one, the message telling the tries left.
+        static void Submit(Launcher.Host host, string code, string message)
+        {
+            host.Run("type entryCode " + code);
+            host.Run("tap frameSubmit");
+            AppFixture.Within(host, () => ClassGlobal.Default.message.Contains(message) && !host.Render().Contains("(disabled)"));
+        }
+
         [Fact]
         public void ThePersonalCodeUnlocksAfterAWrongOneAndRegistersTheDevice()
         {
@@ -37,18 +45,13 @@ namespace MyIxmeRio.Tests
             app.Server.Store.State.Devices.Clear();
             AppFixture.Show(host, new InsertPersonalCode());
             Assert.Contains("labelAccountHolder: Mario", host.Render());
-            host.Run("type entryCode 111111");
-            host.Run("tap frameSubmit");
-            host.Poll(1200);
-            Assert.Contains("4", ClassGlobal.Default.message);
+            Submit(host, "111111", "4");
             Assert.False(ClassGlobal.Default.isAuthenticated);
             host.Run("type entryCode 654321");
             host.Run("tap frameSubmit");
             AppFixture.Until(host, "InsertPersonalCode > ProfilePage");
             Assert.True(ClassGlobal.Default.isAuthenticated);
-            for (int i = 0; i < 40 && app.Server.Store.State.Devices.Count == 0; i++)
-                host.Poll(50);
-            Assert.Contains(app.Server.Store.State.Devices, d => d.User == AppFixture.User);
+            AppFixture.Within(host, () => app.Server.Store.State.Devices.Any(d => d.User == AppFixture.User));
         }
 
         [Fact]
@@ -80,9 +83,8 @@ namespace MyIxmeRio.Tests
             host.Run("sleep");
             Assert.False(ClassGlobal.Default.isAuthenticated);
             host.Run("resume");
-            host.Poll(1100);
+            AppFixture.Within(host, () => SecondsLeft(host) >= 59);
             Assert.Contains("back stack: VerifyPage > ProfilePage", host.Render());
-            Assert.InRange(SecondsLeft(host), 59, 60);
             AssertServersCode(Shown(host, "otpcalculateP"));
         }
 
@@ -96,28 +98,15 @@ namespace MyIxmeRio.Tests
         }
 
         [Fact]
-        public void OneTimeClassComputesTheServersTotpForTheSecret()
-        {
-            string secret = MyIxmeRio.Server.Store.ToBase32(System.Text.Encoding.ASCII.GetBytes("12345678901234567890"));
-            var otp = new OneTimeClass { Secret = MyIxmeRio.Server.Store.FromBase32(secret) };
-            otp.CalculateOneTimePassword();
-            Assert.Contains(otp.OneTimePassword.ToString("D6"), new[] { 0, -1 }.Select(step => MyIxmeRio.Server.Store.ComputeOtp(secret, DateTime.UtcNow, step)));
-        }
-
-        [Fact]
         public void FiveWrongPersonalCodesLockOutAndAnEmptyOneIsNoTry()
         {
             var host = Unlocked();
             AppFixture.Show(host, new InsertPersonalCode());
-            host.Run("tap frameSubmit");
-            host.Poll(1200);
+            Submit(host, "", "");
             Assert.Equal(0, ClassGlobal.Default.counterCode);
             for (int left = 4; left >= 1; left--)
             {
-                host.Run("type entryCode 111111");
-                host.Run("tap frameSubmit");
-                host.Poll(1200);
-                Assert.Contains(left.ToString(), ClassGlobal.Default.message);
+                Submit(host, "111111", left.ToString());
                 Assert.StartsWith("== InsertPersonalCode", host.Render());
             }
             host.Run("type entryCode 111111");
