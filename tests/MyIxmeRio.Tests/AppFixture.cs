@@ -114,6 +114,7 @@ namespace MyIxmeRio.Tests
         public static void SignIn(Launcher.Host host, string password = Password)
         {
             host.Run("tap 0");
+            Until(host, "== LoginPage");
             host.Run("type entryaccountUnify " + User);
             host.Run("type entrypasswordUnify " + password);
             host.Run("tap testConfigUnify");

@@ -81,6 +81,7 @@ namespace MyIxmeRio.Tests
             host.Run("tap testConfigUnify");
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 1");
+            AppFixture.Until(host, "== ZXingScannerPage");
             host.Run("scan " + app.Server.Store.Qr(Second));
             AppFixture.Until(host, "== SecurePersonalCodePage");
         }
@@ -95,6 +96,7 @@ namespace MyIxmeRio.Tests
             host.Run("tap plusP");
             AppFixture.Until(host, "== MessagePage2");
             host.Run("back");
+            AppFixture.Until(host, "== AccountPage");
             host.Run("net on");
             host.Run("tap plusP");
             AppFixture.Until(host, "== LoginPage");

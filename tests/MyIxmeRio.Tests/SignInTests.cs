@@ -17,9 +17,9 @@ namespace MyIxmeRio.Tests
         public void IndexPageOpensTheRegisterAndContactAddresses()
         {
             var host = app.StartApp();
-            Assert.Contains("dat=https://myid.idcloud.example/signup", host.Run("tap 1"));
+            Assert.Contains("dat=https://myid.idcloud.example/signup", host.Run("tap 1") + AppFixture.Until(host, "(in background)"));
             host.Run("resume");
-            Assert.Contains("dat=https://www.idservice.example/contact.html", host.Run("tap 2"));
+            Assert.Contains("dat=https://www.idservice.example/contact.html", host.Run("tap 2") + AppFixture.Until(host, "(in background)"));
         }
 
         [Fact]
@@ -44,6 +44,7 @@ namespace MyIxmeRio.Tests
             int calls = 0;
             app.Server.Store.Log = line => calls += line.Contains("verifyCredentials") ? 1 : 0;
             host.Run("tap 0");
+            AppFixture.Until(host, "== LoginPage");
             host.Run("type entryaccountUnify " + AppFixture.User + "X");
             host.Run("type entrypasswordUnify " + AppFixture.Password);
             host.Run("tap testConfigUnify");
@@ -63,6 +64,7 @@ namespace MyIxmeRio.Tests
             AppFixture.SignIn(host);
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 1");
+            AppFixture.Until(host, "== ZXingScannerPage");
             host.Run("scan WRONG");
             AppFixture.Until(host, "alert: Codice non corretto");
             host.Run("answer OK");
@@ -78,6 +80,7 @@ namespace MyIxmeRio.Tests
             AppFixture.SignIn(host);
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 0");
+            AppFixture.Until(host, "== VerifyOTPPage");
             AppFixture.Within(host, () => app.Server.Store.State.Users[AppFixture.User].Sms != null);
             string code = app.Server.Store.State.Users[AppFixture.User].Sms;
             host.Run("type codiceUsername 12345");
@@ -98,6 +101,7 @@ namespace MyIxmeRio.Tests
             AppFixture.SignIn(host);
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 1");
+            AppFixture.Until(host, "== ZXingScannerPage");
             host.Run("scan " + app.Server.Store.Qr(AppFixture.User));
             AppFixture.Until(host, "== SecureCodePage");
             host.Run("finger enrol");

@@ -18,7 +18,8 @@ namespace MyIxmeRio.Tests
         {
             var host = app.StartApp();
             Assert.Contains("back stack: VerifyPage > IndexPage", host.Render());
-            Assert.Contains("== LoginPage", host.Run("tap 0"));
+            host.Run("tap 0");
+            AppFixture.Until(host, "== LoginPage");
         }
     }
 }

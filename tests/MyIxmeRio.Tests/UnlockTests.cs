@@ -94,7 +94,7 @@ namespace MyIxmeRio.Tests
             string dir = AppFixture.NewDir();
             for (int use = 1; use < 10; use++)
                 Assert.DoesNotContain("action sheet:", app.StartApp(dir).Render());
-            Assert.Contains("action sheet: Ti piace usare MyIxmeRio?", app.StartApp(dir).Render());
+            AppFixture.Until(app.StartApp(dir), "action sheet: Ti piace usare MyIxmeRio?");
         }
 
         [Fact]
