@@ -1,5 +1,6 @@
 // Settings, accounts, secure-code change and support, from ProfilePage through the launcher.
 using App.Messages;
+using Xamarin.Forms;
 using Xunit;
 
 namespace MyIxmeRio.Tests
@@ -146,7 +147,10 @@ namespace MyIxmeRio.Tests
         {
             var host = Profile();
             Assert.DoesNotContain("row faqListView", host.Run("tap 2"));
+            var list = host.CurrentPage.FindByName<ListView>("faqListView");
+            double collapsed = list.HeightRequest;
             Assert.Contains("[5] row faqListView: Accedi con codice fiscale e password", host.Run("tap 4"));
+            Assert.Equal(collapsed + 2 * 40, list.HeightRequest);
             Assert.DoesNotContain("row faqListView", host.Run("tap 4"));
             Assert.Contains("[intent] Intent { act=android.intent.action.VIEW dat=https://www.idservice.example/contact.html", host.Run("tap 9") + AppFixture.Until(host, "(in background)"));
         }

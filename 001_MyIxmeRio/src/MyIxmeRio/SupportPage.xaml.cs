@@ -2,6 +2,7 @@ using App.Messages;
 using MyIxmeRio.Utils;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
@@ -107,9 +108,8 @@ namespace MyIxmeRio
             }
 
             faqListView.ItemsSource = currentGroupsList;
-            // The height is 40 per group and does not count item rows. For example, 5 groups give
-            // 200 whether or not any are expanded.
-            faqListView.HeightRequest = 40 * currentGroupsList.Count;
+            // The height is 40 per row: each group header plus the item rows of expanded groups.
+            faqListView.HeightRequest = 40 * currentGroupsList.Sum(g => g.Count + 1);
         }
     }
 }
