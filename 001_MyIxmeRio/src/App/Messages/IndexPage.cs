@@ -253,7 +253,7 @@ namespace App.Messages
 
         private static Constraint ViewConstraint(string property)
         {
-            return new ConstraintExpression { Type = ConstraintType.RelativeToView, Property = property }.ProvideValue(null);
+            return new ConstraintExpression { Type = ConstraintType.RelativeToParent, Property = property }.ProvideValue(null);
         }
 
         #endregion
