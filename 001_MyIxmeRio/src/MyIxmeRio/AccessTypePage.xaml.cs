@@ -250,9 +250,7 @@ namespace MyIxmeRio
                     TextColor = Color.FromHex("#032D72"),
                     FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label))
                 };
-                // This sets stackHelp again, not labelHelp1, so labelHelp1 keeps its normal
-                // weight.
-                stackHelp.FontAttributes = FontAttributes.Bold;
+                labelHelp1.FontAttributes = FontAttributes.Bold;
 
                 helpText.Children.Add(labelHelp1);
 

@@ -180,10 +180,12 @@ namespace MyIxmeRio
                                 // The same collection instance stays bound, so later Clear and Add
                                 // calls update the view directly.
                                 listViewP.ItemsSource = listaRichieste;
+                                lbldescrP.IsVisible = false;
                             }
                             else if (Device.Idiom == TargetIdiom.Tablet)
                             {
                                 listViewT.ItemsSource = listaRichieste;
+                                lbldescrT.IsVisible = false;
                             }
                             
                         }

@@ -358,11 +358,12 @@ namespace MyIxmeRio
                 }
             }
             #region CatchWebException
-            catch (WebException e)
+            catch (WebException e) when (e.Status == WebExceptionStatus.ConnectFailure || e.Status == WebExceptionStatus.SendFailure
+                || e.Status == WebExceptionStatus.RequestCanceled || e.Message.Contains("Trust"))
             {
                 // Each recognised WebException status gets its own support code (48, 57, 71). A
-                // WebException that matches no branch, including the Trust check, ends here with
-                // no alert and no navigation.
+                // WebException that matches none of them, nor the Trust check, goes to the
+                // catch-all below (code 74).
                 if (e.Status == WebExceptionStatus.ConnectFailure)
                 {
                     Task<Boolean> task = Task.Run(() =>
