@@ -75,6 +75,23 @@ namespace MyIxmeRio.Tests
         }
 
         [Fact]
+        public void TheOtpTabsCountdownStopsWhileAnotherTabIsShownAndRestartsOnReturn()
+        {
+            var host = Unlocked();
+            var otp = host.CurrentPage;
+            host.Run("tap 1");
+            AppFixture.Until(host, "== SettingPage");
+            string left = otp.FindByName<Label>("timeP").Text;
+            host.Run("wait 2");
+            Assert.Equal(left, otp.FindByName<Label>("timeP").Text);
+            host.Run("tap 0");
+            AppFixture.Until(host, "== GenerateOTPFakePage");
+            host.Run("wait 2");
+            Assert.InRange(SecondsLeft(host), 50, 58);
+            AssertServersCode(Shown(host, "otpcalculateP"));
+        }
+
+        [Fact]
         public void AShortAbsenceKeepsThePageAndRenewsTheCode()
         {
             var host = Unlocked();

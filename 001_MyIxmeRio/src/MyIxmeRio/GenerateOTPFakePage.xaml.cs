@@ -11,6 +11,8 @@ namespace MyIxmeRio
     {
         public static bool attivo;
         int tempo;
+        // The countdown timer that may still tick; OnDisappearing clears it.
+        object timerAttivo;
 
         public GenerateOTPFakePage()
         {
@@ -176,6 +178,8 @@ namespace MyIxmeRio
         {
             try
             {
+                // Set first, so a failure below is not retried by OnAppearing.
+                var timer = timerAttivo = new object();
                 // For the user equal to this literal, the code is a random number in
                 // 111111..999998 instead of ClassProfile.GenerateOTP(). Either way it must be at
                 // least six characters for the Substring calls below.
@@ -194,9 +198,13 @@ namespace MyIxmeRio
                 this.timeD.Text = "Tempo rimanente: " + tempo.ToString();
                 double counter = 0;
                 // Each tick runs on the main thread, so it can update the labels directly. The
-                // callback always returns true, so this timer never stops itself.
+                // timer stops once it is no longer the page's current one.
                 Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                 {
+                    if (timer != timerAttivo)
+                    {
+                        return false;
+                    }
                     if (Device.RuntimePlatform == "iOS") {
                         ClassGlobal.Default.isAuthenticated = true;
                     }
@@ -425,6 +433,10 @@ namespace MyIxmeRio
             try
             {
                 base.OnAppearing();
+                if (timerAttivo == null)
+                {
+                    this.GenerateOTP();
+                }
 
                 // generaCodice skips the resume check once and is cleared here. Otherwise a
                 // pending onresume flag forces a new code on the next tick and is consumed.
@@ -443,6 +455,12 @@ namespace MyIxmeRio
 			catch
 			{
 			}
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            timerAttivo = null;
         }
     }
 }
