@@ -85,10 +85,11 @@ namespace MyIxmeRio
 
         private async void BackButton(object sender, EventArgs e)
         {
-            // The button chosen is ignored, and n() always runs after the alert closes.
-            await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString625(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString604());
-
-            global::App.Messages.SessionManager.n();
+            // Only the accept button runs n(); cancel just closes the alert.
+            if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString625(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString604()))
+            {
+                global::App.Messages.SessionManager.n();
+            }
         }
 
         private async void home_clicked(object sender, EventArgs e)

@@ -27,11 +27,11 @@ namespace MyIxmeRio
         private async void ShowState()
         {
 
-            // The button result is discarded, so SessionManager.n runs whichever button is
-            // pressed.
-            await DisplayAlert(StringTable.GetString576(), StringTable.GetString625(), StringTable.Text210(), StringTable.GetString604());
-
-            SessionManager.n();
+            // Only the accept button calls SessionManager.n; cancel just closes the alert.
+            if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString625(), StringTable.Text210(), StringTable.GetString604()))
+            {
+                SessionManager.n();
+            }
         }
 
         private async void OpenAccountPage()
