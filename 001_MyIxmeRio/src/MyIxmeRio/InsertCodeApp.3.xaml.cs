@@ -175,7 +175,7 @@ namespace MyIxmeRio
 
 
 
-                    var dialogConfig = new AuthenticationRequestConfiguration(global::App.Text.StringTable.GetString631(), global::App.Text.StringTable.GetString632())
+                    var dialogConfig = new AuthenticationRequestConfiguration(global::App.Text.StringTable.GetString631(), msg)
 
 
                     {
