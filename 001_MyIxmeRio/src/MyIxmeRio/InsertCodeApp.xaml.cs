@@ -176,6 +176,7 @@ namespace MyIxmeRio
 
             if (Device.RuntimePlatform == ConstantsString.PlatWindows && result)
             {
+                this.TapFingerprint.Tapped -= TapFingerprint_Tapped;
                 this.TapFingerprint.Tapped += TapFingerprint_Tapped;
             }
             else if (result)
@@ -282,9 +283,9 @@ namespace MyIxmeRio
                     {
                         if (ClassGlobal.Default.counterCode < 4)
                         {
+                            ClassGlobal.Default.counterCode++;
                             Task<bool> task = Task.Run(() =>
                             {
-                                ClassGlobal.Default.counterCode++;
                                 Device.BeginInvokeOnMainThread(() =>
                                 {
                                     DisabilitaActivity();

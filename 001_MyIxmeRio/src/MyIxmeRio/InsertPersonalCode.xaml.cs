@@ -331,9 +331,9 @@ namespace MyIxmeRio
                 }
                 else if (ClassGlobal.Default.counterCode < 4)
                 {
+                    ClassGlobal.Default.counterCode++;
                     Task.Run(() =>
                     {
-                        ClassGlobal.Default.counterCode++;
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             ViewStack();
