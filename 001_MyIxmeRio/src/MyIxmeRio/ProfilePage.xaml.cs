@@ -85,8 +85,7 @@ namespace MyIxmeRio
                      Icon = StringTable.Text333(), Title = StringTable.Text334()
                 };
                 
-                // The order of these Add calls sets tab order and the indexes OnBackButtonPressed
-                // relies on.
+                // The order of these Add calls sets tab order.
                 Children.Add(SettingPage);
                 Children.Add(SupportPage);
                 Children.Add(HelpPage);
@@ -101,11 +100,10 @@ namespace MyIxmeRio
         {
             try
             {
-                    // Children[0] is always the one-time-password tab, so indexes 1 to 3 are the
-                    // settings, support and help tabs, in the order BuildTabs adds them. Back from
-                    // any of these pushes a new ProfilePage; back from the first tab calls
-                    // SessionManager.Pulisci instead.
-                    if(CurrentPage == Children[1] || CurrentPage == Children[2] || CurrentPage == Children[3])
+                    // The settings, support and help tabs are known by their type, as the first
+                    // tab may be missing. Back from any of these pushes a new ProfilePage; back
+                    // from the one-time-password tab calls SessionManager.Pulisci instead.
+                    if(CurrentPage is SettingPage || CurrentPage is SupportPage || CurrentPage is HelpPage)
                     {
                         Navigation.PushAsync(new ProfilePage());
                     }
