@@ -221,13 +221,15 @@ namespace MyIxmeRio
             // stays on the stack.
             continua.BackgroundColor = Color.FromHex("#286090");
             continua.TextColor = Color.White;
-            // Navigation is posted to the main thread from a background task, and nothing disables
-            // the button, so each tap pushes another ProfilePage.
+            // Navigation is posted to the main thread from a background task. The button stays
+            // disabled until the push completes, so a second tap pushes no other ProfilePage.
+            continua.IsEnabled = false;
             Task<Boolean> task = Task.Run(() =>
             {
-                Device.BeginInvokeOnMainThread(() =>
+                Device.BeginInvokeOnMainThread(async () =>
                 {
-                    Navigation.PushAsync(new ProfilePage());
+                    await Navigation.PushAsync(new ProfilePage());
+                    continua.IsEnabled = true;
                 });
 
                 return true;
