@@ -84,10 +84,11 @@ namespace MyIxmeRio
 
         #region Events
         /// <summary>
-        /// The button becomes a PIN push request only when the active device matches this handset's
-        /// model, uses an EC key pair and IsSoftToken() returns true. Any exception while reading
-        /// the device is swallowed, so the button keeps its default label and the OTP path. This is
-        /// async void, so the page can be shown and tapped before this check finishes.
+        /// The button becomes a PIN push request when the active device uses an EC key pair and
+        /// IsSoftToken() returns true, whether or not its model is this handset's. Any exception
+        /// while reading the device is swallowed, so the button keeps its default label and the OTP
+        /// path. This is async void, so the page can be shown and tapped before this check
+        /// finishes.
         /// </summary>
         protected override async void OnAppearing()
         {
@@ -100,8 +101,7 @@ namespace MyIxmeRio
                    if(device !=null)
                    if( DeviceInfo.Model.Equals(device.model) && (device.key_pair_alg==(int) KeyAlgorithm.EC))
                     {
-                        // _isPINEnable is set only here, and it decides which branch
-                        // GenerateBtn_OnClicked takes.
+                        // _isPINEnable decides which branch GenerateBtn_OnClicked takes.
                         _isPINEnable = _pritetorOperation.IsSoftToken();
 
                         if (_isPINEnable)
@@ -109,10 +109,13 @@ namespace MyIxmeRio
                             btn_ottieni.Text = AppResources.GenerateOTPPage_GENERARE_IL_PUSH_CON_PIN;
                         }
                     }
-                  // This second check does not compare the model and does not set _isPINEnable. It
-                  // changes only the button label; the click still follows _isPINEnable.
+                  // This second check does not compare the model. It sets _isPINEnable with the
+                  // label, so the click follows the label.
                   if(_pritetorOperation.IsSoftToken() && device.key_pair_alg == (int)KeyAlgorithm.EC)
+                  {
+                    _isPINEnable = true;
                     btn_ottieni.Text = AppResources.GenerateOTPPage_GENERARE_IL_PUSH_CON_PIN;                
+                  }
             }
             catch (Exception)
             {
