@@ -55,6 +55,15 @@ namespace MyIxmeRio.Tests
             var host = Settings();
             Assert.Contains("[intent] Intent { act=android.settings.APPLICATION_DETAILS_SETTINGS dat=package:it.company.pritetor", host.Run("tap " + PhoneSettings) + AppFixture.Until(host, "(in background)"));
             host.Run("resume");
+            host.Run("tap " + PhoneSettings);
+            AppFixture.Until(host, "(in background)");
+            host.Run("resume");
+            host.Run("wait 4.5");
+            host.Run("tap " + Accounts);
+            AppFixture.Until(host, "== AccountPage");
+            Assert.Contains("back stack: VerifyPage > ProfilePage > AccountPage\n", host.Run("show"));
+            host.Run("back");
+            AppFixture.Until(host, "== SettingPage");
             host.Run("wait 4.5");
             host.Run("tap " + Requests);
             AppFixture.Until(host, "== ListaRichieste");
@@ -136,6 +145,12 @@ namespace MyIxmeRio.Tests
                 Assert.True(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("123456")));
             }
             host.Run("type ThirdCodeEntry 222222");
+            host.Run("net off");
+            host.Run("tap SecondFrame");
+            AppFixture.Until(host, "tap SecondFrame");
+            host.Run("net on");
+            var frame = (Xamarin.Forms.Frame)typeof(UpdateSecureCodePage).GetField("SecondFrame", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(host.CurrentPage);
+            Assert.Single(frame.GestureRecognizers);
             host.Run("tap SecondFrame");
             AppFixture.Until(host, "back stack: VerifyPage > ProfilePage > UpdateSecureCodePage > ProfilePage");
             Assert.True(ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc("222222")));
@@ -193,6 +208,24 @@ namespace MyIxmeRio.Tests
             AppFixture.Within(host, () => !ClassProfile.HasAccount());
             Assert.False(TokenEnabled(AppFixture.User));
             Assert.Null(ClassProfile.GetCredentials(AppFixture.User));
+        }
+
+        [Fact]
+        public void AFailedUnregisterWithSeveralAccountsHidesTheOverlay()
+        {
+            string dir = app.ConfigureAccount();
+            ConfigureSecond();
+            ClassGlobal.Default.MethodReload();
+            var host = Settings(dir);
+            var page = (SettingPage)host.CurrentPage;
+            bool answered = false;
+            app.Server.Store.Log = line => answered |= line.StartsWith("> disableTokenByApp");
+            app.Server.Store.State.Users[AppFixture.User].TokenEnabled = app.Server.Store.State.Users[Second].TokenEnabled = false;
+            page.AbilitaActivity();
+            page.GotoDeleteAndSeeAccount();
+            AppFixture.Within(host, () => answered);
+            Assert.DoesNotContain("(busy)", host.Run("show"));
+            Assert.Equal(2, ClassProfile.GetAccountSize());
         }
     }
 }

@@ -1369,11 +1369,16 @@ namespace MyIxmeRio
                         if (response.Equals(StringTable.Text3()))
                         {
                             // Removes only the current account from the device, then shows the
-                            // account list for the remaining ones. On any other response nothing
-                            // further happens here.
+                            // account list for the remaining ones. On any other response the
+                            // overlay is hidden and the failure shown, as in GotoDeleteAll.
                             SessionManager.DeleteCurrentAccount();
                             await DisplayAlert(StringTable.GetString622(), StringTable.GetString623(), StringTable.GetString705());
                             await Navigation.PushAsync(new AccountPage());
+                        }
+                        else
+                        {
+                            DisabilitaActivity();
+                            await DisplayAlert(StringTable.GetString576(), StringTable.GetString703(), StringTable.Text210());
                         }
                     });
                 });
@@ -1415,6 +1420,7 @@ namespace MyIxmeRio
                         {
                             // On failure the user is sent to a new ProfilePage. Local data is
                             // kept.
+                            DisabilitaActivity();
                             await DisplayAlert(StringTable.GetString576(), StringTable.GetString703(), StringTable.Text210());
                             await Navigation.PushAsync(new ProfilePage());
                         }
@@ -1517,11 +1523,11 @@ namespace MyIxmeRio
                 }
                 try
                 {
-                    // Each += adds one more subscription to the recognizer's event. This list must
-                    // hold the same recognizer–handler pairs, in the same number, as
-                    // DisabilitaPulsante. A pair present here but not there ends up subscribed
-                    // more than once, and that handler then runs once per subscription on a single
-                    // tap.
+                    // Each += adds one more subscription to the recognizer's event. Another
+                    // countdown may already have put the handlers back, so they are detached first
+                    // and each stays subscribed once. This list must hold the same
+                    // recognizer–handler pairs as DisabilitaPulsante.
+                    DisabilitaPulsante();
                     tapGestureRecognizerNotificatVerificaDoc.Tapped += TapGestureRecognizerTappedPass_Tapped;
                     tapGestureRecognizerNotificatCnsGaranzie.Tapped += TapGestureRecognizerTappedDoc_Tapped;
                     tapGestureRecognizerCodeConfirm.Tapped += TapGestureRecognizerTappedCode_Tapped;

@@ -199,8 +199,10 @@ namespace MyIxmeRio
             try
             {
                 SecondFrame.BackgroundColor = Xamarin.Forms.Color.FromHex(StringTable.Text281());
+                SecondFrame.GestureRecognizers.Remove(accediTapGesture);
                 SecondFrame.GestureRecognizers.Add(accediTapGesture);
                 ThirdFrame.BackgroundColor = Xamarin.Forms.Color.FromHex(StringTable.Text281());
+                ThirdFrame.GestureRecognizers.Remove(accediTapGesture);
                 ThirdFrame.GestureRecognizers.Add(accediTapGesture);
 
                 Task<bool> t2 = Task.Run(() =>
