@@ -81,6 +81,8 @@ namespace MyIxmeRio.Tests
             AppFixture.Until(host, "== AccessTypePage");
             host.Run("tap 0");
             AppFixture.Until(host, "== VerifyOTPPage");
+            int checks = 0;
+            app.Server.Store.Log = line => checks += line.StartsWith("> verifyOTPCode") ? 1 : 0;
             AppFixture.Within(host, () => app.Server.Store.State.Users[AppFixture.User].Sms != null);
             string code = app.Server.Store.State.Users[AppFixture.User].Sms;
             host.Run("type codiceUsername 12345");
@@ -92,6 +94,7 @@ namespace MyIxmeRio.Tests
             host.Run("type codiceUsername " + code);
             host.Run("tap frameEntry");
             AppFixture.Until(host, "== SecureCodePage");
+            Assert.Equal(2, checks);
         }
 
         [Fact]
@@ -104,6 +107,15 @@ namespace MyIxmeRio.Tests
             AppFixture.Until(host, "== ZXingScannerPage");
             host.Run("scan " + app.Server.Store.Qr(AppFixture.User));
             AppFixture.Until(host, "== SecureCodePage");
+            host.Run("type phoneCodeEntry 123456");
+            host.Run("type phonePasswordEntry 123456");
+            for (int i = 0; i < 2; i++)
+            {
+                host.Run("tap primaryConfirmFrame");
+                AppFixture.Until(host, "non supporta");
+                host.Run("back");
+                Assert.DoesNotContain("alert:", AppFixture.Until(host, "[4] tap primaryConfirmFrame"));
+            }
             host.Run("finger enrol");
             foreach (var (code, confirm) in new[] { ("12345", "12345"), ("123456", "123457") })
             {

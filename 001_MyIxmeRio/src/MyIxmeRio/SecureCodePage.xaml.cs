@@ -221,8 +221,10 @@ namespace MyIxmeRio
             try
             {
                 primaryConfirmFrame.BackgroundColor = (Color.FromHex(StringTable.Text281()));
+                primaryConfirmFrame.GestureRecognizers.Remove(accessTapRecognizer);
                 primaryConfirmFrame.GestureRecognizers.Add(accessTapRecognizer);
                 secondaryConfirmFrame.BackgroundColor = (Color.FromHex(StringTable.Text281()));
+                secondaryConfirmFrame.GestureRecognizers.Remove(accessTapRecognizer);
                 secondaryConfirmFrame.GestureRecognizers.Add(accessTapRecognizer);
                 Task<bool> disabilita = Task.Run(() =>
                 {
@@ -466,7 +468,7 @@ namespace MyIxmeRio
                     String Display = StringTable.Text3();
                     String challenge = StringTable.Text3();
                     string loginResult = StringTable.Text3();
-                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                    await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() =>
                     {
                         try
                         {
@@ -600,7 +602,7 @@ namespace MyIxmeRio
             }
             // Success is judged by whether a token header was added to this client, not by
             // ErrorCode.
-            if (client.DefaultRequestHeaders.GetValues(StringTable.ProprietaToken()) != null)
+            if (client.DefaultRequestHeaders.Contains(StringTable.ProprietaToken()))
             {
                 return true;
             }

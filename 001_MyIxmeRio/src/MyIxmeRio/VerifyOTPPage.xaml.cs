@@ -254,9 +254,11 @@ namespace MyIxmeRio
             try
             {
                 frameEntry.BackgroundColor = Color.FromHex(StringTable.Text281());
+                frameEntry.GestureRecognizers.Remove(this.tapGestureRecognizerAccedi);
                 frameEntry.GestureRecognizers.Add(this.tapGestureRecognizerAccedi);
 
                 frameImage.BackgroundColor = Color.FromHex(StringTable.Text281());
+                frameImage.GestureRecognizers.Remove(this.tapGestureRecognizerAccedi);
                 frameImage.GestureRecognizers.Add(this.tapGestureRecognizerAccedi);
 
                 // Colours and recognizers are set on the calling thread, and only the visibility
