@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
@@ -119,11 +120,9 @@ namespace MyIxmeRio {
         public static string GetTimestamp() {
             string timestamp = "";
 
-            timestamp = DateTime.UtcNow.Date.ToString("yyyy-MM-dd");
-            // The time parts are not zero-padded, so 09:05:03.007 comes out as "9:5:3.7". Each
-            // part also reads UtcNow separately, so the parts can come from different instants
-            // across a tick boundary.
-            timestamp = timestamp + "T" + DateTime.UtcNow.Hour.ToString() + ":" + DateTime.UtcNow.Minute.ToString() + ":" + DateTime.UtcNow.Second.ToString() + "." + DateTime.UtcNow.Millisecond.ToString();
+            DateTime now = DateTime.UtcNow;
+            timestamp = now.Date.ToString("yyyy-MM-dd");
+            timestamp = timestamp + "T" + now.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture);
 
             return timestamp;
         }
@@ -144,13 +143,12 @@ namespace MyIxmeRio {
                     name = "user1.json"; 
                 }
                 else {
-                    var allFiles = DependencyService.Get<ISaveAndLoad>().GetAllFiles();
-                    // Otherwise the name comes from the sorted file list. The entry at
-                    // numAccount-1 drops its first 4 characters and its last 5 (".json"), and the
-                    // remaining number is incremented: "user3.json" gives 3, which gives
-                    // "user4.json". A non-numeric remainder, such as from "user.json", makes
-                    // Int32.Parse throw.
-                    Array.Sort(allFiles, StringComparer.InvariantCulture);
+                    var allFiles = Array.FindAll(DependencyService.Get<ISaveAndLoad>().GetAllFiles(), f => f.StartsWith("user"));
+                    // Otherwise the name follows the highest-numbered user file: the user files
+                    // sorted by number ("user.json" first, "user10.json" after "user9.json"), the
+                    // entry at numAccount-1 drops its first 4 characters and its last 5 (".json"),
+                    // and the remaining number is incremented: "user3.json" gives "user4.json".
+                    Array.Sort(allFiles, (a, b) => a.Length != b.Length ? a.Length - b.Length : String.CompareOrdinal(a, b));
                     var num = allFiles[(numAccount - 1)].Remove(0, 4);
                     num = num.Remove(num.Length - 5);
                     var numInt = Int32.Parse(num) + 1;
@@ -158,8 +156,8 @@ namespace MyIxmeRio {
                 }
             }
             else {
-                var allFiles = DependencyService.Get<ISaveAndLoad>().GetAllFiles();
-                Array.Sort(allFiles, StringComparer.InvariantCulture);
+                var allFiles = Array.FindAll(DependencyService.Get<ISaveAndLoad>().GetAllFiles(), f => f.StartsWith("user"));
+                Array.Sort(allFiles, (a, b) => a.Length != b.Length ? a.Length - b.Length : String.CompareOrdinal(a, b));
                 var num = allFiles[(numAccount - 1)].Remove(0, 4);
                 num = num.Remove(num.Length - 5);
                 var numInt = Int32.Parse(num) + 1;
@@ -178,19 +176,17 @@ namespace MyIxmeRio {
                 if (!(DependencyService.Get<ISaveAndLoad>().FileExists("favorites1.json"))) {
                     fileName = "favorites1.json";
                 } else {
-                    var allFiles = DependencyService.Get<ISaveAndLoad>().GetAllFiles();
-                    Array.Sort(allFiles, StringComparer.InvariantCulture);
-                    // Same numbering as the account file, taken from the same GetAllFiles list.
-                    // Remove(0, 4) strips only four characters, so the picked entry is expected to
-                    // look like "userN.json".
+                    var allFiles = Array.FindAll(DependencyService.Get<ISaveAndLoad>().GetAllFiles(), f => f.StartsWith("user"));
+                    Array.Sort(allFiles, (a, b) => a.Length != b.Length ? a.Length - b.Length : String.CompareOrdinal(a, b));
+                    // Same numbering as the account file, taken from the same user files.
                     var num = allFiles[(numAccount - 1)].Remove(0, 4);
                     num = num.Remove(num.Length - 5);
                     var numInt = Int32.Parse(num) + 1;
                     fileName = "favorites" + numInt + ".json";
                 }
             } else {
-                var allFiles = DependencyService.Get<ISaveAndLoad>().GetAllFiles();
-                Array.Sort(allFiles, StringComparer.InvariantCulture);
+                var allFiles = Array.FindAll(DependencyService.Get<ISaveAndLoad>().GetAllFiles(), f => f.StartsWith("user"));
+                Array.Sort(allFiles, (a, b) => a.Length != b.Length ? a.Length - b.Length : String.CompareOrdinal(a, b));
                 var num = allFiles[(numAccount - 1)].Remove(0, 4);
                 num = num.Remove(num.Length - 5);
                 var numInt = Int32.Parse(num) + 1;
@@ -317,9 +313,7 @@ namespace MyIxmeRio {
         public static DateTime GetDataCambioCodice() {
             Credentials credentials = ClassProfile.GetCredentials();
             // The stored date is written as "dd/MM/yyyy" by CambioCodiceSblocco.
-            // Convert.ToDateTime uses the current culture, so the day/month order depends on
-            // device locale.
-            DateTime codice = Convert.ToDateTime(credentials.dataCambioCodice);
+            DateTime codice = DateTime.ParseExact(credentials.dataCambioCodice, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             return codice;
         }
@@ -341,7 +335,7 @@ namespace MyIxmeRio {
 
             // Stamps the change date before the new code is saved, so both are written together in
             // a single save.
-            Credentials.dataCambioCodice = DateTime.Today.ToString("dd/MM/yyyy");
+            Credentials.dataCambioCodice = DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             Credentials.secureCode = newSecureCode;
 
             ClassProfile.SaveCredentials(Credentials);
@@ -443,15 +437,12 @@ namespace MyIxmeRio {
                             if(!String.IsNullOrEmpty(cred[i][2])) { // salvataggio preferiti
                                 ClassProfile.SalvaPreferiti(cred[i][2], credAccount.user);
                             }
-                            // Accounts are saved inside the loop, so a failure partway leaves the
-                            // accounts migrated so far stored. The legacy files are not deleted in
-                            // that case.
-                            ClassProfile.SaveAccounts(accounts);
                             ClassProfile.SaveCredentials(credAccount);
                         }
-                        // This line is reached only if every account parsed. Any exception skips
-                        // deletion, so the migration is retried next time, until the "accounts"
-                        // entry makes HasAccount true.
+                        // The accounts entry is saved only once every account parsed. Any exception
+                        // skips it and the deletion, so the migration is retried next time, until
+                        // the "accounts" entry makes HasAccount true.
+                        ClassProfile.SaveAccounts(accounts);
                         ClassProfile.CancellaTutteCredenziali();
                     }
 
@@ -768,9 +759,7 @@ namespace MyIxmeRio {
                         return credentials.user;
                     }
 
-                    // GetNomeOnline is async void and is not awaited. The nameOnline check below
-                    // may read the value left by a previous call.
-                    ClassProfile.GetNomeOnline(credentials.user);
+                    ClassProfile.GetNomeOnline(credentials.user).Wait();
                     if (!ClassGlobal.Default.nameOnline[0].Equals("")) {
                         credentials.name = ClassGlobal.Default.nameOnline[0];
                         credentials.familyName = ClassGlobal.Default.nameOnline[1];
@@ -785,8 +774,8 @@ namespace MyIxmeRio {
             return credentials.user;
         }
 
-        public async static void GetNomeOnline(string user) {
-            string[] name = await APIClass.GetNameUser(user);
+        public async static Task GetNomeOnline(string user) {
+            string[] name = await APIClass.GetNameUser(user).ConfigureAwait(false);
             ClassGlobal.Default.nameOnline = name;
         }
 

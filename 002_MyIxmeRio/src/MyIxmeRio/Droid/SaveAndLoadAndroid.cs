@@ -144,10 +144,10 @@ namespace MyIxmeRio.Droid
                     // GetFiles already returns full paths, and Path.Combine keeps a rooted second
                     // argument, so ff is simply the file itself.
                     string ff = Path.Combine(documentsPath, file);
-                    if (File.Exists(ff))
+                    var filenameActual = Path.GetFileName(file).ToLower();
+                    // Solo i file user e favorites
+                    if (File.Exists(ff) && (filenameActual.StartsWith("user") || filenameActual.StartsWith("favorites")))
                     {
-                        // Every file in the folder is removed, not only account and favourites
-                        // files.
                         File.Delete(ff);
                     }
                 }
@@ -232,15 +232,14 @@ namespace MyIxmeRio.Droid
             {
                 string documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 string[] files = Directory.GetFiles(documentsPath);
-                // Stays null when no "user" file exists, and that null is what is returned to the
-                // caller.
+                // Stays null when no "user" or "favorites" file exists, and that null is what is
+                // returned to the caller.
                 string[] fileList = null;
-                // Controllo quanti account ci sono salvati
-                int numAccounts = GetNumAccounts();
-                if (numAccounts > 0)
+                // Controllo quanti file user e favorites ci sono salvati
+                int numFiles = Array.FindAll(files, f => Path.GetFileName(f).ToLower().StartsWith("user") || Path.GetFileName(f).ToLower().StartsWith("favorites")).Length;
+                if (numFiles > 0)
                 {
-                    // Ci sono i file users e favorites, quindi moltiplico per 2
-                    fileList = new string[numAccounts * 2];
+                    fileList = new string[numFiles];
                 }
                 int index = 0;
                 foreach (var file in files)
@@ -250,10 +249,6 @@ namespace MyIxmeRio.Droid
                     // the lower-cased name, not the full path, is stored.
                     if (filenameActual.StartsWith("user") || filenameActual.StartsWith("favorites"))
                     {
-                        // The array holds two slots per "user" file, so the number of "favorites"
-                        // files must not exceed the number of "user" files. For example, 3 user
-                        // files give 6 slots, and 4 user files plus 3 favorites files use 7 of 8
-                        // slots, leaving the last one null.
                         fileList[index] = filenameActual;
                         index = index + 1;
                     }
@@ -390,9 +385,8 @@ namespace MyIxmeRio.Droid
                     if (filenameActual.StartsWith("user"))
                     {
                         string fileContent = File.ReadAllText(file);
-                        // Here the file content is parsed as JSON directly, with no decryption
-                        // step before it.
-                        var jsonAction = JObject.Parse(fileContent);
+                        // Devo decriptare il file
+                        var jsonAction = JObject.Parse(ClassSimmetricCriptography.DecryptAes(fileContent));
                         string typeAccount = jsonAction["tipoAccount"].ToString();
                         // Only the exact upper-case value "IDENTITY" counts; the first matching
                         // file ends the search.
