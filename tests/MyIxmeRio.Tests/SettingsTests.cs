@@ -99,15 +99,19 @@ namespace MyIxmeRio.Tests
         [Fact]
         public void TheAccountsRowOpensAccountPageWhosePlusNeedsTheNetwork()
         {
-            var host = Settings();
+            string dir = app.ConfigureAccount();
+            var host = Settings(dir);
             host.Run("tap " + Accounts);
             AppFixture.Until(host, "== AccountPage");
             host.Run("net off");
             host.Run("tap plusP");
             AppFixture.Until(host, "== MessagePage2");
             host.Run("back");
-            AppFixture.Until(host, "== AccountPage");
+            AppFixture.Until(host, "app closed");
             host.Run("net on");
+            host = Settings(dir);
+            host.Run("tap " + Accounts);
+            AppFixture.Until(host, "== AccountPage");
             host.Run("tap plusP");
             AppFixture.Until(host, "== LoginPage");
             Assert.True(ClassGlobal.Default.addAccount);

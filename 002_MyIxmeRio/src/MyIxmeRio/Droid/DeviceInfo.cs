@@ -32,7 +32,7 @@ namespace MyIxmeRio.Droid
 
         public void TerminateApp()
         {
-            System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+            MainActivity.Instance.Finish();
         }
 
         public void GoBackgroundApp()
