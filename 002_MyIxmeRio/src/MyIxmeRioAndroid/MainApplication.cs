@@ -36,10 +36,9 @@ namespace MyIxmeRioAndroid
             {
                 try
                 {
-                    // Wait blocks startup until the asynchronous install finishes. An exception it
-                    // throws lands in the outer handler below.
-                    ProviderInstaller.InstallIfNeededAsync(Application.Context, new SecurityProviderInstaller(this))
-                        .Wait();
+                    // The asynchronous install reports to its listener, so startup does not wait for
+                    // it. An exception thrown while starting it lands in the handler below.
+                    ProviderInstaller.InstallIfNeededAsync(Application.Context, new SecurityProviderInstaller(this));
                     if (e is GooglePlayServicesNotAvailableException)
                     {
                         CommonFunctions.ExceptionJson(e, "Check the details by pressing the question mark icon, and if it still does not continue; Please contact the Pritetor Support Center (555) by sending an e-mail with details.");
