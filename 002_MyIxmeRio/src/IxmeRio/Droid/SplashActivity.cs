@@ -44,7 +44,7 @@ namespace IxmeRio.Droid
             }
             var task = new Task(() =>
             {
-                Task.Delay(200).Wait();
+                Task.Delay(200);
             });
 
             task.ContinueWith(t =>
