@@ -201,6 +201,16 @@ namespace MyIxmeRio.Tests
             ClassGlobal.Default.MethodReload();
             var host = Settings(dir);
             var page = (SettingPage)host.CurrentPage;
+            // A failed unregister hides the overlay and keeps both accounts.
+            bool answered = false;
+            app.Server.Store.Log = line => answered |= line.StartsWith("> disableTokenByApp");
+            app.Server.Store.State.Users[AppFixture.User].TokenEnabled = app.Server.Store.State.Users[Second].TokenEnabled = false;
+            page.AbilitaActivity();
+            page.GotoDeleteAndSeeAccount();
+            AppFixture.Within(host, () => answered);
+            Assert.DoesNotContain("(busy)", host.Run("show"));
+            Assert.Equal(2, ClassProfile.GetAccountSize());
+            app.Server.Store.State.Users[AppFixture.User].TokenEnabled = app.Server.Store.State.Users[Second].TokenEnabled = true;
             ClassGlobal.Default.user = Second;
             page.GotoDeleteAndSeeAccount();
             AppFixture.Within(host, () => ClassProfile.GetCredentials(Second) == null);
@@ -212,24 +222,6 @@ namespace MyIxmeRio.Tests
             AppFixture.Within(host, () => !ClassProfile.HasAccount());
             Assert.False(TokenEnabled(AppFixture.User));
             Assert.Null(ClassProfile.GetCredentials(AppFixture.User));
-        }
-
-        [Fact]
-        public void AFailedUnregisterWithSeveralAccountsHidesTheOverlay()
-        {
-            string dir = app.ConfigureAccount();
-            ConfigureSecond();
-            ClassGlobal.Default.MethodReload();
-            var host = Settings(dir);
-            var page = (SettingPage)host.CurrentPage;
-            bool answered = false;
-            app.Server.Store.Log = line => answered |= line.StartsWith("> disableTokenByApp");
-            app.Server.Store.State.Users[AppFixture.User].TokenEnabled = app.Server.Store.State.Users[Second].TokenEnabled = false;
-            page.AbilitaActivity();
-            page.GotoDeleteAndSeeAccount();
-            AppFixture.Within(host, () => answered);
-            Assert.DoesNotContain("(busy)", host.Run("show"));
-            Assert.Equal(2, ClassProfile.GetAccountSize());
         }
     }
 }
