@@ -80,7 +80,7 @@ namespace MyIxmeRio.Tests
         }
 
         /// <summary>
-        /// A configured account whose session the unlock has opened (the flag SessionManager.B()
+        /// A configured account whose session the unlock has opened (the flag ClassProfile.VerifyAuthToken()
         /// sets): VerifyPage routes it to ProfilePage.
         /// </summary>
         public Launcher.Host Unlocked(string dir = null, string firstPage = "ProfilePage")

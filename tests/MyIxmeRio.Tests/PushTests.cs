@@ -31,7 +31,7 @@ namespace MyIxmeRio.Tests
         {
             var host = app.Unlocked();
             if (register)
-                global::App.Messages.SessionManager.B();
+                ClassProfile.VerifyAuthToken();
             host.Run("show");
             return host;
         }
@@ -57,7 +57,7 @@ namespace MyIxmeRio.Tests
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".firebase_iid"));
             host.Start(System.Reflection.Assembly.Load("MyIxmeRio.Droid"), Environment.GetEnvironmentVariable("HOME"));
             Assert.NotEqual(token, Token);
-            global::App.Messages.SessionManager.B();
+            ClassProfile.VerifyAuthToken();
             AppFixture.Within(host, () => app.Server.Store.State.Devices.Any(d => d.TokenPush == Token));
             Assert.Equal(Token, app.Server.Store.State.Devices.Single(d => d.DeviceIMEI == imei).TokenPush);
         }
@@ -147,7 +147,7 @@ namespace MyIxmeRio.Tests
             Answer(host, request, "FrameAllow");
             AppFixture.Within(host, () => Answered() != null);
             Assert.EndsWith(": Dispositivo non registrato per le notifiche", Answered());
-            global::App.Messages.SessionManager.B();
+            ClassProfile.VerifyAuthToken();
             AppFixture.Within(host, () => calls.Any(c => c.Contains("registerDevice")));
             calls.Clear();
             Answer(host, new Request { Id = "999", Description = "Sconosciuta" }, "FrameAllow");

@@ -189,8 +189,8 @@ namespace MyIxmeRio.Tests
             Assert.Equal(2, ClassProfile.GetAccountSize());
             Assert.True(ClassProfile.IsMaster(AppFixture.User));
             Assert.False(ClassProfile.IsMaster(Second));
-            Assert.Equal(new[] { "Mario Rossi", "Lucia Bianchi" }, new[] { SessionManager.GetNome(AppFixture.User), SessionManager.GetNome(Second) });
-            Assert.Equal(new[] { "#355596", "#0A7E8C" }, new[] { SessionManager.GetImg(AppFixture.User), SessionManager.GetImg(Second) });
+            Assert.Equal(new[] { "Mario Rossi", "Lucia Bianchi" }, new[] { ClassProfile.GetNomeAccount(AppFixture.User), ClassProfile.GetNomeAccount(Second) });
+            Assert.Equal(new[] { "#355596", "#0A7E8C" }, new[] { ClassProfile.GetColor(AppFixture.User), ClassProfile.GetColor(Second) });
         }
 
         [Fact]

@@ -69,16 +69,16 @@ namespace MyIxmeRio
                 //Tablet height frame Account
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    // Heights are fractions of ConnectionChecker.Height(). With 900, frameT gets
+                    // Heights are fractions of ClassDeviceInfo.GetAltezza(). With 900, frameT gets
                     // 180 here or 90 for Text0, frameP gets 180 and frameD gets 300.
-                    frameT.HeightRequest = ConnectionChecker.Height() / 5;
+                    frameT.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 }
                 else if (Device.RuntimePlatform == StringTable.Text0())
                 {
-                    frameT.HeightRequest = ConnectionChecker.Height() / 10;
+                    frameT.HeightRequest = ClassDeviceInfo.GetAltezza() / 10;
                 }
-                frameP.HeightRequest = ConnectionChecker.Height() / 5;
-                frameD.HeightRequest = ConnectionChecker.Height() / 3;
+                frameP.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
+                frameD.HeightRequest = ClassDeviceInfo.GetAltezza() / 3;
                 NavigationPage.SetHasBackButton(this, false);
             }
             catch
@@ -90,12 +90,12 @@ namespace MyIxmeRio
                     bool exit = await DisplayAlert(StringTable.GetString576(), StringTable.GetString593(), StringTable.GetString578(), StringTable.GetString579());
                     if (exit)
                     {
-                        SessionManager.CloseApp();
+                        ClassProfile.TerminaApp();
                     }
                     else
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.Disconnect();
+                        ClassProfile.DeleteAllCredentials();
                         await Navigation.PopToRootAsync();
                         ClassGlobal.Default.MethodReload();
                         await Navigation.PushAsync(new VerifyPage());
@@ -103,7 +103,7 @@ namespace MyIxmeRio
                 }); return true; });
             }
             // This check runs even when the setup above failed and its alert is still pending.
-            if (!SessionManager.CheckAccesCode())
+            if (!ClassProfile.HasAccount())
             {
                 GoToAccess();
             }
@@ -129,8 +129,8 @@ namespace MyIxmeRio
                 AccountCollection elenco = SessionManager.GetAccounts();
                 foreach (string n in elenco.ElencoAccout())
                 {
-                    string _id = SessionManager.GetNome(n);
-                    string img = SessionManager.GetImg(n);
+                    string _id = ClassProfile.GetNomeAccount(n);
+                    string img = ClassProfile.GetColor(n);
                     listaAccount.Add(new Account()
                     {
                         NomeAccount = _id,
@@ -161,12 +161,12 @@ namespace MyIxmeRio
                     bool exit = await DisplayAlert(StringTable.GetString576(), StringTable.GetString594(), StringTable.GetString578(), StringTable.GetString579());
                     if (exit)
                     {
-                        SessionManager.CloseApp();
+                        ClassProfile.TerminaApp();
                     }
                     else
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.Disconnect();
+                        ClassProfile.DeleteAllCredentials();
                         await Navigation.PopToRootAsync();
                         ClassGlobal.Default.MethodReload();
                         await Navigation.PushAsync(new VerifyPage());
@@ -186,12 +186,12 @@ namespace MyIxmeRio
                 }
                 // All three list views share this handler, so sender is whichever one raised it.
                 var client = (Account)e.SelectedItem;
-                // The chosen id is stored before HasAccessCode is called, and HasAccessCode
+                // The chosen id is stored before IsMaster is called, and IsMaster
                 // receives null rather than the id.
-                SessionManager.Store(client.IdAccount);
+                ClassProfile.SetAccount(client.IdAccount);
                 Device.BeginInvokeOnMainThread(() => {
                     ClassGlobal.Default.Disconnessione = false;
-                    if (SessionManager.HasAccessCode(null))
+                    if (ClassProfile.IsMaster(null))
                     {
                         Navigation.PushAsync(new ProfilePage());
                     }
@@ -208,12 +208,12 @@ namespace MyIxmeRio
                     bool exit = await DisplayAlert(StringTable.GetString576(), StringTable.GetString814(), StringTable.GetString578(), StringTable.GetString579());
                     if (exit)
                     {
-                        SessionManager.CloseApp();
+                        ClassProfile.TerminaApp();
                     }
                     else
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.Disconnect();
+                        ClassProfile.DeleteAllCredentials();
                         await Navigation.PopToRootAsync();
                         ClassGlobal.Default.MethodReload();
                         await Navigation.PushAsync(new VerifyPage());
@@ -231,7 +231,7 @@ namespace MyIxmeRio
                 // The handler is detached so a second tap cannot push another page while this one
                 // is pending. Both branches below reattach it.
                 tapPhone.Tapped -= OnTappedP;
-                if (!ConnectionChecker.isWiFiConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     // The handler is reattached at once because MessagePage2 is pushed directly
                     // rather than posted.
@@ -256,7 +256,7 @@ namespace MyIxmeRio
                     bool answer = await DisplayAlert(StringTable.GetString576(), StringTable.GetString595(), StringTable.Text210(), StringTable.GetString578());
                     if (!answer)
                     {
-                        SessionManager.CloseApp();
+                        ClassProfile.TerminaApp();
                     }
                 }); return true; });
             }
@@ -268,7 +268,7 @@ namespace MyIxmeRio
                 ClassGlobal.Default.addAccount = true;
                 // Same guard as on phone; errors here are swallowed with no alert.
                 tapTablet.Tapped -= OnTappedT;
-                if (!ConnectionChecker.isWiFiConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     tapTablet.Tapped += OnTappedT;
                     string ip = StringTable.Text75();
@@ -289,7 +289,7 @@ namespace MyIxmeRio
                 ClassGlobal.Default.addAccount = true;
                 // Same guard as on phone; errors here are swallowed with no alert.
                 tapDesktop.Tapped -= OnTappedD;
-                if (!ConnectionChecker.isWiFiConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     tapDesktop.Tapped += OnTappedD;
                     string ip = StringTable.Text75();

@@ -1,4 +1,4 @@
-// The server calls under the names the pages call: APIClass's methods, and the user's request list.
+// The server calls the pages make through one helper: APIClass's methods, and the user's request list.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -9,16 +9,14 @@ namespace MyIxmeRio
 {
     public class HttpClientHelper
     {
-        public async Task<string> C() => (string)await APIClass.Favorites();
-
-        public Task<string> C(string serial) => APIClass.DisableToken(serial);
+        public async Task<string> GetFavoritesAsync() => (string)await APIClass.Favorites();
 
         public Task<string> UnregisterDeviceAsync(string serial) => APIClass.DisableToken(serial);
 
         public async Task<string> PostGouvernanceApiToken() => (string)await APIClass.GenerateToken();
 
         /// <summary>The user's pending requests as a JSON array; null when the server answers an error.</summary>
-        public async Task<string> c()
+        public async Task<string> GetRequestsAsync()
         {
             var requestContent = new FormUrlEncodedContent(new[]
             {

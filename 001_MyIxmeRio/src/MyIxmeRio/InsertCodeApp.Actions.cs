@@ -31,7 +31,7 @@ namespace MyIxmeRio
             {
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    bool Benio = SessionManager.CheckDev(null);
+                    bool Benio = ClassProfile.GetTouchID(null);
 
                     if (Benio)
                     {
@@ -50,7 +50,7 @@ namespace MyIxmeRio
                         // the check passes after the alert is closed.
                         await Application.Current.MainPage.DisplayAlert(StringTable.GetString610(), StringTable.GetString611(), StringTable.Text210());
 
-                        if (SessionManager.CheckDev(null))
+                        if (ClassProfile.GetTouchID(null))
                         {
                             Touch();
                         }
@@ -71,7 +71,7 @@ namespace MyIxmeRio
         {
             ClassGlobal.Default.Disconnessione = true;
 
-            SessionManager.SetArray();
+            ClassProfile.DeleteAllCredentials();
 
             await Navigation.PopToRootAsync();
 
@@ -84,7 +84,7 @@ namespace MyIxmeRio
         {
             ClassGlobal.Default.Disconnessione = true;
 
-            SessionManager.SetArray();
+            ClassProfile.DeleteAllCredentials();
 
             // MethodReload and the push run only once the stack is back at the root, so VerifyPage
             // sits directly above the root.
@@ -101,13 +101,13 @@ namespace MyIxmeRio
             
             if (answer == true)
             {
-                SessionManager.CheckLog();
+                ClassProfile.TerminaApp();
             }
             else if (answer == false)
             {
                 ClassGlobal.Default.Disconnessione = true;
 
-                SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
 
@@ -123,13 +123,13 @@ namespace MyIxmeRio
             
             if (answer == true)
             {
-                SessionManager.CheckLog();
+                ClassProfile.TerminaApp();
             }
             else if (answer == false)
             {
                 ClassGlobal.Default.Disconnessione = true;
 
-                SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
 

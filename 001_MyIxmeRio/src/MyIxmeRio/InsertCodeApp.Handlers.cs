@@ -22,7 +22,7 @@ namespace MyIxmeRio
             {
                 ClassGlobal.Default.Disconnessione = true;
 
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 // Popping to root before pushing VerifyPage leaves it directly above the root
                 // page.
@@ -34,17 +34,17 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
         private async void OpenProfile()
         {
-            global::App.Messages.SessionManager.B();
+            ClassProfile.VerifyAuthToken();
 
-            // The profile opens only when i() returns 1; any other value goes to
+            // The profile opens only when GetAccountSize() returns 1; any other value goes to
             // ControllaNotifiche.
-            if (global::App.Messages.SessionManager.i() == 1)
+            if (ClassProfile.GetAccountSize() == 1)
             {
                 await Navigation.PushAsync(new ProfilePage());
             }
@@ -59,12 +59,12 @@ namespace MyIxmeRio
             // This flag is set before the prompt, so it is true whichever button is chosen.
             ClassGlobal.Default.Disconnessione = true;
 
-            // Both choices reset counterCode to 5 and call SetArray(). Only accept returns to root, and
+            // Both choices reset counterCode to 5 and call DeleteAllCredentials(). Only accept returns to root, and
             // neither pushes VerifyPage.
             if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString620(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString578()))
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -74,9 +74,9 @@ namespace MyIxmeRio
             else
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
 
 
@@ -85,10 +85,10 @@ namespace MyIxmeRio
 
         private async void BackButton(object sender, EventArgs e)
         {
-            // Only the accept button runs n(); cancel just closes the alert.
+            // Only the accept button runs TerminaApp(); cancel just closes the alert.
             if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString625(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString604()))
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -99,7 +99,7 @@ namespace MyIxmeRio
             {
 
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
 
                 await Navigation.PopToRootAsync();
@@ -109,7 +109,7 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -119,7 +119,7 @@ namespace MyIxmeRio
             if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString626(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
             {
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -128,7 +128,7 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -143,7 +143,7 @@ namespace MyIxmeRio
                 FifthImage.IsVisible = true;
                 SeventhImage.IsVisible = true;
 
-                var t = global::App.Messages.ConnectionChecker.b();
+                var t = ClassDeviceInfo.GetModel();
 
                 var isAvailable = await CrossFingerprint.Current.IsAvailableAsync();
 
@@ -253,13 +253,13 @@ namespace MyIxmeRio
 
         private async void BiometriaNon(object sender, EventArgs e)
         {
-            // SetArray() and DisabilitaActivity run before the alert, and n() only after it is dismissed.
-            global::App.Messages.SessionManager.SetArray();
+            // DeleteAllCredentials() and DisabilitaActivity run before the alert, and TerminaApp() only after it is dismissed.
+            ClassProfile.DeleteAllCredentials();
             DisabilitaActivity();
 
             await DisplayAlert(global::App.Text.StringTable.GetString622(), global::App.Text.StringTable.GetString623(), global::App.Text.StringTable.GetString624());
 
-            global::App.Messages.SessionManager.n();
+            ClassProfile.TerminaApp();
 
         }
     }

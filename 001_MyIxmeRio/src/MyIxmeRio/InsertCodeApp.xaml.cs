@@ -22,7 +22,7 @@ namespace MyIxmeRio
 
                 try
                 {
-                    string tokening = SessionManager.n(SessionManager.m());
+                    string tokening = SecurityAuth.GetSecret(ClassProfile.GetUserID());
 
                     if (String.IsNullOrEmpty(tokening))
                     {
@@ -97,7 +97,7 @@ namespace MyIxmeRio
                 {
                     try
                     {
-                        if (SessionManager.j(null))
+                        if (ClassProfile.GetTouchID(null))
                         {
                             Touch();
                         }
@@ -184,13 +184,13 @@ namespace MyIxmeRio
                 var authResult = await CrossFingerprint.Current.AuthenticateAsync(ConstantsString.scan);
                 if (authResult.Authenticated)
                 {
-                    SessionManager.h(ClassGlobal.Default.secureCode);
-                    SessionManager.B();
+                    ClassProfile.SalvaSecureCodeAndroid(ClassGlobal.Default.secureCode);
+                    ClassProfile.VerifyAuthToken();
                     GoToProfileAndVerifyCode();
                 }
                 else
                 {
-                    SessionManager.m(String.Empty);
+                    ClassProfile.SetAccount(String.Empty);
                 }
             }
         }
@@ -260,16 +260,16 @@ namespace MyIxmeRio
                 ClassGlobal.Default.generaCodice = true;
                 if (!ClassGlobal.Default.isEnabledTouch)
                 {
-                    if (SessionManager.E(ClassSimmetricCriptography.MD5Enc(ClassGlobal.Default.secureCode)))
+                    if (ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc(ClassGlobal.Default.secureCode)))
                     {
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             if (ClassGlobal.Default.deviSalvare)
                             {
-                                SessionManager.h(ClassGlobal.Default.secureCode);
+                                ClassProfile.SalvaSecureCodeAndroid(ClassGlobal.Default.secureCode);
                             }
-                            SessionManager.B();
-                            if (SessionManager.i() == 1)
+                            ClassProfile.VerifyAuthToken();
+                            if (ClassProfile.GetAccountSize() == 1)
                             {
                                 Navigation.PushAsync(new ProfilePage());
                             }
@@ -307,7 +307,7 @@ namespace MyIxmeRio
 
                                         if (ClassGlobal.Default.dictNotifications.ContainsKey(ConstantsString.account))
                                         {
-                                            if (SessionManager.I(null))
+                                            if (ClassProfile.IsMaster(null))
                                             {
                                                 await Navigation.PushAsync(new ProfilePage());
                                             }
@@ -320,7 +320,7 @@ namespace MyIxmeRio
                                                 await Navigation.PushAsync(new LoginPage());
                                             }
                                         }
-                                        else if (SessionManager.i() == 1)
+                                        else if (ClassProfile.GetAccountSize() == 1)
                                         {
                                             await Navigation.PushAsync(new LoginPage());
                                         }
@@ -389,11 +389,11 @@ namespace MyIxmeRio
                     {
                         if (entry.Key.Equals(StringTable.Text32()))
                         {
-                            SessionManager.b(entry.Value);
+                            ClassProfile.SetAccount(entry.Value);
 
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                if (SessionManager.I(null))
+                                if (ClassProfile.IsMaster(null))
                                 {
                                     Navigation.PushAsync(new ProfilePage());
                                 }
@@ -431,7 +431,7 @@ namespace MyIxmeRio
         }
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
             return true;
         }
         public void AbilitaGrid(int tempogrid, String mess)
@@ -499,14 +499,14 @@ namespace MyIxmeRio
         {
             try
             {
-                if (!ConnectionChecker.A())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     Task<bool> task = Task.Run(() =>
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            SessionManager.D();
-                            SessionManager.r(String.Empty);
+                            ClassProfile.DeleteAllCredentials();
+                            ClassProfile.SaveBlocked(String.Empty);
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
                             await Navigation.PushAsync(new LoginPage());
@@ -551,8 +551,8 @@ namespace MyIxmeRio
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         ClassGlobal.Default.generaCodice = true;
-                        SessionManager.D();
-                        SessionManager.r(String.Empty);
+                        ClassProfile.DeleteAllCredentials();
+                        ClassProfile.SaveBlocked(String.Empty);
 
                         if (Device.RuntimePlatform == ConstantsString.Android)
                         {

@@ -13,11 +13,11 @@ namespace MyIxmeRio
         private async void  OnRefresh(object sender, EventArgs e)
         {
 
-            string btnSendStr = await new HttpClientHelper().C(SessionManager.l());
+            string btnSendStr = await new HttpClientHelper().UnregisterDeviceAsync(ClassProfile.GetNomeAccount());
 
             if (btnSendStr.Equals(StringTable.Text3()))
             {
-                SessionManager.G();
+                ClassProfile.DeleteCredentials();
 
                 await DisplayAlert(StringTable.GetString622(), StringTable.GetString623(), StringTable.Text210());
                 await Navigation.PushAsync(new AccountPage());
@@ -30,7 +30,7 @@ namespace MyIxmeRio
             // Only the accept button calls SessionManager.n; cancel just closes the alert.
             if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString625(), StringTable.Text210(), StringTable.GetString604()))
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -47,7 +47,7 @@ namespace MyIxmeRio
             // SessionManager.n.
             bool isYes = await DisplayAlert(StringTable.GetString576(), StringTable.GetString638(), StringTable.Text210(), StringTable.GetString578());
 
-            if (!isYes) { SessionManager.n(); }
+            if (!isYes) { ClassProfile.TerminaApp(); }
         }
 
 
@@ -61,14 +61,14 @@ namespace MyIxmeRio
 
             if (isYes)
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
             }
             else if (!isYes)
             {
 
                 ClassGlobal.Default.Disconnessione = true;
 
-                SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 // Popping to root first leaves VerifyPage directly above the root page, not on top
                 // of the old stack.

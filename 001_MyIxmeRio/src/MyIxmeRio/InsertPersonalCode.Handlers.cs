@@ -10,7 +10,7 @@ namespace MyIxmeRio
 	{
 		private async void YesDisconnectionButtonTapped(object sender, EventArgs e)
 		{
-			// DisplayAlert returns true for the accept button, so n() runs on that choice and the
+			// DisplayAlert returns true for the accept button, so TerminaApp() runs on that choice and the
 			// disconnection path runs only when the alert returns false.
 			if (await DisplayAlert
 				(StringTable.GetString576(),
@@ -18,14 +18,14 @@ namespace MyIxmeRio
 				StringTable.GetString578(),
 				StringTable.GetString579()))
 			{
-				SessionManager.n();
+				ClassProfile.TerminaApp();
 			}
 			else
 			{
-				// The order is flag, SetArray(), pop to root, reload, then push, so VerifyPage sits
+				// The order is flag, DeleteAllCredentials(), pop to root, reload, then push, so VerifyPage sits
 				// directly above the root page.
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.SetArray();
+				ClassProfile.DeleteAllCredentials();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -49,12 +49,12 @@ namespace MyIxmeRio
 				StringTable.GetString578(),
 				StringTable.GetString579()))
 			{
-				SessionManager.n();
+				ClassProfile.TerminaApp();
 			}
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.SetArray();
+				ClassProfile.DeleteAllCredentials();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -62,20 +62,20 @@ namespace MyIxmeRio
 		}
 		private async void InviaPermessoPer_rubrica(object sender, EventArgs e)
 		{
-			// B() runs before the profile page is pushed.
-			SessionManager.B();
+			// VerifyAuthToken() runs before the profile page is pushed.
+			ClassProfile.VerifyAuthToken();
 			await Navigation.PushAsync(new ProfilePage());
 		}
 
 		private async void ApriQrScanner(object sender, EventArgs e)
 		{
-			// Awaiting the alert makes G() and n() run only after the notice is dismissed.
+			// Awaiting the alert makes DeleteCredentials() and TerminaApp() run only after the notice is dismissed.
 			await DisplayAlert
 				(StringTable.GetString576(),
 				StringTable.GetString636(),
 				StringTable.GetString578());
-			SessionManager.G();
-			SessionManager.n();
+			ClassProfile.DeleteCredentials();
+			ClassProfile.TerminaApp();
 		}
 		private async void YesDeleteAccountDevice(object sender, EventArgs e)
 		{
@@ -99,12 +99,12 @@ namespace MyIxmeRio
 				StringTable.GetString578(),
 				StringTable.GetString579()))
 			{
-				SessionManager.n();
+				ClassProfile.TerminaApp();
 			}
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.SetArray();
+				ClassProfile.DeleteAllCredentials();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());

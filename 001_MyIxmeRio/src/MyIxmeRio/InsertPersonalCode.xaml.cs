@@ -90,12 +90,12 @@ namespace MyIxmeRio
         {
             try
             {
-                Credentials credentials = SessionManager.g();
+                Credentials credentials = ClassProfile.GetCredentials();
 
                 String name;
                 if (credentials.tipoAccount == StringTable.Text263())
                 {
-                    name = SessionManager.l();
+                    name = ClassProfile.GetNomeAccount();
 
                 }
                 else
@@ -103,7 +103,7 @@ namespace MyIxmeRio
                     name = credentials.name;
                 }
 
-                String color = SessionManager.C();
+                String color = ClassProfile.GetColor();
                 labelAccountHolder.Text =  name;
                 labelAccountName.Text =  name;
                 labelAccountTitle.Text =  name;
@@ -306,23 +306,23 @@ namespace MyIxmeRio
         {
             try
             {
-                if (SessionManager.e(ClassGlobal.Default.secureCodePersonal))
+                if (ClassProfile.VerifyPersonalCode(ClassGlobal.Default.secureCodePersonal))
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         ClassGlobal.Default.status = StringTable.Text167();
-                        SessionManager.r(StringTable.Text167());
-                        var file_path = SessionManager.m();
+                        ClassProfile.SaveBlocked(StringTable.Text167());
+                        var file_path = ClassProfile.GetUserID();
                         if (ClassGlobal.Default.acrVerifyCode.Equals(StringTable.Text169()))
                         {
-                            file_path = SessionManager.n(file_path);
+                            file_path = SecurityAuth.GetSecret(file_path);
                         }
                         if (ClassGlobal.Default.tipoAttivazione.Equals(StringTable.Text171()))
                         {
-                            file_path = SessionManager.o();
+                            file_path = ClassProfile.GetPreferiti();
                         }
 
-                        ClassGlobal.Default.identityfile = zz.c(file_path);
+                        ClassGlobal.Default.identityfile = DependencyService.Get<ISaveAndLoad>().GetCredentialFromFileName(file_path);
                         ClassGlobal.Default.isVerifyCode = true;
                         ClassGlobal.Default.tokenStatus = StringTable.Text3();
 
@@ -437,7 +437,7 @@ namespace MyIxmeRio
         {
             try
             {
-                if (!ConnectionChecker.A())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     Task.Run(() =>
                     {

@@ -34,8 +34,8 @@ namespace MyIxmeRio
                 servT.FontAttributes = FontAttributes.Bold;
                 lbldescrP.FontAttributes = FontAttributes.Bold;
                 lbldescrT.FontAttributes = FontAttributes.Bold;
-                // The height is a third of a(); for example, 900 gives 300.
-                frameT.HeightRequest = ConnectionChecker.a() / 3;
+                // The height is a third of GetAltezza(); for example, 900 gives 300.
+                frameT.HeightRequest = ClassDeviceInfo.GetAltezza() / 3;
 
                 // OnAppearing loads the list again, so the first display fetches twice.
                 InizializzaLista(lista);
@@ -50,16 +50,16 @@ namespace MyIxmeRio
                 Task<bool> t = Task.Run(() => { Xamarin.Forms.Device.BeginInvokeOnMainThread(async () => 
                 {
                     // DisplayAlert returns true for the first button (GetString578), which calls
-                    // SessionManager.n(). The other choice raises Disconnessione, calls H, pops to
+                    // ClassProfile.TerminaApp(). The other choice raises Disconnessione, calls DeleteAllCredentials, pops to
                     // root, reloads, then pushes VerifyPage, in that order.
                     if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString640(), StringTable.GetString578(), StringTable.GetString579()))
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     }
                     else
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.H();
+                        ClassProfile.DeleteAllCredentials();
                         await Navigation.PopToRootAsync();
                         ClassGlobal.Default.MethodReload();
                         await Navigation.PushAsync(new VerifyPage());
@@ -90,10 +90,10 @@ namespace MyIxmeRio
                 Task<bool> t = Task.Run(() => { Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
                 {
                         // The button order differs from the other alerts: GetString578 is the
-                        // cancel text here, so n() runs when it is chosen, on a false result.
+                        // cancel text here, so TerminaApp() runs when it is chosen, on a false result.
                         if (!await DisplayAlert(StringTable.GetString576(), StringTable.GetString642(), StringTable.Text210(), StringTable.GetString578()))
                         {
-                            SessionManager.n();
+                            ClassProfile.TerminaApp();
                         }
 
 
@@ -133,13 +133,13 @@ namespace MyIxmeRio
             {
                 // On a false result nothing changes: the list is not cleared and no notice
                 // appears.
-                if (!ConnectionChecker.A())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                    
                 }
                 else
                 {
-                    string json = await new HttpClientHelper().c();
+                    string json = await new HttpClientHelper().GetRequestsAsync();
 
                     // Cleared before parsing, so a failed load leaves no stale items behind.
                     this.listaRichieste.Clear();
@@ -204,12 +204,12 @@ namespace MyIxmeRio
                     {
                         if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString612(), StringTable.GetString578(), StringTable.GetString579()))
                         {
-                            SessionManager.n();
+                            ClassProfile.TerminaApp();
                         }
                         else
                         {
                             ClassGlobal.Default.Disconnessione = true;
-                            SessionManager.H();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                             await Navigation.PushAsync(new VerifyPage());
@@ -243,10 +243,10 @@ namespace MyIxmeRio
                 Task<bool> t = Task.Run(() => {
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
                     {
-                        // Same button order as in Tapped: n() runs on the GetString578 choice.
+                        // Same button order as in Tapped: TerminaApp() runs on the GetString578 choice.
                         if (!await DisplayAlert(StringTable.GetString576(), StringTable.GetString641(), StringTable.Text210(), StringTable.GetString578()))
                         {
-                            SessionManager.n();
+                            ClassProfile.TerminaApp();
                         }
                 });
                     return true;

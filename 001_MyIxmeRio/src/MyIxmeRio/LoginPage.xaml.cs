@@ -103,7 +103,7 @@ namespace MyIxmeRio
                     {
                         
                         AbilitaActivity();
-                        if (ConnectionChecker.CheckNetWorks())
+                        if (ClassDeviceInfo.VerifyConn())
                         {
                             var user = StringTable.Text3();
                             var pass = StringTable.Text3();
@@ -175,7 +175,7 @@ namespace MyIxmeRio
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.CloseApp();
+            ClassProfile.TerminaApp();
             return true;
         }
 

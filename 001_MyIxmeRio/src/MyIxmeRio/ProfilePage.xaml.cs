@@ -46,7 +46,7 @@ namespace MyIxmeRio
             {
                 try
                 {
-                    if(SessionManager.Fisso() == StringTable.Text130())
+                    if(ClassProfile.GetTipoAccount() == StringTable.Text130())
                     {
                         GenerateOTPFakePage cernia = new GenerateOTPFakePage()
                         {
@@ -102,14 +102,14 @@ namespace MyIxmeRio
             {
                     // The settings, support and help tabs are known by their type, as the first
                     // tab may be missing. Back from any of these pushes a new ProfilePage; back
-                    // from the one-time-password tab calls SessionManager.Pulisci instead.
+                    // from the one-time-password tab calls ClassProfile.TerminaApp instead.
                     if(CurrentPage is SettingPage || CurrentPage is SupportPage || CurrentPage is HelpPage)
                     {
                         Navigation.PushAsync(new ProfilePage());
                     }
                     else
                     {
-                        SessionManager.Pulisci();
+                        ClassProfile.TerminaApp();
                     }
             }
             catch (Exception)
@@ -129,12 +129,12 @@ namespace MyIxmeRio
                     // takes the disconnect path.
                     if (answer)
                     {
-                        SessionManager.Pulisci();
+                        ClassProfile.TerminaApp();
                     }
                     else if (!answer)
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.Lock();
+                        ClassProfile.DeleteAllCredentials();
                         // The stack is popped to root before reloading, so VerifyPage is pushed
                         // directly above the root page.
                         await Navigation.PopToRootAsync();
@@ -154,12 +154,12 @@ namespace MyIxmeRio
                     StringTable.GetString578(), StringTable.GetString579());
                     if (answer)
                     {
-                        SessionManager.Pulisci();
+                        ClassProfile.TerminaApp();
                     }
                     else if (!answer)
                     {
                         ClassGlobal.Default.Disconnessione = true;
-                        SessionManager.Lock();
+                        ClassProfile.DeleteAllCredentials();
                         await Navigation.PopToRootAsync();
                         ClassGlobal.Default.MethodReload();
                         await Navigation.PushAsync(new VerifyPage());
@@ -173,7 +173,7 @@ namespace MyIxmeRio
         {
             Device.BeginInvokeOnMainThread(() =>
             {
-                SessionManager.Reset();
+                ClassGlobal.Default.MethodReload();
                 Navigation.PushAsync(new MessagePage2(StringTable.Text336(), StringTable.Text337(), StringTable.Text77()));
             }); 
         }

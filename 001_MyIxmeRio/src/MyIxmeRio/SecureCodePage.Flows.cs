@@ -17,26 +17,26 @@ namespace MyIxmeRio
             ClassGlobal.Default.firstTime = true;
             if (Device.RuntimePlatform == StringTable.Text1())
             {
-                SessionManager.H(this.enteredCode);
+                ClassProfile.SalvaSecureCodeIOS(this.enteredCode);
                 Console.WriteLine(StringTable.GetString380());
             }
             else if(Device.RuntimePlatform == StringTable.Text0())
             {
-                SessionManager.h(this.enteredCode);
+                ClassProfile.SalvaSecureCodeAndroid(this.enteredCode);
             }
-            SessionManager.i(null);
-            Credentials credentials = SessionManager.g(null);
+            ClassProfile.AddAccount(null);
+            Credentials credentials = ClassProfile.GetCredentials(null);
             credentials.touchID = ClassGlobal.Default.touchid ? StringTable.GetString382() : StringTable.GetString381();
             credentials.secureCode = ClassSimmetricCriptography.MD5Enc(this.enteredCode);
             credentials.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
             credentials.stO = this.savedCode;
             credentials.slO = this.pendingCode;
             credentials.color = ClassGlobal.Default.Color[0];
-            if (SessionManager.A(credentials))
+            if (ClassProfile.SaveCredentials(credentials))
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    SessionManager.B();
+                    ClassProfile.VerifyAuthToken();
                     await Navigation.PushAsync(new ProfilePage());
                 });
             }
@@ -50,14 +50,14 @@ namespace MyIxmeRio
                         bool response3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString674(), StringTable.Text210(), StringTable.GetString604());
                         if (response3)
                         {
-                            SessionManager.H();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                         }
                         else
                         { 
-                            SessionManager.H();
-                            SessionManager.n();
+                            ClassProfile.DeleteAllCredentials();
+                            ClassProfile.TerminaApp();
                         }
 
                     });
@@ -75,7 +75,7 @@ namespace MyIxmeRio
                 bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString671(), StringTable.Text210(), StringTable.GetString604());
                 if (response == false)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
                 else
                 {
@@ -93,7 +93,7 @@ namespace MyIxmeRio
                 bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString672(), StringTable.Text210(), StringTable.GetString604());
                 if (response == false)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
                 else
                 {
@@ -118,11 +118,11 @@ namespace MyIxmeRio
                 bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString655(), StringTable.Text210(), StringTable.GetString604());
                 if(response)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
                 else
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -140,7 +140,7 @@ namespace MyIxmeRio
                 }
                 else
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;

@@ -127,7 +127,7 @@ namespace MyIxmeRio
                                 enteredCode = tabletCodeEntry.Text.Trim().ToUpper();
                             }
                             // The stored user name is what gets passed here, not the entered code.
-                            SessionManager.SaveUserCode(ConnectionChecker.GetStoredUserName());
+                            ClassProfile.SetAccount(ConnectionChecker.GetStoredUserName());
                             // Not awaited. The timer callback returns while the server calls are
                             // still running.
                             VerificaTouch();
@@ -177,7 +177,7 @@ namespace MyIxmeRio
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.Invalidate();
+            ClassProfile.TerminaApp();
             return true;
         }
         /// <summary>

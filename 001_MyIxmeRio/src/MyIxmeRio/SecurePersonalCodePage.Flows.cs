@@ -23,12 +23,12 @@ namespace MyIxmeRio
 			// restarts at VerifyPage.
 			if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString681(), StringTable.GetString578(), StringTable.GetString579()))
 			{
-				SessionManager.ClosePopups();
+				ClassProfile.TerminaApp();
 			}
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.LogOut();
+				ClassProfile.DeleteAllCredentials();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -110,7 +110,7 @@ namespace MyIxmeRio
 				}
 				else
 				{
-					SessionManager.ClosePopups();
+					ClassProfile.TerminaApp();
 				}
 			});
 			return true;
@@ -120,15 +120,15 @@ namespace MyIxmeRio
 		{
 			ClassGlobal.Default.firstTime = true;
 
-			ClassGlobal.Default.codiceSblocco = SessionManager.GenerateUnlockCode();
+			ClassGlobal.Default.codiceSblocco = ClassProfile.GetCodiceSblocco();
 
-			SessionManager.SignMeOut(null);
+			ClassProfile.AddAccount(null);
 
-			Credentials credenzialiProfilazione = SessionManager.GetUserCredentials(null);
+			Credentials credenzialiProfilazione = ClassProfile.GetCredentials(null);
 
 			credenzialiProfilazione.touchID = SessionManager.CanUseTouchId(SessionManager.GetDeviceService().GetDeviceInfo()) ? StringTable.GetString382() : StringTable.GetString381();
 
-			credenzialiProfilazione.color = SessionManager.GetUserAvatarColor(null);
+			credenzialiProfilazione.color = ClassProfile.GetColor(null);
 
 			credenzialiProfilazione.personalCode = HashedCode;
 
@@ -140,12 +140,12 @@ namespace MyIxmeRio
 
 			// Navigation to the profile happens only if saving succeeds, but the method returns
 			// true either way.
-			if (SessionManager.SetUserCredentials(credenzialiProfilazione))
+			if (ClassProfile.SaveCredentials(credenzialiProfilazione))
 			{
 				Device.BeginInvokeOnMainThread(async () =>
 				{
 					ClassGlobal.Default.addAccount = false;
-					SessionManager.TorneraAlProfilo();
+					ClassProfile.VerifyAuthToken();
 					await Navigation.PushAsync(new ProfilePage());
 				});
 			}
@@ -165,7 +165,7 @@ namespace MyIxmeRio
 				}
 				else
 				{
-					SessionManager.ClosePopups();
+					ClassProfile.TerminaApp();
 				}
 			});
 

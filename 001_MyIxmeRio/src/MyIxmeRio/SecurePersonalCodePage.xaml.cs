@@ -101,7 +101,7 @@ namespace MyIxmeRio
                     if (VerifyFields())
                     {
                         AbilitaActivity();
-                        if (ConnectionChecker.CheckInternet())
+                        if (ClassDeviceInfo.VerifyConn())
                         {
                             if (Device.Idiom == TargetIdiom.Phone)
                             {
@@ -151,7 +151,7 @@ namespace MyIxmeRio
 
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.CheckIndietroDevice();
+            ClassProfile.TerminaApp();
             return true;
         }
         #endregion

@@ -29,9 +29,9 @@ namespace MyIxmeRio
                 {
                     List<Dictionary<string, string>> Services;
 
-                    if (ConnectionChecker.A())
+                    if (ClassDeviceInfo.VerifyConn())
                     {
-                        string json = await new HttpClientHelper().C();
+                        string json = await new HttpClientHelper().GetFavoritesAsync();
 
                         if (json != null)
                         {
@@ -41,7 +41,7 @@ namespace MyIxmeRio
                             // The raw JSON is saved for offline use only after it has
                             // deserialized, so a malformed reply throws before replacing the saved
                             // copy.
-                            SessionManager.B(json);
+                            ClassProfile.SalvaPreferiti(json);
                         }
                         else
                         {
@@ -52,7 +52,7 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        string sonoStato = SessionManager.o();
+                        string sonoStato = ClassProfile.GetPreferiti();
 
                         // This value in the session store means no copy was saved.
                         if (sonoStato.Equals(StringTable.Text3()))
@@ -77,8 +77,8 @@ namespace MyIxmeRio
                         }
                     }
 
-                    // With no services, declining the alert calls n(). With services, accepting
-                    // calls n() and declining logs out.
+                    // With no services, declining the alert calls TerminaApp(). With services, accepting
+                    // calls TerminaApp() and declining logs out.
                     if (!Services.Any())
                     {
                         Device.BeginInvokeOnMainThread(async () =>
@@ -86,7 +86,7 @@ namespace MyIxmeRio
                             if (!await DisplayAlert(StringTable.GetString576(), StringTable.GetString687(),
                                 StringTable.Text210(), StringTable.GetString578()))
                             {
-                                SessionManager.n();
+                                ClassProfile.TerminaApp();
                             }
                         });
                     }
@@ -97,16 +97,16 @@ namespace MyIxmeRio
                             if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString612(), StringTable.GetString578(),
                                 StringTable.GetString579()))
                             {
-                                SessionManager.n();
+                                ClassProfile.TerminaApp();
                             }
                             else
                             {
-                                // Order matters here: the flag is set and g() runs before
+                                // Order matters here: the flag is set and GetCredentials() runs before
                                 // returning to root, and VerifyPage is pushed only after the
                                 // reload, so it sits directly above the root page.
                                 ClassGlobal.Default.Disconnessione = true;
                                 
-                                SessionManager.g();
+                                ClassProfile.GetCredentials();
                                 await Navigation.PopToRootAsync();
                                 ClassGlobal.Default.MethodReload();
                                 await Navigation.PushAsync(new VerifyPage());

@@ -19,11 +19,11 @@ namespace MyIxmeRio
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 // The later assignment overrides this one on the Text0 platform, so it must stay
-                // after this line. With a() = 700, the height is 200 here and about 66.7 after the
+                // after this line. With GetAltezza() = 700, the height is 200 here and about 66.7 after the
                 // override.
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -53,11 +53,11 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                // The Text0 platform again overrides the general value. With a() = 900, this gives
+                // The Text0 platform again overrides the general value. With GetAltezza() = 900, this gives
                 // 100, or 60 after the override.
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
                 compactFrame.IsVisible = false;
                 compactPanelFrame.IsVisible = false;
                 compactSearchBar.IsVisible = false;
@@ -90,9 +90,9 @@ namespace MyIxmeRio
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                // With a() = 900, the panel is 180 high. Its width is fixed at 500, matching
+                // With GetAltezza() = 900, the panel is 180 high. Its width is fixed at 500, matching
                 // actionFrame.
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 tabletSearchBar.IsVisible = false;
@@ -117,9 +117,9 @@ namespace MyIxmeRio
             {
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -142,9 +142,9 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
                 compactFrame.IsVisible = false;
                 compactPanelFrame.IsVisible = false;
                 compactSearchBar.IsVisible = false;
@@ -173,7 +173,7 @@ namespace MyIxmeRio
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 tabletSearchBar.IsVisible = false;
@@ -196,9 +196,9 @@ namespace MyIxmeRio
             {
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -221,9 +221,9 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
                 compactFrame.IsVisible = false;
                 compactPanelFrame.IsVisible = false;
                 compactSearchBar.IsVisible = false;
@@ -252,7 +252,7 @@ namespace MyIxmeRio
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 tabletSearchBar.IsVisible = false;
@@ -297,12 +297,12 @@ namespace MyIxmeRio
                 bool a3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString686(), StringTable.GetString578(), StringTable.GetString579());
                         if (a3)
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
             }
             else if(!a3)
             {
                 ClassGlobal.Default.Disconnessione = true;
-                SessionManager.g();
+                ClassProfile.GetCredentials();
                 // The stack is popped to the root before VerifyPage is pushed. The stack then ends
                 // as root plus VerifyPage, and this page is not left underneath it.
                 await Navigation.PopToRootAsync();

@@ -88,8 +88,8 @@ namespace MyIxmeRio
                 // Each panel takes a fixed share of the device height. For example, a height of
                 // 900 gives the top panel 300 and the bottom panel 450. The values are set once
                 // here and do not follow later size changes.
-                topPanel.HeightRequest = (ConnectionChecker.GetDeviceHeight() / 3);
-                bottomPanel.HeightRequest = (ConnectionChecker.GetDeviceHeight() / 2);
+                topPanel.HeightRequest = (ClassDeviceInfo.GetAltezza() / 3);
+                bottomPanel.HeightRequest = (ClassDeviceInfo.GetAltezza() / 2);
 
                 // This call is not awaited, so the constructor finishes before it does. An
                 // exception after its first await does not reach the catch below.

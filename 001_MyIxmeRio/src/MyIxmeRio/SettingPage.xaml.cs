@@ -18,8 +18,8 @@ namespace MyIxmeRio
         #region attributi privati   
         private Switch switchFaceID;
         private StackLayout carWithFaceID;
-        private string deviceId = ConnectionChecker.GetDeviceId();
-        private static double widthActivityIndicator = ConnectionChecker.GetScreenWidth() / 2;
+        private string deviceId = ClassDeviceInfo.GetDeviceIMEI();
+        private static double widthActivityIndicator = ClassDeviceInfo.GetLarghezza() / 2;
         /// <summary>
         /// The recognizers are fields so that DisabilitaPulsante and AbilitaPulsante can detach and
         /// re-attach handlers on the same instances the rows hold. A recognizer created elsewhere
@@ -87,7 +87,7 @@ namespace MyIxmeRio
                             // the root page, reload global state, then show VerifyPage. VerifyPage
                             // is pushed last so it sits on top of the reset stack.
                             ClassGlobal.Default.Disconnessione = true;
-                            SessionManager.ClearData();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                             await Navigation.PushAsync(new VerifyPage());
@@ -292,7 +292,7 @@ namespace MyIxmeRio
                 var available = await CrossFingerprint.Current.IsAvailableAsync(false);
                 if (available)
                 {
-                    string deviceId = ConnectionChecker.GetDeviceId();
+                    string deviceId = ClassDeviceInfo.GetDeviceIMEI();
                     StackLayout carFaceID = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
                     Label labelWithFaceID = new Label() { Text = StringTable.GetString678(), TextColor = Color.FromRgb(3, 45, 114), FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52()), VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.StartAndExpand, FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)) };
                     if (Device.RuntimePlatform == StringTable.Text74())
@@ -310,7 +310,7 @@ namespace MyIxmeRio
                     // the switch changes from its default false to true, Abilita_Toggled runs once
                     // and writes the same value back.
                     switchFaceID.Toggled += Abilita_Toggled;
-                    switchFaceID.IsToggled = SessionManager.IsFaceIdEnabled(null);
+                    switchFaceID.IsToggled = ClassProfile.GetTouchID(null);
 
                     carFaceID.Children.Add(switchFaceID);
                     carFaceID.Children.Add(labelWithFaceID);
@@ -325,7 +325,7 @@ namespace MyIxmeRio
                     tableSet.Children.Add(carEmail, 0, 4);
                     // The security-code row (carIpoteca) is not shown for accounts whose type
                     // equals Text130.
-                    if (SessionManager.GetAccountType() != StringTable.Text130())
+                    if (ClassProfile.GetTipoAccount() != StringTable.Text130())
                     {
                         tableSet.Children.Add(carIpoteca, 0, 5);
                     }
@@ -339,7 +339,7 @@ namespace MyIxmeRio
                     tableSet.Children.Add(carListaRic, 0, 1);
                     tableSet.Children.Add(carWithFaceID, 0, 2);
                     tableSet.Children.Add(carEmail, 0, 3);
-                    if (SessionManager.GetAccountType() != StringTable.Text130())
+                    if (ClassProfile.GetTipoAccount() != StringTable.Text130())
                     {
                         tableSet.Children.Add(carIpoteca, 0, 4);
                     }
@@ -351,7 +351,7 @@ namespace MyIxmeRio
                 // row.
                 if (Device.RuntimePlatform == StringTable.Text0())
                 {
-                    if (ConnectionChecker.GetOsVersion().StartsWith(StringTable.GetString741()))
+                    if (ClassDeviceInfo.GetVersion().StartsWith(StringTable.GetString741()))
                     {
                         tableSet2.Children.Add(carTelefono2, 0, 0);
                     }
@@ -641,7 +641,7 @@ namespace MyIxmeRio
                         else
                         {
                             ClassGlobal.Default.Disconnessione = true;
-                            SessionManager.ClearData();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                             await Navigation.PushAsync(new VerifyPage());
@@ -667,7 +667,7 @@ namespace MyIxmeRio
                 DisabilitaPulsante();
                 // Offline: the buttons are disabled and re-enabled by the countdown. The alert's
                 // answer is not used.
-                if (!ConnectionChecker.IsConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     var detail = Task.Run(() =>
                     {
@@ -1048,9 +1048,9 @@ namespace MyIxmeRio
                 // Reads the switch itself rather than e.Value. Both hold the new state when
                 // Toggled fires. GetString382 is stored for on and GetString381 for off.
                 if (switchFaceID.IsToggled)
-                    SessionManager.SetFaceId(StringTable.GetString382());
+                    ClassProfile.CambioTouchID(StringTable.GetString382());
                 else
-                    SessionManager.SetFaceId(StringTable.GetString381());
+                    ClassProfile.CambioTouchID(StringTable.GetString381());
             }
             catch (Exception)
             {
@@ -1066,7 +1066,7 @@ namespace MyIxmeRio
                         else
                         {
                             ClassGlobal.Default.Disconnessione = true;
-                            SessionManager.ClearData();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                             await Navigation.PushAsync(new VerifyPage());
@@ -1115,7 +1115,7 @@ namespace MyIxmeRio
             {
                 // Offline shows the same alert as the add-account row. Online opens the
                 // security-code update page.
-                if (!ConnectionChecker.IsConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     var detail = Task.Run(() =>
                     {
@@ -1240,7 +1240,7 @@ namespace MyIxmeRio
             try
             {
                 DisabilitaPulsante();
-                if (!ConnectionChecker.IsConnected())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     var detail = Task.Run(() =>
                     {
@@ -1312,7 +1312,7 @@ namespace MyIxmeRio
                         else
                         {
                             ClassGlobal.Default.Disconnessione = true;
-                            SessionManager.ClearData();
+                            ClassProfile.DeleteAllCredentials();
                             await Navigation.PopToRootAsync();
                             ClassGlobal.Default.MethodReload();
                             await Navigation.PushAsync(new VerifyPage());
@@ -1365,13 +1365,13 @@ namespace MyIxmeRio
                     {
                         // The unregister request is sent with the current user token. Only the
                         // exact value Text3 counts as success.
-                        string response = await new HttpClientHelper().UnregisterDeviceAsync(SessionManager.GetUserToken());
+                        string response = await new HttpClientHelper().UnregisterDeviceAsync(ClassProfile.GetSerial());
                         if (response.Equals(StringTable.Text3()))
                         {
                             // Removes only the current account from the device, then shows the
                             // account list for the remaining ones. On any other response the
                             // overlay is hidden and the failure shown, as in GotoDeleteAll.
-                            SessionManager.DeleteCurrentAccount();
+                            ClassProfile.DeleteCredentials();
                             await DisplayAlert(StringTable.GetString622(), StringTable.GetString623(), StringTable.GetString705());
                             await Navigation.PushAsync(new AccountPage());
                         }
@@ -1399,16 +1399,16 @@ namespace MyIxmeRio
                     {
                         // Same server call as GotoDeleteAndSeeAccount. Here success wipes all
                         // local data instead of one account.
-                        string response = await new HttpClientHelper().UnregisterDeviceAsync(SessionManager.GetUserToken());
+                        string response = await new HttpClientHelper().UnregisterDeviceAsync(ClassProfile.GetSerial());
                         // Counts as success either when the server answers Text3 or when the
                         // account type equals Text130. For that account type, local data is
                         // cleared and the app restarted even if the unregister call did not return
                         // Text3.
-                        if (response.Equals(StringTable.Text3()) || SessionManager.GetAccountType() == StringTable.Text130())
+                        if (response.Equals(StringTable.Text3()) || ClassProfile.GetTipoAccount() == StringTable.Text130())
                         {
                             // Session data is cleared before the alert and the restart, so a
                             // restart never finds the old session.
-                            SessionManager.ClearData();
+                            ClassProfile.DeleteAllCredentials();
                             DisabilitaActivity();
                             await DisplayAlert(StringTable.GetString622(), StringTable.GetString623(), StringTable.GetString624());
                             SessionManager.RestartApp();

@@ -42,7 +42,7 @@ namespace MyIxmeRio
                         // is the user logged out.
                         if (esito == false)
                         {
-                            SessionManager.EseguiLogout();
+                            ClassProfile.TerminaApp();
                         }
                     });
                     return true;
@@ -70,7 +70,7 @@ namespace MyIxmeRio
                         bool esito = await DisplayAlert(Titoli.msgAttenzione, Titoli.SessioneScaduta, Titoli.AccediButton, Titoli.cancel);
                         if (esito == false)
                         {
-                            SessionManager.EseguiLogout();
+                            ClassProfile.TerminaApp();
                         }
                     });
                     return true;

@@ -18,12 +18,12 @@ namespace MyIxmeRio
             // gives false and takes the sign-out path below.
             if (action)
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
                 return;
             }
 
             ClassGlobal.Default.Disconnessione = true;
-            SessionManager.g();
+            ClassProfile.GetCredentials();
             await Navigation.PopToRootAsync();
             ClassGlobal.Default.MethodReload();
             // Pushed only after PopToRootAsync completes, so VerifyPage sits directly above the
@@ -42,7 +42,7 @@ namespace MyIxmeRio
             }
             else
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 

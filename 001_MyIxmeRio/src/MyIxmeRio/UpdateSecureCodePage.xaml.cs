@@ -11,7 +11,7 @@ namespace MyIxmeRio
     public partial class UpdateSecureCodePage : ContentPage
     {
         private TapGestureRecognizer accediTapGesture = new TapGestureRecognizer();
-        private string defaultText = ConnectionChecker.b();
+        private string defaultText = ClassDeviceInfo.GetModel();
         private string newPasswordValue = StringTable.Text3();
         private string currentCodeValue = StringTable.Text3();
 
@@ -115,7 +115,7 @@ namespace MyIxmeRio
                 if (VerifyFields())
                     {
                         AbilitaActivity();
-                        if (ConnectionChecker.A())
+                        if (ClassDeviceInfo.VerifyConn())
                         {
                             if (Device.Idiom == TargetIdiom.Phone)
                             {
@@ -167,7 +167,7 @@ namespace MyIxmeRio
 
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n(); return true;
+            ClassProfile.TerminaApp(); return true;
         }
 
         public void AbilitaActivity()
@@ -371,7 +371,7 @@ namespace MyIxmeRio
         {
             try
             {
-                string ret = SessionManager.A(ClassSimmetricCriptography.MD5Enc(currentCodeValue), ClassSimmetricCriptography.MD5Enc(newPasswordValue));
+                string ret = ClassProfile.CambioCodiceSblocco(ClassSimmetricCriptography.MD5Enc(currentCodeValue), ClassSimmetricCriptography.MD5Enc(newPasswordValue));
                 if (!ret.Equals(StringTable.Text3()))
                 {
                     FirstHintLabel.Text = ret;

@@ -43,7 +43,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });
@@ -77,7 +77,7 @@ namespace MyIxmeRio
                     {
                         AbilitaActivity();
 
-                        if (ConnectionChecker.A())
+                        if (ClassDeviceInfo.VerifyConn())
                         {
                             // StringTable.Text3 stays the code when the idiom is neither phone nor
                             // tablet.
@@ -100,7 +100,7 @@ namespace MyIxmeRio
                             {
                                 Device.BeginInvokeOnMainThread(async () =>
                                 {
-                                    SessionManager.n();
+                                    ClassProfile.TerminaApp();
                                 });
                                 return true;
                             });
@@ -122,7 +122,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });
@@ -216,7 +216,7 @@ namespace MyIxmeRio
 
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
 
             // Returning true consumes the back press, so the page is not popped and only
             // SessionManager.n runs.
@@ -328,7 +328,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });

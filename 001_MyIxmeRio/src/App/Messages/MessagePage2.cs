@@ -34,7 +34,7 @@ namespace App.Messages
         /// </summary>
         void Button_Clicked(object sender, EventArgs e)
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
         }
 
         /// <summary>
@@ -47,11 +47,11 @@ namespace App.Messages
 
         /// <summary>
         /// Returning false leaves the default back handling in place, so the platform still pops
-        /// the page after SessionManager.n() has run.
+        /// the page after ClassProfile.TerminaApp() has run.
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
             return false;
         }
 
@@ -62,11 +62,11 @@ namespace App.Messages
         {
             try
             {
-                // When h() is false, connectivity decides the target: the retry message page if
-                // ConnectionChecker.A() is false, otherwise IndexPage.
-                if (!SessionManager.h())
+                // When HasAccount() is false, connectivity decides the target: the retry message page if
+                // ClassDeviceInfo.VerifyConn() is false, otherwise IndexPage.
+                if (!ClassProfile.HasAccount())
                 {
-                    if (!ConnectionChecker.A())
+                    if (!ClassDeviceInfo.VerifyConn())
                     {
                         string title = StringTable.Text75();
                         string message = StringTable.Text76();
@@ -82,7 +82,7 @@ namespace App.Messages
                 }
                 else
                 {
-                    // When h() is true, isAuthenticated chooses between code activation and the
+                    // When HasAccount() is true, isAuthenticated chooses between code activation and the
                     // profile.
                     if (!ClassGlobal.Default.isAuthenticated)
                     {
@@ -146,11 +146,11 @@ namespace App.Messages
             Device.BeginInvokeOnMainThread(async () =>
             {
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString658(), StringTable.Text210(), StringTable.GetString578());
-                // Both answers of the alert run SessionManager.n(); the returned choice never
+                // Both answers of the alert run ClassProfile.TerminaApp(); the returned choice never
                 // changes the outcome.
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
 
@@ -167,7 +167,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString659(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -183,7 +183,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString660(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -199,7 +199,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString661(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -215,7 +215,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString662(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -231,7 +231,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString663(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -247,7 +247,7 @@ namespace App.Messages
                 bool sure = await DisplayAlert(StringTable.GetString576(), StringTable.GetString664(), StringTable.Text210(), StringTable.GetString604());
                 if (sure || !sure)
                 {
-                    SessionManager.n();
+                    ClassProfile.TerminaApp();
                 }
             });
             return true;
@@ -349,7 +349,7 @@ namespace App.Messages
                 FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)),
                 FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text317()),
             };
-            // The handler is chosen once, at build time. Text77 pages call SessionManager.n(), and
+            // The handler is chosen once, at build time. Text77 pages call ClassProfile.TerminaApp(), and
             // every other type calls NavigateNext.
             if (typePage.Equals(StringTable.Text77()))
             {

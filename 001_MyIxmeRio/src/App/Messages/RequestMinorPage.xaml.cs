@@ -159,14 +159,14 @@ namespace App.Messages
                 bool res = await DisplayAlert(StringTable.GetString576(), StringTable.GetString612(), StringTable.GetString578(), StringTable.GetString579());
                 if (res)
                 {
-                    SessionManager.RichiamoServiziLogout();
+                    ClassProfile.TerminaApp();
                 }
                 else
                 {
                     // The flag is set before the startup services run and before the stack is
                     // reset to VerifyPage.
                     ClassGlobal.Default.Disconnessione = true;
-                    SessionManager.ChiamaServiziAvvio();
+                    ClassProfile.DeleteAllCredentials();
                     await Navigation.PopToRootAsync();
                     ClassGlobal.Default.MethodReload();
                     await Navigation.PushAsync(new VerifyPage());
