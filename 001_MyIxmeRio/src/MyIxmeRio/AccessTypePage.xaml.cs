@@ -155,7 +155,7 @@ namespace MyIxmeRio
 #pragma warning restore
                 };
 
-                     Label cancelScanningButton = new Label
+                     Label scanTitleLabel = new Label
                     {
                         VerticalOptions = LayoutOptions.CenterAndExpand,
                         HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -166,14 +166,14 @@ namespace MyIxmeRio
                         FontFamily = Device.OnPlatform(iOS: "HelveticaNeue", Android: "HelveticaNeue.ttf#HelveticaNeue", WinPhone: "Assets/Fonts/HelveticaNeue.ttf#HelveticaNeue")
                     };
 
-                cancelScanningButton.FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label));
+                scanTitleLabel.FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label));
 
                 // UWP labels are drawn without bold, and every other platform uses bold, which
                 // overrides the value in the initializer above.
                 if (Device.RuntimePlatform == "UWP"){
-                    cancelScanningButton.FontAttributes = FontAttributes.None;
+                    scanTitleLabel.FontAttributes = FontAttributes.None;
                 }else{
-                    cancelScanningButton.FontAttributes = FontAttributes.Bold;
+                    scanTitleLabel.FontAttributes = FontAttributes.Bold;
                 }
 
 
@@ -183,7 +183,7 @@ namespace MyIxmeRio
                     HasShadow = false,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     WidthRequest = 550,
-                    Content = cancelScanningButton,
+                    Content = scanTitleLabel,
                 };
 
             // iOS gets extra top margin on the title frame so it is not drawn under the status
@@ -200,7 +200,7 @@ namespace MyIxmeRio
 
                 scanStack.Children.Add(scanAlert);
 
-                var stackHelp = new Label
+                var helpTitleLabel = new Label
                 {
                     VerticalOptions = LayoutOptions.CenterAndExpand,
                     HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -209,15 +209,15 @@ namespace MyIxmeRio
                     HorizontalTextAlignment = TextAlignment.Start,
                     FontFamily = Device.OnPlatform(iOS: "HelveticaNeue", Android: "HelveticaNeue.ttf#HelveticaNeue", WinPhone: "Assets/Fonts/HelveticaNeue.ttf#HelveticaNeue")
                 };
-                stackHelp.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                helpTitleLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
 
                 if (Device.RuntimePlatform == "UWP")
                 {
-                    stackHelp.FontAttributes = FontAttributes.None;
+                    helpTitleLabel.FontAttributes = FontAttributes.None;
                 }
                 else
                 {
-                    stackHelp.FontAttributes = FontAttributes.Bold;
+                    helpTitleLabel.FontAttributes = FontAttributes.Bold;
                 }
 
                 var helpAlert = new Frame
@@ -228,7 +228,7 @@ namespace MyIxmeRio
                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                     WidthRequest = 500,
 
-                    Content = stackHelp,
+                    Content = helpTitleLabel,
                 };
 
 
@@ -464,15 +464,15 @@ namespace MyIxmeRio
                 var scanPage = new ZXingScannerPage(options, scannerView);
 
                 //tapping the overlay asks the camera to focus
-                TapGestureRecognizer TapChecked2 = new TapGestureRecognizer();
+                TapGestureRecognizer autoFocusTap = new TapGestureRecognizer();
             // A tap anywhere on the overlay asks the camera to focus again, because the scanner
             // has no other focus control here.
-            TapChecked2.Tapped += (s, e) => {
+            autoFocusTap.Tapped += (s, e) => {
                     scanPage.AutoFocus();
                 };
                 
                 //adding the touch feature to the overlay
-                scannerView.GestureRecognizers.Add(TapChecked2);
+                scannerView.GestureRecognizers.Add(autoFocusTap);
 
                 //we indicate what should take place once the Scan is done, in this case perform the checking if the data is alright or not
                 scanPage.OnScanResult += (result) => {
@@ -480,7 +480,7 @@ namespace MyIxmeRio
                     // for the same or a new code while the check below is still running.
                     scanPage.IsScanning = false;
 
-                    Action alertaElement = async () => {
+                    Action checkScanResult = async () => {
 
                     // The modal scanner is closed before any PushAsync, so the next page lands on
                     // the normal navigation stack and not under the modal.
@@ -515,7 +515,7 @@ namespace MyIxmeRio
                         // OnScanResult is not assumed to run on the UI thread, so the navigation
                         // and alerts are marshalled to the main thread through
                         // BeginInvokeOnMainThread.
-                        _ = Task.Run(() => Device.BeginInvokeOnMainThread(alertaElement)); //we return the action result to the main thread
+                        _ = Task.Run(() => Device.BeginInvokeOnMainThread(checkScanResult)); //we return the action result to the main thread
                 };
 
 
