@@ -276,24 +276,24 @@ namespace MyIxmeRio
             
             // The limit applies to the trimmed account text, not the password: 16 characters pass
             // and 17 fail.
-            bool FieldPassworMaxLength()
+            bool FieldUserTooLong()
             {
-                bool NoMaxLength = false;
+                bool FieldIsTooLong = false;
 
                 if (Device.Idiom == (TargetIdiom.Phone))
                 {
                     // The emptiness check guards against a null Text before Trim is called.
                     if (FieldUserIsEmpty() == false)
                         if (entryaccountUnify.Text.Trim().Length > 16)
-                            return NoMaxLength = true;
+                            return FieldIsTooLong = true;
                 }
                 else if (Device.Idiom == (TargetIdiom.Tablet))
                 {
                     if (FieldUserIsEmpty() == false)
                         if (entryaccountUiPad.Text.Trim().Length > 16)
-                            return NoMaxLength = true;
+                            return FieldIsTooLong = true;
                 }
-                return NoMaxLength;
+                return FieldIsTooLong;
             };
 
             // Only the first failing check sets the message, in this order: account, password,
@@ -312,7 +312,7 @@ namespace MyIxmeRio
                 necessary.IsVisible = true;
                 labelnecessaryText.IsVisible = true;
             }
-            else if (FieldPassworMaxLength())
+            else if (FieldUserTooLong())
             {
                 labelnecessaryText.Text = StringTable.Text290();
                 necessary.Text = StringTable.Text290();
@@ -322,7 +322,7 @@ namespace MyIxmeRio
 
             // The checks are evaluated again to get the result. On idioms other than phone or
             // tablet, none of them can fail.
-            if (FieldUserIsEmpty() || FieldPasswordIsEmpty() || FieldPassworMaxLength())
+            if (FieldUserIsEmpty() || FieldPasswordIsEmpty() || FieldUserTooLong())
             {
                 return false;
             }
