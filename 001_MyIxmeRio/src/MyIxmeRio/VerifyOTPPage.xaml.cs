@@ -141,35 +141,35 @@ namespace MyIxmeRio
 
             // On an idiom that is neither phone nor tablet, both flags stay false and validation
             // passes.
-            bool erroreVuotoLabel = false;
+            bool erroreVuoto = false;
             if (Device.Idiom == TargetIdiom.Phone)
             {
                 // Null or equal to StringTable.Text3 counts as empty and gets the empty-field
                 // message rather than the length message.
-                erroreVuotoLabel = (codiceUsername.Text == null || codiceUsername.Text.Equals(StringTable.Text3()));
+                erroreVuoto = (codiceUsername.Text == null || codiceUsername.Text.Equals(StringTable.Text3()));
             }
             else if (Device.Idiom == TargetIdiom.Tablet)
             {
-                erroreVuotoLabel = (tabletCodice.Text == null || tabletCodice.Text.Equals(StringTable.Text3()));
+                erroreVuoto = (tabletCodice.Text == null || tabletCodice.Text.Equals(StringTable.Text3()));
             }
 
-            bool erroreInputLabel = false;
-            if (!erroreVuotoLabel)
+            bool erroreInput = false;
+            if (!erroreVuoto)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
                     // The trimmed code must be exactly six characters. This runs only after the
                     // null/empty check, so Trim never sees null.
-                    erroreInputLabel = codiceUsername.Text.Trim().Length < 6 || codiceUsername.Text.Trim().Length > 6;
+                    erroreInput = codiceUsername.Text.Trim().Length < 6 || codiceUsername.Text.Trim().Length > 6;
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    erroreInputLabel = tabletCodice.Text.Trim().Length < 6 || tabletCodice.Text.Trim().Length > 6;
+                    erroreInput = tabletCodice.Text.Trim().Length < 6 || tabletCodice.Text.Trim().Length > 6;
                 }
             }
 
 
-            if (erroreVuotoLabel)
+            if (erroreVuoto)
             {
                 // Every failed validation restores the tappable frames and hides the indicator
                 // before the message is shown.
@@ -192,7 +192,7 @@ namespace MyIxmeRio
 
                 return false;
             }
-            else if (erroreInputLabel)
+            else if (erroreInput)
             {
                 DisabilitaActivity();
                 _ = Task.Run(() =>
