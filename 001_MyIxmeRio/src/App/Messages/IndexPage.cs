@@ -28,9 +28,9 @@ namespace App.Messages
                 // toolbar item, and login_logo is left without a source.
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    NavigationPage.SetTitleIcon(this, (FileImageSource)StringTable.Text35());
+                    NavigationPage.SetTitleIcon(this, StringTable.Text35());
                     ToolbarItem Logout = new ToolbarItem();
-                    Logout.Icon = (FileImageSource)StringTable.Text36();
+                    Logout.Icon = StringTable.Text36();
                     ToolbarItems.Add(Logout);
                 }
                 else if (Device.Idiom == TargetIdiom.Phone)

@@ -76,8 +76,7 @@ namespace App.Messages
             {
                 messageLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
             }
-            var page = this;
-            page.continueButton = new Button
+            continueButton = new Button
             {
                 Margin = new Thickness(0, 20, 0, 0),
                 Text = App.Text.StringTable.Text325(),
