@@ -18,14 +18,14 @@ namespace App.Messages
         {
             try
             {
-                ShowQRCode(title, message, typePage);
+                BuildView(title, message, typePage);
             }
             catch
             {
                 // Any failure while building the page, including a null typePage reaching Equals,
                 // ends here. The page content may be incomplete, and only the queued alert and its
                 // session action follow.
-                Task<bool> v = Task.Run(AlertExceptionBackButton);
+                Task.Run(AlertExceptionBackButton);
             }
         }
 
@@ -70,7 +70,7 @@ namespace App.Messages
                     {
                         string title = StringTable.Text75();
                         string message = StringTable.Text76();
-                        // This uses the same Text77 type that ShowQRCode checks, so the pushed
+                        // This uses the same Text77 type that BuildView checks, so the pushed
                         // page gets the Button_Clicked handler and the tinted title. Its button
                         // runs the session action instead of calling NavigateNext again.
                         Navigation.PushAsync(new MessagePage2(title, message, StringTable.Text77()));
@@ -256,14 +256,14 @@ namespace App.Messages
         /// <summary>
         /// View
         /// </summary>
-        private void ShowQRCode(String title, String message, String typePage)
+        private void BuildView(String title, String message, String typePage)
         {
             // This grid is hidden and has no children, so topLineContent adds only its own row to
             // the layout.
             Grid topLine = new Grid { IsVisible = false, Padding = 0 };
             StackLayout topLineContent = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { topLine } };
 
-            Label label = new Label
+            Label titleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -275,19 +275,19 @@ namespace App.Messages
                 FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text317()),
             };
 
-            Frame frameImg_Title = new Frame { HasShadow = false, HorizontalOptions = LayoutOptions.CenterAndExpand, Content = label, WidthRequest = 500 };
+            Frame titleFrame = new Frame { HasShadow = false, HorizontalOptions = LayoutOptions.CenterAndExpand, Content = titleLabel, WidthRequest = 500 };
 
 
             if (typePage.Equals(StringTable.Text77()))
             {
-                frameImg_Title.BackgroundColor = Color.FromHex(StringTable.Text318());
+                titleFrame.BackgroundColor = Color.FromHex(StringTable.Text318());
             }
             else
             {
-                frameImg_Title.BackgroundColor = Color.FromHex(StringTable.Text319());
+                titleFrame.BackgroundColor = Color.FromHex(StringTable.Text319());
             }
 
-            Label supportImage = new Label
+            Label messageLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -299,7 +299,7 @@ namespace App.Messages
                 FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text317()),
             };
 
-            Label supportImage1 = new Label
+            Label detailLabel = new Label
             {
                 Margin = new Thickness(0, 15, 0, 0),
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -313,29 +313,29 @@ namespace App.Messages
 
             if (typePage.Equals(StringTable.Text77()))
             {
-                supportImage1.Text = StringTable.Text321();
+                detailLabel.Text = StringTable.Text321();
             }
             else
             {
-                supportImage1.Text = StringTable.Text322();
+                detailLabel.Text = StringTable.Text322();
             }
 
             // On the Text74 platform the footer label drops bold and uses Micro size. This
             // overrides the Small bold set above.
             if (Device.RuntimePlatform == StringTable.Text74())
             {
-                supportImage1.FontAttributes = FontAttributes.None;
-                supportImage1.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                detailLabel.FontAttributes = FontAttributes.None;
+                detailLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
             }
 
-            BoxView lineImage = new BoxView { HorizontalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1000, Color = Color.FromHex(StringTable.Text323()), HeightRequest = 1, Margin = new Thickness(0, 10, 0, 0) };
+            BoxView separator = new BoxView { HorizontalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1000, Color = Color.FromHex(StringTable.Text323()), HeightRequest = 1, Margin = new Thickness(0, 10, 0, 0) };
 
             // The phone check applies only on the Text74 platform. Other platforms keep the Medium
             // message size on phones.
             if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Phone)
             {
-                //se è un telefono cambio dimensione label di supportImage
-                supportImage.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                //se è un telefono cambio dimensione label di messageLabel
+                messageLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
             }
 
             Button button = new Button
@@ -371,26 +371,25 @@ namespace App.Messages
                 button.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
             }
 
-            StackLayout qrCodeImage = new StackLayout { Children = { supportImage, supportImage1, lineImage, button } };
-            Frame framesupportImageqrCode = new Frame { BackgroundColor = Color.White, HasShadow = false, HorizontalOptions = LayoutOptions.CenterAndExpand, Content = qrCodeImage, WidthRequest = 500 };
+            StackLayout messageLayout = new StackLayout { Children = { messageLabel, detailLabel, separator, button } };
+            Frame messageFrame = new Frame { BackgroundColor = Color.White, HasShadow = false, HorizontalOptions = LayoutOptions.CenterAndExpand, Content = messageLayout, WidthRequest = 500 };
 
-            StackLayout content = new StackLayout
+            StackLayout titleContainer = new StackLayout
             {
                 Padding = new Thickness(20, 10, 20, 0),
-                Children = { frameImg_Title }
+                Children = { titleFrame }
             };
 
-            StackLayout content1 = new StackLayout
+            StackLayout messageContainer = new StackLayout
             {
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 Padding = new Thickness(20, 0, 20, 30),
-                Children = { framesupportImageqrCode }
+                Children = { messageFrame }
             };
 
             // The negative spacing pulls the three sections 10 units into each other, so the title
             // frame overlaps the message frame.
-            StackLayout all = new StackLayout { Padding = new Thickness(0, 15, 0, 0), Spacing = -10, Children = { topLineContent, content, content1 }, BackgroundColor = Color.FromHex(StringTable.Text173()) };
-            Content = all;
+            Content = new StackLayout { Padding = new Thickness(0, 15, 0, 0), Spacing = -10, Children = { topLineContent, titleContainer, messageContainer }, BackgroundColor = Color.FromHex(StringTable.Text173()) };
             // Only the Text1 platform gets the title icon and the toolbar item. The Text74
             // platform hides the navigation bar entirely.
             if (Device.RuntimePlatform == StringTable.Text1())
