@@ -147,12 +147,12 @@ namespace MyIxmeRio
                     }
                     else if (Device.Idiom == TargetIdiom.Tablet)
                     {
-                        compactListView.ItemsSource = services;
+                        tabletListView.ItemsSource = services;
                     }
 
                     else if (Device.Idiom == TargetIdiom.Desktop)
                     {
-                        tabletListView.ItemsSource = services;
+                        desktopListView.ItemsSource = services;
                     }
 
                 }

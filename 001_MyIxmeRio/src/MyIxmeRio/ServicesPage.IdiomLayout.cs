@@ -58,9 +58,9 @@ namespace MyIxmeRio
                 topPanel.HeightRequest = ConnectionChecker.a() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
                     topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -82,10 +82,10 @@ namespace MyIxmeRio
                 footerGrid.IsVisible = false;
                 footerStack.IsVisible = true;
                 // On desktop the action controls are shown inside footerStack, while footerGrid
-                // and the tablet stack are hidden.
+                // and desktopStack are hidden.
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
@@ -95,7 +95,7 @@ namespace MyIxmeRio
                 bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;
@@ -145,9 +145,9 @@ namespace MyIxmeRio
                 topPanel.HeightRequest = ConnectionChecker.a() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
                     topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -168,7 +168,7 @@ namespace MyIxmeRio
                 footerStack.IsVisible = true;
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
@@ -176,7 +176,7 @@ namespace MyIxmeRio
                 bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;
@@ -224,9 +224,9 @@ namespace MyIxmeRio
                 topPanel.HeightRequest = ConnectionChecker.a() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
                     topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -247,7 +247,7 @@ namespace MyIxmeRio
                 footerStack.IsVisible = true;
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
@@ -255,7 +255,7 @@ namespace MyIxmeRio
                 bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;

@@ -121,19 +121,19 @@ namespace MyIxmeRio
             try
             {
                 // Each idiom has its own list and search bar. Phone uses servicesListView and
-                // searchBar, Tablet uses compactListView and compactSearchBar, and Desktop uses
-                // tabletListView and tabletSearchBar. Any other idiom leaves every list unchanged.
+                // searchBar, Tablet uses tabletListView and tabletSearchBar, and Desktop uses
+                // desktopListView and desktopSearchBar. Any other idiom leaves every list unchanged.
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
                     servicesListView.BeginRefresh();
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    compactListView.BeginRefresh();
+                    tabletListView.BeginRefresh();
                 }
                 else if (Device.Idiom == TargetIdiom.Desktop)
                 {
-                    tabletListView.BeginRefresh();
+                    desktopListView.BeginRefresh();
                 }
                 // The filter runs only after BeginRefresh above, and each branch pairs it with
                 // EndRefresh on the same list.
@@ -153,18 +153,6 @@ namespace MyIxmeRio
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    if (string.IsNullOrWhiteSpace(compactSearchBar.Text))
-                    {
-                        compactListView.ItemsSource = services;
-                    }
-                    else
-                    {
-                        compactListView.ItemsSource = services.Where(item => item.NomeCompleto.ContainsText(compactSearchBar.Text, StringComparison.OrdinalIgnoreCase) || item.Descrizione.ContainsText(compactSearchBar.Text, StringComparison.OrdinalIgnoreCase));
-                    }
-                    compactListView.EndRefresh();
-                }
-                else if (Device.Idiom == TargetIdiom.Desktop)
-                {
                     if (string.IsNullOrWhiteSpace(tabletSearchBar.Text))
                     {
                         tabletListView.ItemsSource = services;
@@ -174,6 +162,18 @@ namespace MyIxmeRio
                         tabletListView.ItemsSource = services.Where(item => item.NomeCompleto.ContainsText(tabletSearchBar.Text, StringComparison.OrdinalIgnoreCase) || item.Descrizione.ContainsText(tabletSearchBar.Text, StringComparison.OrdinalIgnoreCase));
                     }
                     tabletListView.EndRefresh();
+                }
+                else if (Device.Idiom == TargetIdiom.Desktop)
+                {
+                    if (string.IsNullOrWhiteSpace(desktopSearchBar.Text))
+                    {
+                        desktopListView.ItemsSource = services;
+                    }
+                    else
+                    {
+                        desktopListView.ItemsSource = services.Where(item => item.NomeCompleto.ContainsText(desktopSearchBar.Text, StringComparison.OrdinalIgnoreCase) || item.Descrizione.ContainsText(desktopSearchBar.Text, StringComparison.OrdinalIgnoreCase));
+                    }
+                    desktopListView.EndRefresh();
                 }
             }
             catch (Exception)
@@ -217,21 +217,6 @@ namespace MyIxmeRio
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    compactListView.BeginRefresh();
-
-                    if (string.IsNullOrWhiteSpace(e.NewTextValue))
-                    {
-                        compactListView.ItemsSource = services;
-                    }
-                    else
-                    {
-                        compactListView.ItemsSource = services.Where(item => item.NomeCompleto.ContainsText(compactSearchBar.Text, StringComparison.OrdinalIgnoreCase) || item.Descrizione.ContainsText(compactSearchBar.Text, StringComparison.OrdinalIgnoreCase));
-                    }
-
-                    compactListView.EndRefresh();
-                }
-                else if (Device.Idiom == TargetIdiom.Desktop)
-                {
                     tabletListView.BeginRefresh();
 
                     if (string.IsNullOrWhiteSpace(e.NewTextValue))
@@ -244,6 +229,21 @@ namespace MyIxmeRio
                     }
 
                     tabletListView.EndRefresh();
+                }
+                else if (Device.Idiom == TargetIdiom.Desktop)
+                {
+                    desktopListView.BeginRefresh();
+
+                    if (string.IsNullOrWhiteSpace(e.NewTextValue))
+                    {
+                        desktopListView.ItemsSource = services;
+                    }
+                    else
+                    {
+                        desktopListView.ItemsSource = services.Where(item => item.NomeCompleto.ContainsText(desktopSearchBar.Text, StringComparison.OrdinalIgnoreCase) || item.Descrizione.ContainsText(desktopSearchBar.Text, StringComparison.OrdinalIgnoreCase));
+                    }
+
+                    desktopListView.EndRefresh();
                 }
             }
             catch (Exception)
