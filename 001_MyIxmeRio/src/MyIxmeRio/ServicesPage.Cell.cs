@@ -15,7 +15,7 @@ namespace MyIxmeRio
                 FontSize = Device.GetNamedSize(NamedSize.Small, typeof ( Label ) ),
                 FontAttributes =  FontAttributes.Bold,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
-                FontFamily = (string)new OnPlatform<string>
+                FontFamily = new OnPlatform<string>
                 {
                 // Android and WinPhone share one font family.
                 iOS = StringTable.Text51(),
@@ -49,7 +49,7 @@ namespace MyIxmeRio
                 TextColor = Color.FromRgba(3, 45, 114, 255),
                 FontSize = Device.GetNamedSize(NamedSize.Medium, typeof ( Label ) ),
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                FontFamily = (string)new OnPlatform<string>
+                FontFamily = new OnPlatform<string>
                 {
                 iOS = StringTable.Text51(),
                 Android = StringTable.Text52(),

@@ -27,7 +27,7 @@ namespace MyIxmeRio
                 }
                 else
                 {
-                    List<Dictionary<string, string>> Services;
+                    List<Dictionary<string, string>> rows;
 
                     if (ConnectionChecker.A())
                     {
@@ -35,7 +35,7 @@ namespace MyIxmeRio
 
                         if (json != null)
                         {
-                            Services = JsonConvert
+                            rows = JsonConvert
                                 .DeserializeObject<List<Dictionary<string, string>>>(json);
 
                             // The raw JSON is saved for offline use only after it has
@@ -45,7 +45,7 @@ namespace MyIxmeRio
                         }
                         else
                         {
-                            Services = new List<Dictionary<string, string>>();
+                            rows = new List<Dictionary<string, string>>();
                             // An empty reply also reaches the empty-catalogue prompt below.
                             Device.BeginInvokeOnMainThread(ApplyServicesLayoutAlt);
                         }
@@ -57,7 +57,7 @@ namespace MyIxmeRio
                         // This value in the session store means no copy was saved.
                         if (sonoStato.Equals(StringTable.Text3()))
                         {
-                            Services = new List<Dictionary<string, string>>();
+                            rows = new List<Dictionary<string, string>>();
                         }
                         else
                         {
@@ -66,20 +66,20 @@ namespace MyIxmeRio
                             // below still appears instead of the outer catch.
                             try
                             {
-                                Services = JsonConvert
+                                rows = JsonConvert
                                     .DeserializeObject<List<Dictionary<string, string>>>(sonoStato);
 
                             }
                             catch (Exception E)
                             {
-                                Services = new List<Dictionary<string, string>>();
+                                rows = new List<Dictionary<string, string>>();
                             }
                         }
                     }
 
                     // With no services, declining the alert calls n(). With services, accepting
                     // calls n() and declining logs out.
-                    if (!Services.Any())
+                    if (!rows.Any())
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
@@ -119,7 +119,7 @@ namespace MyIxmeRio
                     // Every entry must hold all five keys. A missing key throws
                     // KeyNotFoundException into the outer catch, and then no list gets an
                     // ItemsSource.
-                    foreach (var servizioCorrente in Services)
+                    foreach (var servizioCorrente in rows)
                     {
                         string nomeServizio = servizioCorrente[StringTable.GetString688()];
                         string url = servizioCorrente[StringTable.GetString689()];
@@ -161,7 +161,7 @@ namespace MyIxmeRio
             catch (Exception e)
             {
                 // The error handler runs on a pool thread and its task is not awaited.
-                Task<bool> temp = Task.Run(ScheduleOnMainThread);
+                Task<bool> temp = Task.Run(ShowLoadErrorAlert);
             }
 
         }

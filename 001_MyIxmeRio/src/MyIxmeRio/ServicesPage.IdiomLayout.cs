@@ -290,16 +290,16 @@ namespace MyIxmeRio
         /// never reflects the choice. The dialog and everything after it run later on the UI
         /// thread.
         /// </summary>
-        private bool ScheduleOnMainThread()
+        private bool ShowLoadErrorAlert()
         {
             Device.BeginInvokeOnMainThread(async () =>
             {
-                bool a3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString686(), StringTable.GetString578(), StringTable.GetString579());
-                        if (a3)
+                bool accepted = await DisplayAlert(StringTable.GetString576(), StringTable.GetString686(), StringTable.GetString578(), StringTable.GetString579());
+                        if (accepted)
             {
                 SessionManager.n();
             }
-            else if(!a3)
+            else if(!accepted)
             {
                 ClassGlobal.Default.Disconnessione = true;
                 SessionManager.g();
