@@ -303,18 +303,18 @@ namespace MyIxmeRio
                     campoTroppoLungo = (tabletCodeEntry.Text.Trim().Length > 6);
                 }
             }
-            Boolean codiceCorrectoConferma = false;
+            Boolean codiceDiversoConferma = false;
             // The mismatch is only evaluated once both fields are present and the code is not
             // short.
             if (!campoVuotoCodice && !campoVuotoConferma && !campoCorto)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    codiceCorrectoConferma = (!phoneCodeEntry.Text.Trim().Equals(phonePasswordEntry.Text.Trim()));
+                    codiceDiversoConferma = (!phoneCodeEntry.Text.Trim().Equals(phonePasswordEntry.Text.Trim()));
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    codiceCorrectoConferma = (!tabletCodeEntry.Text.Trim().Equals(tabletPasswordEntry.Text.Trim()));
+                    codiceDiversoConferma = (!tabletCodeEntry.Text.Trim().Equals(tabletPasswordEntry.Text.Trim()));
                 }
             }
             // Messages have a priority order. Code problems (Text354) win over a missing
@@ -333,7 +333,7 @@ namespace MyIxmeRio
                 secondErrorLabel.IsVisible = true;
                 firstErrorLabel.IsVisible = true;
             }
-            else if (codiceCorrectoConferma)
+            else if (codiceDiversoConferma)
             {
                 firstErrorLabel.Text = StringTable.Text356();
                 secondErrorLabel.Text = StringTable.Text356();
@@ -349,7 +349,7 @@ namespace MyIxmeRio
             }
             // Any single failed rule blocks the submit, even when the message shown refers to a
             // different rule.
-            if (campoVuotoCodice || campoVuotoConferma || campoCorto || codiceCorrectoConferma || campoTroppoLungo)
+            if (campoVuotoCodice || campoVuotoConferma || campoCorto || codiceDiversoConferma || campoTroppoLungo)
             {
                 return false;
             }

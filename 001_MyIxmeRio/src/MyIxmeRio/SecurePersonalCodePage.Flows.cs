@@ -37,8 +37,8 @@ namespace MyIxmeRio
 
 
 		/// <summary>
-		/// Returns true only when the response parses and neither field equals "Errore". TokenValue
-		/// and SessionValue are assigned before that check, so they can hold "Errore" after a false
+		/// Returns true only when the response parses and neither field equals "Errore". OtpSecret
+		/// and OtpSerial are assigned before that check, so they can hold "Errore" after a false
 		/// result.
 		/// </summary>
 		async Task<bool> GeneraToken()
@@ -54,10 +54,10 @@ namespace MyIxmeRio
 					// A missing key yields a null token, and calling ToString on it throws, which
 					// lands in the catch below.
 					var potential_server = (o[StringTable.Text77()]).ToString();
-					TokenValue = (o["data_protocollo_ws"]).ToString();
-					SessionValue = (o["porta_ws"]).ToString();
+					OtpSecret = (o["data_protocollo_ws"]).ToString();
+					OtpSerial = (o["porta_ws"]).ToString();
 
-					if (SessionValue.Equals("Errore") || TokenValue.Equals("Errore"))
+					if (OtpSerial.Equals("Errore") || OtpSecret.Equals("Errore"))
 					{
 						return false;
 					}
@@ -134,9 +134,9 @@ namespace MyIxmeRio
 
 			credenzialiProfilazione.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
 
-			credenzialiProfilazione.stO = TokenValue;
+			credenzialiProfilazione.stO = OtpSecret;
 
-			credenzialiProfilazione.slO = SessionValue;
+			credenzialiProfilazione.slO = OtpSerial;
 
 			// Navigation to the profile happens only if saving succeeds, but the method returns
 			// true either way.

@@ -14,8 +14,8 @@ namespace MyIxmeRio
         #region CLASS_SPECIFIC_VARIABLES
         private TapGestureRecognizer LoginTapRecognizer = new TapGestureRecognizer();
         private string HashedCode = StringTable.Text3();
-        private string TokenValue = StringTable.Text3();
-        private string SessionValue = StringTable.Text3();
+        private string OtpSecret = StringTable.Text3();
+        private string OtpSerial = StringTable.Text3();
         #endregion
 
         #region METHODS
@@ -217,14 +217,14 @@ namespace MyIxmeRio
             SecondaryErrorLabel.IsVisible = false;
             ErrorLabel.IsVisible = false;
 
-            bool Empty_User = false;
+            bool Empty_Code = false;
             if (Device.Idiom == TargetIdiom.Phone)
             {
-                Empty_User = (PhoneCodeEntry.Text == null) || (PhoneCodeEntry.Text.Equals(StringTable.Text3()));
+                Empty_Code = (PhoneCodeEntry.Text == null) || (PhoneCodeEntry.Text.Equals(StringTable.Text3()));
             }
             else if (Device.Idiom == TargetIdiom.Tablet)
             {
-                Empty_User = (TabletCodeEntry.Text == null) || (TabletCodeEntry.Text.Equals(StringTable.Text3()));
+                Empty_Code = (TabletCodeEntry.Text == null) || (TabletCodeEntry.Text.Equals(StringTable.Text3()));
             }
 
             bool Empty_Password = false;
@@ -237,33 +237,33 @@ namespace MyIxmeRio
                 Empty_Password = (TabletPasswordEntry.Text == null) || (TabletPasswordEntry.Text.Equals(StringTable.Text3()));
             }
 
-            bool User_Lenght = false;
-            if (!Empty_User)
+            bool Short_Code = false;
+            if (!Empty_Code)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    User_Lenght = PhoneCodeEntry.Text.Trim().Length < 6;
+                    Short_Code = PhoneCodeEntry.Text.Trim().Length < 6;
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    User_Lenght = TabletCodeEntry.Text.Trim().Length < 6;
+                    Short_Code = TabletCodeEntry.Text.Trim().Length < 6;
                 }
             }
 
-            bool Password_Contain = false;
-            if ((!Empty_User) && (!Empty_Password) && (!User_Lenght))
+            bool Password_Mismatch = false;
+            if ((!Empty_Code) && (!Empty_Password) && (!Short_Code))
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    Password_Contain = !PhoneCodeEntry.Text.Trim().Equals(PasswordEntry.Text.Trim());
+                    Password_Mismatch = !PhoneCodeEntry.Text.Trim().Equals(PasswordEntry.Text.Trim());
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    Password_Contain = !TabletCodeEntry.Text.Trim().Equals(TabletPasswordEntry.Text.Trim());
+                    Password_Mismatch = !TabletCodeEntry.Text.Trim().Equals(TabletPasswordEntry.Text.Trim());
                 }
             }
 
-            if (Empty_User || User_Lenght)
+            if (Empty_Code || Short_Code)
             {
                 ErrorLabel.Text = StringTable.GetString384();
                 SecondaryErrorLabel.Text = StringTable.GetString384();
@@ -277,7 +277,7 @@ namespace MyIxmeRio
                 SecondaryErrorLabel.IsVisible = true;
                 ErrorLabel.IsVisible = true;
             }
-            else if (Password_Contain)
+            else if (Password_Mismatch)
             {
                 ErrorLabel.Text = StringTable.Text356();
                 SecondaryErrorLabel.Text = StringTable.Text356();
@@ -285,7 +285,7 @@ namespace MyIxmeRio
                 ErrorLabel.IsVisible = true;
             }
 
-            if (Empty_User || Empty_Password || User_Lenght || Password_Contain)
+            if (Empty_Code || Empty_Password || Short_Code || Password_Mismatch)
             {
                 return false;
             }

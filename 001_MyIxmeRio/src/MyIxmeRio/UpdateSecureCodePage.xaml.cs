@@ -239,24 +239,24 @@ namespace MyIxmeRio
                 empty = (FourthCodeEntry.Text == null || FourthCodeEntry.Text.Equals(StringTable.Text3()));
             }
 
-            bool emptyConfPassword = false;
+            bool emptyPassword = false;
             if (Device.Idiom == TargetIdiom.Phone)
             {
-                emptyConfPassword = (SecondCodeEntry.Text == null || SecondCodeEntry.Text.Equals(StringTable.Text3()));
+                emptyPassword = (SecondCodeEntry.Text == null || SecondCodeEntry.Text.Equals(StringTable.Text3()));
             }
             else if (Device.Idiom == TargetIdiom.Tablet)
             {
-                emptyConfPassword = (FifthCodeEntry.Text == null || FifthCodeEntry.Text.Equals(StringTable.Text3()));
+                emptyPassword = (FifthCodeEntry.Text == null || FifthCodeEntry.Text.Equals(StringTable.Text3()));
             }
 
-            bool emptyMatricola = false;
+            bool emptyConfirm = false;
             if (Device.Idiom == TargetIdiom.Phone)
             {
-                emptyMatricola = (ThirdCodeEntry.Text == null || ThirdCodeEntry.Text.Equals(StringTable.Text3()));
+                emptyConfirm = (ThirdCodeEntry.Text == null || ThirdCodeEntry.Text.Equals(StringTable.Text3()));
             }
             else if (Device.Idiom == TargetIdiom.Tablet)
             {
-                emptyMatricola = (SixthCodeEntry.Text == null || SixthCodeEntry.Text.Equals(StringTable.Text3()));
+                emptyConfirm = (SixthCodeEntry.Text == null || SixthCodeEntry.Text.Equals(StringTable.Text3()));
             }
 
             bool shortCodice = false;
@@ -273,7 +273,7 @@ namespace MyIxmeRio
             }
 
             bool shortPassword = false;
-            if (!empty && !emptyConfPassword && !emptyMatricola && !shortCodice)
+            if (!empty && !emptyPassword && !emptyConfirm && !shortCodice)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
@@ -289,7 +289,7 @@ namespace MyIxmeRio
             {
                 bool passwordNotEqual = false;
 
-                if (!empty && !emptyConfPassword && !emptyMatricola && !shortCodice && !shortPassword)
+                if (!empty && !emptyPassword && !emptyConfirm && !shortCodice && !shortPassword)
                 {
                     if (Device.Idiom == TargetIdiom.Phone)
                     {
@@ -300,14 +300,14 @@ namespace MyIxmeRio
                         passwordNotEqual = !FifthCodeEntry.Text.Trim().Equals(SixthCodeEntry.Text.Trim());
                     }
                 }
-                if (empty | emptyConfPassword | shortPassword | shortCodice)
+                if (empty | emptyPassword | shortPassword | shortCodice)
                 {
                     FirstHintLabel.Text = StringTable.GetString384();
                     ThirdHintLabel.Text = StringTable.GetString384();
                     FirstHintLabel.IsVisible = true;
                     ThirdHintLabel.IsVisible = true;
                 }
-                else if (emptyMatricola)
+                else if (emptyConfirm)
                 {
                     FirstHintLabel.Text = StringTable.Text355();
                     ThirdHintLabel.Text = StringTable.Text355();
@@ -322,7 +322,7 @@ namespace MyIxmeRio
                     ThirdHintLabel.IsVisible = true;
                 }
 
-                if (empty | emptyConfPassword | emptyMatricola | shortPassword | shortCodice | passwordNotEqual)
+                if (empty | emptyPassword | emptyConfirm | shortPassword | shortCodice | passwordNotEqual)
                 {
                     return false;
                 }
