@@ -47,8 +47,8 @@ namespace MyIxmeRio
                     Device.BeginInvokeOnMainThread(async () =>
                     {
 
-                        bool response3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString674(), StringTable.Text210(), StringTable.GetString604());
-                        if (response3)
+                        bool response = await DisplayAlert(StringTable.GetString576(), StringTable.GetString674(), StringTable.Text210(), StringTable.GetString604());
+                        if (response)
                         {
                             SessionManager.H();
                             await Navigation.PopToRootAsync();
@@ -107,8 +107,7 @@ namespace MyIxmeRio
         async Task<bool> RequestTokenAsync()
         {
             System.Console.WriteLine(StringTable.GetString673());
-            bool response = await this.GeneraToken();
-            return response;
+            return await this.GeneraToken();
         }
 
         bool StartSimpleAlertFlow()

@@ -534,12 +534,11 @@ namespace MyIxmeRio {
 		}
 
 		private static string Carattere() {
-			var famiglia = new OnPlatform<string> {
+			return new OnPlatform<string> {
 				iOS = Testi.FontIos(),
 				Android = Testi.FontAndroid(),
 				WinPhone = Testi.FontAndroid()
 			};
-			return famiglia;
 		}
 
 		private static double Dimensione(string valore) {

@@ -57,12 +57,11 @@ namespace MyIxmeRio
         {
             BackgroundColor = PageColor;
 
-            var idiomContent = new OnIdiom<View>
+            Content = new OnIdiom<View>
             {
                 Phone = CreatePhoneLayout(),
                 Tablet = CreateTabletLayout()
             };
-            Content = idiomContent;
         }
 
         View CreatePhoneLayout()
