@@ -6,14 +6,14 @@ namespace MyIxmeRio
 {
     public partial class InsertCodeApp : ContentPage
     {
-        private Label TitleLabel, FirstFieldLabel, wh, wn, FourthFieldLabel, FirstSizedLabel, FooterLabel, FifthFieldLabel, wy, xe, SixthFieldLabel, SecondSizedLabel,
-            EighthLabel, SeventhFieldLabel, xq, xs, I, EleventhLabel, ThirdSizedLabel, TwelfthLabel;
+        private Label TitleLabel, FirstFieldLabel, FirstBusyLabel, FirstLoginLabel, FourthFieldLabel, FirstSizedLabel, FooterLabel, FifthFieldLabel, SecondBusyLabel, SecondLoginLabel, SixthFieldLabel, SecondSizedLabel,
+            EighthLabel, SeventhFieldLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, EleventhLabel, ThirdSizedLabel, TwelfthLabel;
         private Grid ContentGrid, FooterGrid, ThirdGrid, NinthCodeFrame;
         private Entry FirstCodeEntry, SecondCodeEntry;
         private MyCustomPasswordNumericEntry ThirdCodeEntry;
-        private Image FirstToggleIcon, wm, ThirdPreviewImage, SecondToggleIcon, xd, FifthImage, xu, SeventhImage;
-        private Frame wl, wi, wq, xc, wz, xh, xt, xp, xw;
-        private StackLayout wd, wu, xl;
+        private Image FirstToggleIcon, FirstLoginIcon, ThirdPreviewImage, SecondToggleIcon, SecondLoginIcon, FifthImage, ThirdLoginIcon, SeventhImage;
+        private Frame FirstLoginFrame, FirstCodeFrame, FirstInfoFrame, SecondLoginFrame, SecondCodeFrame, SecondInfoFrame, ThirdLoginFrame, ThirdCodeFrame, ThirdInfoFrame;
+        private StackLayout FirstPageStack, SecondPageStack, ThirdPageStack;
         private ActivityIndicator FirstSpinner, SecondSpinner, ThirdSpinner;
         private AbsoluteLayout ActivityOverlay, SecondActivityOverlay, ThirdActivityOverlay;
         private TapGestureRecognizer TapFingerprint = new TapGestureRecognizer();
@@ -100,7 +100,7 @@ namespace MyIxmeRio
             };
             var phoneTitle = new StackLayout { Padding = new Thickness(10), Children = { phoneTitleFrame } };
 
-            wh = new Label
+            FirstBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -182,7 +182,7 @@ namespace MyIxmeRio
                 HeightRequest = 1
             };
 
-            wm = new Image
+            FirstLoginIcon = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -191,10 +191,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(wm, 0);
-            Grid.SetColumn(wm, 0);
+            Grid.SetRow(FirstLoginIcon, 0);
+            Grid.SetColumn(FirstLoginIcon, 0);
 
-            wn = new Label
+            FirstLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -204,8 +204,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(wn, 0);
-            Grid.SetColumn(wn, 1);
+            Grid.SetRow(FirstLoginLabel, 0);
+            Grid.SetColumn(FirstLoginLabel, 1);
 
             var phoneLoginGrid = new Grid
             {
@@ -215,9 +215,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { wm, wn }
+                Children = { FirstLoginIcon, FirstLoginLabel }
             };
-            wl = new Frame
+            FirstLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = buttonBlue,
@@ -239,7 +239,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { wl, ThirdPreviewImage } };
+            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { FirstLoginFrame, ThirdPreviewImage } };
 
             var phoneForgotLabel = new Label
             {
@@ -256,7 +256,7 @@ namespace MyIxmeRio
             Grid.SetColumn(phoneForgotLabel, 1);
             var phoneForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { phoneForgotLabel } };
 
-            wi = new Frame
+            FirstCodeFrame = new Frame
             {
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -294,7 +294,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            wq = new Frame
+            FirstInfoFrame = new Frame
             {
                 HasShadow = false,
                 Margin = new Thickness(0, 0, 0, 10),
@@ -310,11 +310,11 @@ namespace MyIxmeRio
             var phoneBody = new StackLayout
             {
                 Padding = new Thickness(20, 0, 20, 0),
-                Children = { wh, wi, phoneNoticeFrame, wq }
+                Children = { FirstBusyLabel, FirstCodeFrame, phoneNoticeFrame, FirstInfoFrame }
             };
 
-            wd = new StackLayout { Children = { phoneHeader, phoneTitle, phoneBody } };
-            var phoneScroll = new ScrollView { Content = wd };
+            FirstPageStack = new StackLayout { Children = { phoneHeader, phoneTitle, phoneBody } };
+            var phoneScroll = new ScrollView { Content = FirstPageStack };
             FillParent(phoneScroll);
 
             FirstSpinner = new ActivityIndicator
@@ -395,7 +395,7 @@ namespace MyIxmeRio
             };
             var tabletTitle = new StackLayout { Padding = new Thickness(5), Children = { tabletTitleFrame } };
 
-            wy = new Label
+            SecondBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -480,7 +480,7 @@ namespace MyIxmeRio
                 Margin = new Thickness(0, 0, 0, 6)
             };
 
-            xd = new Image
+            SecondLoginIcon = new Image
             {
                 Margin = new Thickness(5, 4, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -489,10 +489,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(xd, 0);
-            Grid.SetColumn(xd, 0);
+            Grid.SetRow(SecondLoginIcon, 0);
+            Grid.SetColumn(SecondLoginIcon, 0);
 
-            xe = new Label
+            SecondLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -502,8 +502,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(xe, 0);
-            Grid.SetColumn(xe, 1);
+            Grid.SetRow(SecondLoginLabel, 0);
+            Grid.SetColumn(SecondLoginLabel, 1);
 
             var tabletLoginGrid = new Grid
             {
@@ -513,9 +513,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { xd, xe }
+                Children = { SecondLoginIcon, SecondLoginLabel }
             };
-            xc = new Frame
+            SecondLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = buttonBlue,
@@ -537,7 +537,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xc, FifthImage } };
+            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { SecondLoginFrame, FifthImage } };
 
             var tabletForgotLabel = new Label
             {
@@ -554,7 +554,7 @@ namespace MyIxmeRio
             Grid.SetColumn(tabletForgotLabel, 1);
             var tabletForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { tabletForgotLabel } };
 
-            wz = new Frame
+            SecondCodeFrame = new Frame
             {
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -592,7 +592,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            xh = new Frame
+            SecondInfoFrame = new Frame
             {
                 HasShadow = false,
                 Margin = new Thickness(0, 0, 0, 20),
@@ -608,11 +608,11 @@ namespace MyIxmeRio
             var tabletBody = new StackLayout
             {
                 Padding = new Thickness(20, 0, 20, 0),
-                Children = { wy, wz, tabletNoticeFrame, xh }
+                Children = { SecondBusyLabel, SecondCodeFrame, tabletNoticeFrame, SecondInfoFrame }
             };
 
-            wu = new StackLayout { Children = { tabletHeader, tabletTitle, tabletBody } };
-            var tabletScroll = new ScrollView { Content = wu };
+            SecondPageStack = new StackLayout { Children = { tabletHeader, tabletTitle, tabletBody } };
+            var tabletScroll = new ScrollView { Content = SecondPageStack };
             FillParent(tabletScroll);
 
             SecondSpinner = new ActivityIndicator
@@ -710,7 +710,7 @@ namespace MyIxmeRio
                 Content = desktopIntroLabel
             };
 
-            xq = new Label
+            ThirdCodeLabel = new Label
             {
                 Text = ki.CT(),
                 Margin = new Thickness(0, 0, 30, 0),
@@ -753,10 +753,10 @@ namespace MyIxmeRio
             {
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(10),
-                Children = { xq, desktopCodeGrid }
+                Children = { ThirdCodeLabel, desktopCodeGrid }
             };
 
-            xs = new Label
+            ThirdBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -774,7 +774,7 @@ namespace MyIxmeRio
                 Margin = new Thickness(0, 0, 0, 6)
             };
 
-            xu = new Image
+            ThirdLoginIcon = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -783,10 +783,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(xu, 0);
-            Grid.SetColumn(xu, 0);
+            Grid.SetRow(ThirdLoginIcon, 0);
+            Grid.SetColumn(ThirdLoginIcon, 0);
 
-            I = new Label
+            ThirdLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -796,8 +796,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(I, 0);
-            Grid.SetColumn(I, 1);
+            Grid.SetRow(ThirdLoginLabel, 0);
+            Grid.SetColumn(ThirdLoginLabel, 1);
 
             var desktopLoginGrid = new Grid
             {
@@ -807,9 +807,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { xu, I }
+                Children = { ThirdLoginIcon, ThirdLoginLabel }
             };
-            xt = new Frame
+            ThirdLoginFrame = new Frame
             {
                 BackgroundColor = buttonBlue,
                 WidthRequest = 90,
@@ -830,7 +830,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xt, SeventhImage } };
+            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { ThirdLoginFrame, SeventhImage } };
 
             var desktopForgotLabel = new Label
             {
@@ -846,18 +846,18 @@ namespace MyIxmeRio
             Grid.SetColumn(desktopForgotLabel, 1);
             var desktopForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { desktopForgotLabel } };
 
-            xp = new Frame
+            ThirdCodeFrame = new Frame
             {
                 BackgroundColor = Color.White,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = new StackLayout { Children = { desktopCodeRow, xs, desktopSeparator, desktopLoginRow, desktopForgotRow } }
+                Content = new StackLayout { Children = { desktopCodeRow, ThirdBusyLabel, desktopSeparator, desktopLoginRow, desktopForgotRow } }
             };
 
             var desktopLeft = new StackLayout
             {
                 Children =
                 {
-                    new StackLayout { Padding = new Thickness(20, 0, 10, 30), Children = { desktopIntroFrame, xp } }
+                    new StackLayout { Padding = new Thickness(20, 0, 10, 30), Children = { desktopIntroFrame, ThirdCodeFrame } }
                 }
             };
             Grid.SetRow(desktopLeft, 0);
@@ -890,7 +890,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            xw = new Frame
+            ThirdInfoFrame = new Frame
             {
                 Margin = new Thickness(0, 0, 0, 20),
                 BackgroundColor = Color.White,
@@ -906,7 +906,7 @@ namespace MyIxmeRio
             {
                 Children =
                 {
-                    new StackLayout { Padding = new Thickness(10, 0, 20, 30), Children = { desktopNoticeFrame, xw } }
+                    new StackLayout { Padding = new Thickness(10, 0, 20, 30), Children = { desktopNoticeFrame, ThirdInfoFrame } }
                 }
             };
             Grid.SetRow(desktopRight, 0);
@@ -914,8 +914,8 @@ namespace MyIxmeRio
 
             var desktopColumns = new Grid { Children = { desktopLeft, desktopRight } };
 
-            xl = new StackLayout { Children = { desktopHeader, desktopColumns } };
-            var desktopScroll = new ScrollView { Content = xl };
+            ThirdPageStack = new StackLayout { Children = { desktopHeader, desktopColumns } };
+            var desktopScroll = new ScrollView { Content = ThirdPageStack };
             FillParent(desktopScroll);
 
             ThirdSpinner = new ActivityIndicator
