@@ -139,9 +139,9 @@ namespace MyIxmeRio
             { 
                 // These images are shown before availability is checked, so they stay visible even
                 // when no fingerprint is available.
-                ThirdPreviewImage.IsVisible = true;
-                FifthImage.IsVisible = true;
-                SeventhImage.IsVisible = true;
+                FirstFingerprintImage.IsVisible = true;
+                SecondFingerprintImage.IsVisible = true;
+                ThirdFingerprintImage.IsVisible = true;
 
                 var t = global::App.Messages.ConnectionChecker.b();
 
@@ -227,22 +227,22 @@ namespace MyIxmeRio
                 remaining = j - 1;
                 if (remaining >= 0)
                 {
-                    owner.ContentGrid.IsVisible = true;
-                    owner.TitleLabel.Text = text;
+                    owner.FirstMessageGrid.IsVisible = true;
+                    owner.FirstMessageLabel.Text = text;
 
-                    owner.FooterGrid.IsVisible = true;
-                    owner.FooterLabel.Text = text;
+                    owner.SecondMessageGrid.IsVisible = true;
+                    owner.SecondMessageLabel.Text = text;
 
-                    owner.ThirdGrid.IsVisible = true;
-                    owner.EighthLabel.Text = text;
+                    owner.ThirdMessageGrid.IsVisible = true;
+                    owner.ThirdMessageLabel.Text = text;
                     return true;
                 }
 
                 // The grids are hidden and the global message is set only on the call where the
                 // count drops below zero.
-                owner.ContentGrid.IsVisible = false;
-                owner.FooterGrid.IsVisible = false;
-                owner.ThirdGrid.IsVisible = false;
+                owner.FirstMessageGrid.IsVisible = false;
+                owner.SecondMessageGrid.IsVisible = false;
+                owner.ThirdMessageGrid.IsVisible = false;
 
                 ClassGlobal.Default.message = global::App.Text.StringTable.Text3();
                 return false;

@@ -6,12 +6,12 @@ namespace MyIxmeRio
 {
     public partial class InsertCodeApp : ContentPage
     {
-        private Label TitleLabel, FirstFieldLabel, FirstBusyLabel, FirstLoginLabel, FourthFieldLabel, FirstSizedLabel, FooterLabel, FifthFieldLabel, SecondBusyLabel, SecondLoginLabel, SixthFieldLabel, SecondSizedLabel,
-            EighthLabel, SeventhFieldLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, EleventhLabel, ThirdSizedLabel, TwelfthLabel;
-        private Grid ContentGrid, FooterGrid, ThirdGrid, NinthCodeFrame;
+        private Label FirstMessageLabel, FirstFieldLabel, FirstBusyLabel, FirstLoginLabel, FourthFieldLabel, FirstSizedLabel, SecondMessageLabel, FifthFieldLabel, SecondBusyLabel, SecondLoginLabel, SixthFieldLabel, SecondSizedLabel,
+            ThirdMessageLabel, SeventhFieldLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, EleventhLabel, ThirdSizedLabel, MessageLabel;
+        private Grid FirstMessageGrid, SecondMessageGrid, ThirdMessageGrid, MessageGrid;
         private Entry FirstCodeEntry, SecondCodeEntry;
         private MyCustomPasswordNumericEntry ThirdCodeEntry;
-        private Image FirstToggleIcon, FirstLoginIcon, ThirdPreviewImage, SecondToggleIcon, SecondLoginIcon, FifthImage, ThirdLoginIcon, SeventhImage;
+        private Image FirstToggleIcon, FirstLoginIcon, FirstFingerprintImage, SecondToggleIcon, SecondLoginIcon, SecondFingerprintImage, ThirdLoginIcon, ThirdFingerprintImage;
         private Frame FirstLoginFrame, FirstCodeFrame, FirstInfoFrame, SecondLoginFrame, SecondCodeFrame, SecondInfoFrame, ThirdLoginFrame, ThirdCodeFrame, ThirdInfoFrame;
         private StackLayout FirstPageStack, SecondPageStack, ThirdPageStack;
         private ActivityIndicator FirstSpinner, SecondSpinner, ThirdSpinner;
@@ -69,7 +69,7 @@ namespace MyIxmeRio
             BackgroundColor = lightGrey;
 
             // Phone
-            TitleLabel = new Label
+            FirstMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -77,8 +77,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            ContentGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { TitleLabel } };
-            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ContentGrid } };
+            FirstMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FirstMessageLabel } };
+            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FirstMessageGrid } };
 
             FirstFieldLabel = new Label
             {
@@ -229,7 +229,7 @@ namespace MyIxmeRio
                 Content = phoneLoginGrid
             };
 
-            ThirdPreviewImage = new Image
+            FirstFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 35,
@@ -239,7 +239,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { FirstLoginFrame, ThirdPreviewImage } };
+            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { FirstLoginFrame, FirstFingerprintImage } };
 
             var phoneForgotLabel = new Label
             {
@@ -364,7 +364,7 @@ namespace MyIxmeRio
             var phoneLayout = new AbsoluteLayout { Children = { phoneScroll, ActivityOverlay } };
 
             // Tablet
-            FooterLabel = new Label
+            SecondMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -372,8 +372,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            FooterGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FooterLabel } };
-            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FooterGrid } };
+            SecondMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { SecondMessageLabel } };
+            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { SecondMessageGrid } };
 
             FifthFieldLabel = new Label
             {
@@ -527,7 +527,7 @@ namespace MyIxmeRio
                 Content = tabletLoginGrid
             };
 
-            FifthImage = new Image
+            SecondFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 40,
@@ -537,7 +537,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { SecondLoginFrame, FifthImage } };
+            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { SecondLoginFrame, SecondFingerprintImage } };
 
             var tabletForgotLabel = new Label
             {
@@ -662,7 +662,7 @@ namespace MyIxmeRio
             var tabletLayout = new AbsoluteLayout { Children = { tabletScroll, SecondActivityOverlay } };
 
             // Desktop
-            EighthLabel = new Label
+            ThirdMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -670,7 +670,7 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            ThirdGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { EighthLabel } };
+            ThirdMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { ThirdMessageLabel } };
 
             SeventhFieldLabel = new Label
             {
@@ -690,7 +690,7 @@ namespace MyIxmeRio
                 Content = SeventhFieldLabel
             };
             var desktopTitle = new StackLayout { Padding = new Thickness(10), Children = { desktopTitleFrame } };
-            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdGrid, desktopTitle } };
+            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdMessageGrid, desktopTitle } };
 
             var desktopIntroLabel = new Label
             {
@@ -820,7 +820,7 @@ namespace MyIxmeRio
                 Content = desktopLoginGrid
             };
 
-            SeventhImage = new Image
+            ThirdFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 50,
@@ -830,7 +830,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { ThirdLoginFrame, SeventhImage } };
+            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { ThirdLoginFrame, ThirdFingerprintImage } };
 
             var desktopForgotLabel = new Label
             {
@@ -967,18 +967,18 @@ namespace MyIxmeRio
             {
                 case TargetIdiom.Phone:
                     Content = phoneLayout;
-                    NinthCodeFrame = ContentGrid;
-                    TwelfthLabel = TitleLabel;
+                    MessageGrid = FirstMessageGrid;
+                    MessageLabel = FirstMessageLabel;
                     break;
                 case TargetIdiom.Tablet:
                     Content = tabletLayout;
-                    NinthCodeFrame = FooterGrid;
-                    TwelfthLabel = FooterLabel;
+                    MessageGrid = SecondMessageGrid;
+                    MessageLabel = SecondMessageLabel;
                     break;
                 case TargetIdiom.Desktop:
                     Content = desktopLayout;
-                    NinthCodeFrame = ThirdGrid;
-                    TwelfthLabel = EighthLabel;
+                    MessageGrid = ThirdMessageGrid;
+                    MessageLabel = ThirdMessageLabel;
                     break;
             }
         }

@@ -90,7 +90,7 @@ namespace MyIxmeRio
                     FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                     SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                 }
-                TwelfthLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                MessageLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                 FirstCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
 
                 if (!ClassGlobal.Default.dictNotifications.ContainsKey(StringTable.Text213()))
@@ -444,11 +444,11 @@ namespace MyIxmeRio
                     int minutes = tempogrid / 60;
                     if (minutes == 0)
                     {
-                        TwelfthLabel.Text = mess;
-                        NinthCodeFrame.IsVisible = true;
+                        MessageLabel.Text = mess;
+                        MessageGrid.IsVisible = true;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
@@ -463,10 +463,10 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        TwelfthLabel.Text = mess;
+                        MessageLabel.Text = mess;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
