@@ -6,8 +6,8 @@ namespace MyIxmeRio
 {
     public partial class InsertCodeApp : ContentPage
     {
-        private Label FirstMessageLabel, FirstFieldLabel, FirstBusyLabel, FirstLoginLabel, FourthFieldLabel, FirstSizedLabel, SecondMessageLabel, FifthFieldLabel, SecondBusyLabel, SecondLoginLabel, SixthFieldLabel, SecondSizedLabel,
-            ThirdMessageLabel, SeventhFieldLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, EleventhLabel, ThirdSizedLabel, MessageLabel;
+        private Label FirstMessageLabel, FirstTitleLabel, FirstBusyLabel, FirstLoginLabel, FirstNoticeLabel, FirstInfoLabel, SecondMessageLabel, SecondTitleLabel, SecondBusyLabel, SecondLoginLabel, SecondNoticeLabel, SecondInfoLabel,
+            ThirdMessageLabel, ThirdTitleLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, ThirdNoticeLabel, ThirdInfoLabel, MessageLabel;
         private Grid FirstMessageGrid, SecondMessageGrid, ThirdMessageGrid, MessageGrid;
         private Entry FirstCodeEntry, SecondCodeEntry;
         private MyCustomPasswordNumericEntry ThirdCodeEntry;
@@ -80,7 +80,7 @@ namespace MyIxmeRio
             FirstMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FirstMessageLabel } };
             var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FirstMessageGrid } };
 
-            FirstFieldLabel = new Label
+            FirstTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -96,7 +96,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 550,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FirstFieldLabel
+                Content = FirstTitleLabel
             };
             var phoneTitle = new StackLayout { Padding = new Thickness(10), Children = { phoneTitleFrame } };
 
@@ -265,7 +265,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { phoneCodeRow, phoneSeparator, phoneLoginRow, phoneForgotRow } }
             };
 
-            FourthFieldLabel = new Label
+            FirstNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -282,10 +282,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 500,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FourthFieldLabel
+                Content = FirstNoticeLabel
             };
 
-            FirstSizedLabel = new Label
+            FirstInfoLabel = new Label
             {
                 Text = ki.Cw(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -303,7 +303,7 @@ namespace MyIxmeRio
                 WidthRequest = 500,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { FirstSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { FirstInfoLabel } } }
                 }
             };
 
@@ -375,7 +375,7 @@ namespace MyIxmeRio
             SecondMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { SecondMessageLabel } };
             var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { SecondMessageGrid } };
 
-            FifthFieldLabel = new Label
+            SecondTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -391,7 +391,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 700,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FifthFieldLabel
+                Content = SecondTitleLabel
             };
             var tabletTitle = new StackLayout { Padding = new Thickness(5), Children = { tabletTitleFrame } };
 
@@ -563,7 +563,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { tabletCodeRow, tabletSeparator, tabletLoginRow, tabletForgotRow } }
             };
 
-            SixthFieldLabel = new Label
+            SecondNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -580,10 +580,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 680,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = SixthFieldLabel
+                Content = SecondNoticeLabel
             };
 
-            SecondSizedLabel = new Label
+            SecondInfoLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -601,7 +601,7 @@ namespace MyIxmeRio
                 WidthRequest = 680,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { SecondSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { SecondInfoLabel } } }
                 }
             };
 
@@ -672,7 +672,7 @@ namespace MyIxmeRio
             };
             ThirdMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { ThirdMessageLabel } };
 
-            SeventhFieldLabel = new Label
+            ThirdTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -687,7 +687,7 @@ namespace MyIxmeRio
                 BackgroundColor = Color.White,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = SeventhFieldLabel
+                Content = ThirdTitleLabel
             };
             var desktopTitle = new StackLayout { Padding = new Thickness(10), Children = { desktopTitleFrame } };
             var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdMessageGrid, desktopTitle } };
@@ -863,7 +863,7 @@ namespace MyIxmeRio
             Grid.SetRow(desktopLeft, 0);
             Grid.SetColumn(desktopLeft, 0);
 
-            EleventhLabel = new Label
+            ThirdNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -878,10 +878,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = EleventhLabel
+                Content = ThirdNoticeLabel
             };
 
-            ThirdSizedLabel = new Label
+            ThirdInfoLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -898,7 +898,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { ThirdSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { ThirdInfoLabel } } }
                 }
             };
 

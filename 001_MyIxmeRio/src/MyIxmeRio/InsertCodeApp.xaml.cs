@@ -66,29 +66,29 @@ namespace MyIxmeRio
                 {
                     NavigationPage.SetHasNavigationBar(this, false);
                     FirstCodeEntry.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Entry));
-                    FirstFieldLabel.FontAttributes = FontAttributes.None;
-                    FifthFieldLabel.FontAttributes = FontAttributes.None;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.None;
-                    FourthFieldLabel.FontAttributes = FontAttributes.None;
-                    SixthFieldLabel.FontAttributes = FontAttributes.None;
-                    EleventhLabel.FontAttributes = FontAttributes.None;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.None;
+                    SecondTitleLabel.FontAttributes = FontAttributes.None;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.None;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.None;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.None;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.None;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                     ThirdCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
-                    ThirdSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    ThirdInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                     FirstToggleIcon.IsVisible = false;
                 }
 
                 if (Device.RuntimePlatform == StringTable.Text0() || Device.RuntimePlatform == StringTable.Text1())
                 {
-                    FirstFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FifthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FourthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SixthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    EleventhLabel.FontAttributes = FontAttributes.Bold;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.Bold;
+                    SecondTitleLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.Bold;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                 }
                 MessageLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                 FirstCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
