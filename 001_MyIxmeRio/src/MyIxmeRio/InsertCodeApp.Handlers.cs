@@ -223,8 +223,7 @@ namespace MyIxmeRio
 
             internal bool Tick()
             {
-                int j = remaining;
-                remaining = j - 1;
+                remaining = remaining - 1;
                 if (remaining >= 0)
                 {
                     owner.FirstMessageGrid.IsVisible = true;
