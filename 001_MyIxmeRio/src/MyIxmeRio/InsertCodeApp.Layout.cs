@@ -6,14 +6,14 @@ namespace MyIxmeRio
 {
     public partial class InsertCodeApp : ContentPage
     {
-        private Label TitleLabel, FirstFieldLabel, wh, wn, FourthFieldLabel, FirstSizedLabel, FooterLabel, FifthFieldLabel, wy, xe, SixthFieldLabel, SecondSizedLabel,
-            EighthLabel, SeventhFieldLabel, xq, xs, I, EleventhLabel, ThirdSizedLabel, TwelfthLabel;
-        private Grid ContentGrid, FooterGrid, ThirdGrid, NinthCodeFrame;
+        private Label FirstMessageLabel, FirstTitleLabel, FirstBusyLabel, FirstLoginLabel, FirstNoticeLabel, FirstInfoLabel, SecondMessageLabel, SecondTitleLabel, SecondBusyLabel, SecondLoginLabel, SecondNoticeLabel, SecondInfoLabel,
+            ThirdMessageLabel, ThirdTitleLabel, ThirdCodeLabel, ThirdBusyLabel, ThirdLoginLabel, ThirdNoticeLabel, ThirdInfoLabel, MessageLabel;
+        private Grid FirstMessageGrid, SecondMessageGrid, ThirdMessageGrid, MessageGrid;
         private Entry FirstCodeEntry, SecondCodeEntry;
         private MyCustomPasswordNumericEntry ThirdCodeEntry;
-        private Image FirstToggleIcon, wm, ThirdPreviewImage, SecondToggleIcon, xd, FifthImage, xu, SeventhImage;
-        private Frame wl, wi, wq, xc, wz, xh, xt, xp, xw;
-        private StackLayout wd, wu, xl;
+        private Image FirstToggleIcon, FirstLoginIcon, FirstFingerprintImage, SecondToggleIcon, SecondLoginIcon, SecondFingerprintImage, ThirdLoginIcon, ThirdFingerprintImage;
+        private Frame FirstLoginFrame, FirstCodeFrame, FirstInfoFrame, SecondLoginFrame, SecondCodeFrame, SecondInfoFrame, ThirdLoginFrame, ThirdCodeFrame, ThirdInfoFrame;
+        private StackLayout FirstPageStack, SecondPageStack, ThirdPageStack;
         private ActivityIndicator FirstSpinner, SecondSpinner, ThirdSpinner;
         private AbsoluteLayout ActivityOverlay, SecondActivityOverlay, ThirdActivityOverlay;
         private TapGestureRecognizer TapFingerprint = new TapGestureRecognizer();
@@ -69,7 +69,7 @@ namespace MyIxmeRio
             BackgroundColor = lightGrey;
 
             // Phone
-            TitleLabel = new Label
+            FirstMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -77,10 +77,10 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            ContentGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { TitleLabel } };
-            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ContentGrid } };
+            FirstMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FirstMessageLabel } };
+            var phoneHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FirstMessageGrid } };
 
-            FirstFieldLabel = new Label
+            FirstTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -96,11 +96,11 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 550,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FirstFieldLabel
+                Content = FirstTitleLabel
             };
             var phoneTitle = new StackLayout { Padding = new Thickness(10), Children = { phoneTitleFrame } };
 
-            wh = new Label
+            FirstBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -182,7 +182,7 @@ namespace MyIxmeRio
                 HeightRequest = 1
             };
 
-            wm = new Image
+            FirstLoginIcon = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -191,10 +191,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(wm, 0);
-            Grid.SetColumn(wm, 0);
+            Grid.SetRow(FirstLoginIcon, 0);
+            Grid.SetColumn(FirstLoginIcon, 0);
 
-            wn = new Label
+            FirstLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -204,8 +204,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(wn, 0);
-            Grid.SetColumn(wn, 1);
+            Grid.SetRow(FirstLoginLabel, 0);
+            Grid.SetColumn(FirstLoginLabel, 1);
 
             var phoneLoginGrid = new Grid
             {
@@ -215,9 +215,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { wm, wn }
+                Children = { FirstLoginIcon, FirstLoginLabel }
             };
-            wl = new Frame
+            FirstLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = buttonBlue,
@@ -229,7 +229,7 @@ namespace MyIxmeRio
                 Content = phoneLoginGrid
             };
 
-            ThirdPreviewImage = new Image
+            FirstFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 35,
@@ -239,7 +239,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { wl, ThirdPreviewImage } };
+            var phoneLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { FirstLoginFrame, FirstFingerprintImage } };
 
             var phoneForgotLabel = new Label
             {
@@ -256,7 +256,7 @@ namespace MyIxmeRio
             Grid.SetColumn(phoneForgotLabel, 1);
             var phoneForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { phoneForgotLabel } };
 
-            wi = new Frame
+            FirstCodeFrame = new Frame
             {
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -265,7 +265,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { phoneCodeRow, phoneSeparator, phoneLoginRow, phoneForgotRow } }
             };
 
-            FourthFieldLabel = new Label
+            FirstNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -282,10 +282,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 500,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FourthFieldLabel
+                Content = FirstNoticeLabel
             };
 
-            FirstSizedLabel = new Label
+            FirstInfoLabel = new Label
             {
                 Text = ki.Cw(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -294,7 +294,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            wq = new Frame
+            FirstInfoFrame = new Frame
             {
                 HasShadow = false,
                 Margin = new Thickness(0, 0, 0, 10),
@@ -303,18 +303,18 @@ namespace MyIxmeRio
                 WidthRequest = 500,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { FirstSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { FirstInfoLabel } } }
                 }
             };
 
             var phoneBody = new StackLayout
             {
                 Padding = new Thickness(20, 0, 20, 0),
-                Children = { wh, wi, phoneNoticeFrame, wq }
+                Children = { FirstBusyLabel, FirstCodeFrame, phoneNoticeFrame, FirstInfoFrame }
             };
 
-            wd = new StackLayout { Children = { phoneHeader, phoneTitle, phoneBody } };
-            var phoneScroll = new ScrollView { Content = wd };
+            FirstPageStack = new StackLayout { Children = { phoneHeader, phoneTitle, phoneBody } };
+            var phoneScroll = new ScrollView { Content = FirstPageStack };
             FillParent(phoneScroll);
 
             FirstSpinner = new ActivityIndicator
@@ -364,7 +364,7 @@ namespace MyIxmeRio
             var phoneLayout = new AbsoluteLayout { Children = { phoneScroll, ActivityOverlay } };
 
             // Tablet
-            FooterLabel = new Label
+            SecondMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -372,10 +372,10 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            FooterGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { FooterLabel } };
-            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { FooterGrid } };
+            SecondMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { SecondMessageLabel } };
+            var tabletHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { SecondMessageGrid } };
 
-            FifthFieldLabel = new Label
+            SecondTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -391,11 +391,11 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 700,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = FifthFieldLabel
+                Content = SecondTitleLabel
             };
             var tabletTitle = new StackLayout { Padding = new Thickness(5), Children = { tabletTitleFrame } };
 
-            wy = new Label
+            SecondBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -480,7 +480,7 @@ namespace MyIxmeRio
                 Margin = new Thickness(0, 0, 0, 6)
             };
 
-            xd = new Image
+            SecondLoginIcon = new Image
             {
                 Margin = new Thickness(5, 4, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -489,10 +489,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(xd, 0);
-            Grid.SetColumn(xd, 0);
+            Grid.SetRow(SecondLoginIcon, 0);
+            Grid.SetColumn(SecondLoginIcon, 0);
 
-            xe = new Label
+            SecondLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -502,8 +502,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(xe, 0);
-            Grid.SetColumn(xe, 1);
+            Grid.SetRow(SecondLoginLabel, 0);
+            Grid.SetColumn(SecondLoginLabel, 1);
 
             var tabletLoginGrid = new Grid
             {
@@ -513,9 +513,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { xd, xe }
+                Children = { SecondLoginIcon, SecondLoginLabel }
             };
-            xc = new Frame
+            SecondLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = buttonBlue,
@@ -527,7 +527,7 @@ namespace MyIxmeRio
                 Content = tabletLoginGrid
             };
 
-            FifthImage = new Image
+            SecondFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 40,
@@ -537,7 +537,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xc, FifthImage } };
+            var tabletLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { SecondLoginFrame, SecondFingerprintImage } };
 
             var tabletForgotLabel = new Label
             {
@@ -554,7 +554,7 @@ namespace MyIxmeRio
             Grid.SetColumn(tabletForgotLabel, 1);
             var tabletForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { tabletForgotLabel } };
 
-            wz = new Frame
+            SecondCodeFrame = new Frame
             {
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -563,7 +563,7 @@ namespace MyIxmeRio
                 Content = new StackLayout { Children = { tabletCodeRow, tabletSeparator, tabletLoginRow, tabletForgotRow } }
             };
 
-            SixthFieldLabel = new Label
+            SecondNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -580,10 +580,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 WidthRequest = 680,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = SixthFieldLabel
+                Content = SecondNoticeLabel
             };
 
-            SecondSizedLabel = new Label
+            SecondInfoLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -592,7 +592,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            xh = new Frame
+            SecondInfoFrame = new Frame
             {
                 HasShadow = false,
                 Margin = new Thickness(0, 0, 0, 20),
@@ -601,18 +601,18 @@ namespace MyIxmeRio
                 WidthRequest = 680,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { SecondSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { SecondInfoLabel } } }
                 }
             };
 
             var tabletBody = new StackLayout
             {
                 Padding = new Thickness(20, 0, 20, 0),
-                Children = { wy, wz, tabletNoticeFrame, xh }
+                Children = { SecondBusyLabel, SecondCodeFrame, tabletNoticeFrame, SecondInfoFrame }
             };
 
-            wu = new StackLayout { Children = { tabletHeader, tabletTitle, tabletBody } };
-            var tabletScroll = new ScrollView { Content = wu };
+            SecondPageStack = new StackLayout { Children = { tabletHeader, tabletTitle, tabletBody } };
+            var tabletScroll = new ScrollView { Content = SecondPageStack };
             FillParent(tabletScroll);
 
             SecondSpinner = new ActivityIndicator
@@ -662,7 +662,7 @@ namespace MyIxmeRio
             var tabletLayout = new AbsoluteLayout { Children = { tabletScroll, SecondActivityOverlay } };
 
             // Desktop
-            EighthLabel = new Label
+            ThirdMessageLabel = new Label
             {
                 Text = ki.e(),
                 BackgroundColor = Color.Black,
@@ -670,9 +670,9 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontSize = NamedSize(ki.ai())
             };
-            ThirdGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { EighthLabel } };
+            ThirdMessageGrid = new Grid { Padding = new Thickness(0, 0, 0, 0), IsVisible = VisibleOf(ki.BL()), Children = { ThirdMessageLabel } };
 
-            SeventhFieldLabel = new Label
+            ThirdTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -687,10 +687,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.White,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = SeventhFieldLabel
+                Content = ThirdTitleLabel
             };
             var desktopTitle = new StackLayout { Padding = new Thickness(10), Children = { desktopTitleFrame } };
-            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdGrid, desktopTitle } };
+            var desktopHeader = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Children = { ThirdMessageGrid, desktopTitle } };
 
             var desktopIntroLabel = new Label
             {
@@ -710,7 +710,7 @@ namespace MyIxmeRio
                 Content = desktopIntroLabel
             };
 
-            xq = new Label
+            ThirdCodeLabel = new Label
             {
                 Text = ki.CT(),
                 Margin = new Thickness(0, 0, 30, 0),
@@ -753,10 +753,10 @@ namespace MyIxmeRio
             {
                 Orientation = StackOrientation.Horizontal,
                 Padding = new Thickness(10),
-                Children = { xq, desktopCodeGrid }
+                Children = { ThirdCodeLabel, desktopCodeGrid }
             };
 
-            xs = new Label
+            ThirdBusyLabel = new Label
             {
                 Text = ki.Cr(),
                 TextColor = navy,
@@ -774,7 +774,7 @@ namespace MyIxmeRio
                 Margin = new Thickness(0, 0, 0, 6)
             };
 
-            xu = new Image
+            ThirdLoginIcon = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 Source = ImageOf(ki.Cu()),
@@ -783,10 +783,10 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            Grid.SetRow(xu, 0);
-            Grid.SetColumn(xu, 0);
+            Grid.SetRow(ThirdLoginIcon, 0);
+            Grid.SetColumn(ThirdLoginIcon, 0);
 
-            I = new Label
+            ThirdLoginLabel = new Label
             {
                 Text = ki.CV(),
                 TextColor = Color.White,
@@ -796,8 +796,8 @@ namespace MyIxmeRio
                 HorizontalTextAlignment = AlignmentOf(ki.ah()),
                 FontFamily = PlatformFont()
             };
-            Grid.SetRow(I, 0);
-            Grid.SetColumn(I, 1);
+            Grid.SetRow(ThirdLoginLabel, 0);
+            Grid.SetColumn(ThirdLoginLabel, 1);
 
             var desktopLoginGrid = new Grid
             {
@@ -807,9 +807,9 @@ namespace MyIxmeRio
                     new ColumnDefinition { Width = LengthOf(ki.ae()) },
                     new ColumnDefinition { Width = LengthOf(ki.aF()) }
                 },
-                Children = { xu, I }
+                Children = { ThirdLoginIcon, ThirdLoginLabel }
             };
-            xt = new Frame
+            ThirdLoginFrame = new Frame
             {
                 BackgroundColor = buttonBlue,
                 WidthRequest = 90,
@@ -820,7 +820,7 @@ namespace MyIxmeRio
                 Content = desktopLoginGrid
             };
 
-            SeventhImage = new Image
+            ThirdFingerprintImage = new Image
             {
                 Source = ImageOf(ki.Cv()),
                 WidthRequest = 50,
@@ -830,7 +830,7 @@ namespace MyIxmeRio
                 IsVisible = VisibleOf(ki.BL()),
                 GestureRecognizers = { Tap(TapFingerprint_Tapped) }
             };
-            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { xt, SeventhImage } };
+            var desktopLoginRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { ThirdLoginFrame, ThirdFingerprintImage } };
 
             var desktopForgotLabel = new Label
             {
@@ -846,24 +846,24 @@ namespace MyIxmeRio
             Grid.SetColumn(desktopForgotLabel, 1);
             var desktopForgotRow = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { desktopForgotLabel } };
 
-            xp = new Frame
+            ThirdCodeFrame = new Frame
             {
                 BackgroundColor = Color.White,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = new StackLayout { Children = { desktopCodeRow, xs, desktopSeparator, desktopLoginRow, desktopForgotRow } }
+                Content = new StackLayout { Children = { desktopCodeRow, ThirdBusyLabel, desktopSeparator, desktopLoginRow, desktopForgotRow } }
             };
 
             var desktopLeft = new StackLayout
             {
                 Children =
                 {
-                    new StackLayout { Padding = new Thickness(20, 0, 10, 30), Children = { desktopIntroFrame, xp } }
+                    new StackLayout { Padding = new Thickness(20, 0, 10, 30), Children = { desktopIntroFrame, ThirdCodeFrame } }
                 }
             };
             Grid.SetRow(desktopLeft, 0);
             Grid.SetColumn(desktopLeft, 0);
 
-            EleventhLabel = new Label
+            ThirdNoticeLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -878,10 +878,10 @@ namespace MyIxmeRio
                 BackgroundColor = greyBlue,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = EleventhLabel
+                Content = ThirdNoticeLabel
             };
 
-            ThirdSizedLabel = new Label
+            ThirdInfoLabel = new Label
             {
                 Text = ki.CZ(),
                 HorizontalTextAlignment = AlignmentOf(ki.y()),
@@ -890,7 +890,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start,
                 FontFamily = PlatformFont()
             };
-            xw = new Frame
+            ThirdInfoFrame = new Frame
             {
                 Margin = new Thickness(0, 0, 0, 20),
                 BackgroundColor = Color.White,
@@ -898,7 +898,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Content = new StackLayout
                 {
-                    Children = { new StackLayout { Padding = new Thickness(10), Children = { ThirdSizedLabel } } }
+                    Children = { new StackLayout { Padding = new Thickness(10), Children = { ThirdInfoLabel } } }
                 }
             };
 
@@ -906,7 +906,7 @@ namespace MyIxmeRio
             {
                 Children =
                 {
-                    new StackLayout { Padding = new Thickness(10, 0, 20, 30), Children = { desktopNoticeFrame, xw } }
+                    new StackLayout { Padding = new Thickness(10, 0, 20, 30), Children = { desktopNoticeFrame, ThirdInfoFrame } }
                 }
             };
             Grid.SetRow(desktopRight, 0);
@@ -914,8 +914,8 @@ namespace MyIxmeRio
 
             var desktopColumns = new Grid { Children = { desktopLeft, desktopRight } };
 
-            xl = new StackLayout { Children = { desktopHeader, desktopColumns } };
-            var desktopScroll = new ScrollView { Content = xl };
+            ThirdPageStack = new StackLayout { Children = { desktopHeader, desktopColumns } };
+            var desktopScroll = new ScrollView { Content = ThirdPageStack };
             FillParent(desktopScroll);
 
             ThirdSpinner = new ActivityIndicator
@@ -967,18 +967,18 @@ namespace MyIxmeRio
             {
                 case TargetIdiom.Phone:
                     Content = phoneLayout;
-                    NinthCodeFrame = ContentGrid;
-                    TwelfthLabel = TitleLabel;
+                    MessageGrid = FirstMessageGrid;
+                    MessageLabel = FirstMessageLabel;
                     break;
                 case TargetIdiom.Tablet:
                     Content = tabletLayout;
-                    NinthCodeFrame = FooterGrid;
-                    TwelfthLabel = FooterLabel;
+                    MessageGrid = SecondMessageGrid;
+                    MessageLabel = SecondMessageLabel;
                     break;
                 case TargetIdiom.Desktop:
                     Content = desktopLayout;
-                    NinthCodeFrame = ThirdGrid;
-                    TwelfthLabel = EighthLabel;
+                    MessageGrid = ThirdMessageGrid;
+                    MessageLabel = ThirdMessageLabel;
                     break;
             }
         }

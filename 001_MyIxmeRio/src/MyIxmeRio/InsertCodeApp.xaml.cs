@@ -66,31 +66,31 @@ namespace MyIxmeRio
                 {
                     NavigationPage.SetHasNavigationBar(this, false);
                     FirstCodeEntry.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Entry));
-                    FirstFieldLabel.FontAttributes = FontAttributes.None;
-                    FifthFieldLabel.FontAttributes = FontAttributes.None;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.None;
-                    FourthFieldLabel.FontAttributes = FontAttributes.None;
-                    SixthFieldLabel.FontAttributes = FontAttributes.None;
-                    EleventhLabel.FontAttributes = FontAttributes.None;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.None;
+                    SecondTitleLabel.FontAttributes = FontAttributes.None;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.None;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.None;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.None;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.None;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                     ThirdCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
-                    ThirdSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    ThirdInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                     FirstToggleIcon.IsVisible = false;
                 }
 
                 if (Device.RuntimePlatform == StringTable.Text0() || Device.RuntimePlatform == StringTable.Text1())
                 {
-                    FirstFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FifthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FourthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SixthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    EleventhLabel.FontAttributes = FontAttributes.Bold;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.Bold;
+                    SecondTitleLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.Bold;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                 }
-                TwelfthLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                MessageLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                 FirstCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
 
                 if (!ClassGlobal.Default.dictNotifications.ContainsKey(StringTable.Text213()))
@@ -444,11 +444,11 @@ namespace MyIxmeRio
                     int minutes = tempogrid / 60;
                     if (minutes == 0)
                     {
-                        TwelfthLabel.Text = mess;
-                        NinthCodeFrame.IsVisible = true;
+                        MessageLabel.Text = mess;
+                        MessageGrid.IsVisible = true;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
@@ -463,10 +463,10 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        TwelfthLabel.Text = mess;
+                        MessageLabel.Text = mess;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
