@@ -32,8 +32,8 @@ namespace MyIxmeRio.Tests
         // Submits a personal code and waits until the page takes the next one, the message telling the tries left.
         static void Submit(Launcher.Host host, string code, string message)
         {
-            host.Run("type entryCode " + code);
-            host.Run("tap frameSubmit");
+            host.Run("type phoneCodeEntry " + code);
+            host.Run("tap phoneLoginFrame");
             AppFixture.Within(host, () => ClassGlobal.Default.message.Contains(message) && !host.Render().Contains("(disabled)"));
         }
 
@@ -44,11 +44,11 @@ namespace MyIxmeRio.Tests
             ClassGlobal.Default.isAuthenticated = false;
             app.Server.Store.State.Devices.Clear();
             AppFixture.Show(host, new InsertPersonalCode());
-            Assert.Contains("labelAccountHolder: Mario", host.Render());
+            Assert.Contains("phoneAccountLabel: Mario", host.Render());
             Submit(host, "111111", "4");
             Assert.False(ClassGlobal.Default.isAuthenticated);
-            host.Run("type entryCode 654321");
-            host.Run("tap frameSubmit");
+            host.Run("type phoneCodeEntry 654321");
+            host.Run("tap phoneLoginFrame");
             AppFixture.Until(host, "InsertPersonalCode > ProfilePage");
             Assert.True(ClassGlobal.Default.isAuthenticated);
             AppFixture.Within(host, () => app.Server.Store.State.Devices.Any(d => d.User == AppFixture.User));
@@ -126,8 +126,8 @@ namespace MyIxmeRio.Tests
                 Submit(host, "111111", left.ToString());
                 Assert.StartsWith("== InsertPersonalCode", host.Render());
             }
-            host.Run("type entryCode 111111");
-            host.Run("tap frameSubmit");
+            host.Run("type phoneCodeEntry 111111");
+            host.Run("tap phoneLoginFrame");
             AppFixture.Until(host, "== MessagePritetorPage");
         }
 

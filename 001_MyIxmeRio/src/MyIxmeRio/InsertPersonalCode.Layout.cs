@@ -9,16 +9,16 @@ namespace MyIxmeRio
     {
         private StackLayout phoneMainLayout, tabletMainLayout, desktopMainLayout;
         private Grid phoneBannerGrid, tabletBannerGrid, desktopBannerGrid;
-        private Label labelTip, tabletBannerLabel, desktopBannerLabel, labelHeadline, labelHintSecond, labelCaption, labelHiddenFirst, labelDetail, labelForgotCode,
-            labelAccountHolder, labelAccountName, labelAccountTitle, desktopCodeLabel, labelSubmitText, labelConfirmText, labelTimer,
-            labelSubtitle, labelConfirmHint, labelNote, labelSmall, labelPrimary, labelFootnote;
-        private Image imageHolder, imageAccount, imageAccountLogo, imageEyeToggle, imageConfirmToggle, imageSubmitIcon, imageConfirmIcon, imageFifth;
-        private BoxView boxViewAccent, boxViewDivider, boxViewSeparator;
-        private Entry entryCode, entryConfirm;
-        private MyCustomPasswordNumericEntry entryPassword;
-        private Frame frameSubmit, frameConfirm, frameFifth, phoneCodeFrame, tabletCodeFrame, desktopCodeFrame, phoneNoteFrame, tabletNoteFrame, desktopNoteFrame;
+        private Label phoneBannerLabel, tabletBannerLabel, desktopBannerLabel, phoneTitleLabel, tabletTitleLabel, desktopTitleLabel, phoneStatusLabel, tabletStatusLabel, desktopStatusLabel,
+            phoneAccountLabel, tabletAccountLabel, desktopAccountLabel, desktopCodeLabel, phoneLoginLabel, tabletLoginLabel, desktopLoginLabel,
+            phoneInfoLabel, tabletInfoLabel, desktopInfoLabel, phoneNoteLabel, tabletNoteLabel, desktopNoteLabel;
+        private Image phoneAccountImage, tabletAccountImage, desktopAccountImage, phoneShowCodeImage, tabletShowCodeImage, phoneLoginImage, tabletLoginImage, desktopLoginImage;
+        private BoxView phoneHeaderLine, tabletHeaderLine, desktopHeaderLine;
+        private Entry phoneCodeEntry, tabletCodeEntry;
+        private MyCustomPasswordNumericEntry desktopCodeEntry;
+        private Frame phoneLoginFrame, tabletLoginFrame, desktopLoginFrame, phoneCodeFrame, tabletCodeFrame, desktopCodeFrame, phoneNoteFrame, tabletNoteFrame, desktopNoteFrame;
         private ActivityIndicator phoneActivityIndicator, tabletActivityIndicator, desktopActivityIndicator;
-        private AbsoluteLayout layoutLoading, layoutRoot, desktopLoadingOverlay;
+        private AbsoluteLayout phoneLoadingOverlay, tabletLoadingOverlay, desktopLoadingOverlay;
 
         /// <summary>
         /// Builds all three idiom layouts up front, not only the one for the current device.
@@ -70,18 +70,18 @@ namespace MyIxmeRio
 
             // Zero padding lets the black banner label reach the edges of its row.
             phoneBannerGrid = new Grid { Padding = new Thickness(0, 0, 0, 0) };
-            labelTip = new Label
+            phoneBannerLabel = new Label
             {
                 Text = "",
                 BackgroundColor = Color.Black,
                 TextColor = Color.White
             };
-            phoneBannerGrid.Children.Add(labelTip);
+            phoneBannerGrid.Children.Add(phoneBannerLabel);
             var bannerLayout = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand };
             bannerLayout.Children.Add(phoneBannerGrid);
             phoneMainLayout.Children.Add(bannerLayout);
 
-            labelHeadline = new Label
+            phoneTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -96,7 +96,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 550,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = labelHeadline
+                Content = phoneTitleLabel
             };
             var titleLayout = new StackLayout { Padding = new Thickness(10) };
             titleLayout.Children.Add(titleFrame);
@@ -106,13 +106,13 @@ namespace MyIxmeRio
             // screen edge when the 500-wide requests exceed the phone width.
             var contentLayout = new StackLayout { Padding = new Thickness(20, 0, 20, 0) };
 
-            labelHiddenFirst = new Label
+            phoneStatusLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            contentLayout.Children.Add(labelHiddenFirst);
+            contentLayout.Children.Add(phoneStatusLabel);
 
             var codeLayout = new StackLayout();
 
@@ -128,22 +128,22 @@ namespace MyIxmeRio
             // the grid width evenly.
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            labelAccountHolder = new Label
+            phoneAccountLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(labelAccountHolder, 0, 0);
-            imageHolder = new Image
+            headerGrid.Children.Add(phoneAccountLabel, 0, 0);
+            phoneAccountImage = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(imageHolder, 1, 0);
+            headerGrid.Children.Add(phoneAccountImage, 1, 0);
             // Padding of 3 here differs from the tablet (6) and desktop (7) headers. Each idiom
             // keeps its own spacing, so changing one does not change the others.
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(3) };
@@ -151,7 +151,7 @@ namespace MyIxmeRio
             codeLayout.Children.Add(headerLayout);
 
             // A 3-unit-high filled BoxView drawn as an underline below the header row.
-            boxViewAccent = new BoxView
+            phoneHeaderLine = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -159,7 +159,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(boxViewAccent);
+            lineLayout.Children.Add(phoneHeaderLine);
             codeLayout.Children.Add(lineLayout);
 
             // Three equal star columns: caption, code entry and reveal icon. Each gets a third of
@@ -184,7 +184,7 @@ namespace MyIxmeRio
             // IsPassword starts as true, so the code is masked until the reveal icon is tapped.
             // The phone and tablet entries are plain Entry controls, so the numeric-only behaviour
             // exists only on the desktop entry.
-            entryCode = new Entry
+            phoneCodeEntry = new Entry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -194,11 +194,11 @@ namespace MyIxmeRio
                 PlaceholderColor = Color.FromRgb(153, 153, 153),
                 IsPassword = true
             };
-            entryGrid.Children.Add(entryCode, 1, 0);
+            entryGrid.Children.Add(phoneCodeEntry, 1, 0);
             // The negative left margin of 50 pulls the 25-wide icon back over the right end of the
             // entry in the middle column, so it appears inside the field. If the entry column gets
             // narrower than about 50, the icon can cover text.
-            imageEyeToggle = new Image
+            phoneShowCodeImage = new Image
             {
                 Margin = new Thickness(-50, 0, 0, 0),
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -210,8 +210,8 @@ namespace MyIxmeRio
             // toggles has to cover both entries, because both trees exist at once.
             var showCodeTap = new TapGestureRecognizer();
             showCodeTap.Tapped += OnButtonTapped;
-            imageEyeToggle.GestureRecognizers.Add(showCodeTap);
-            entryGrid.Children.Add(imageEyeToggle, 2, 0);
+            phoneShowCodeImage.GestureRecognizers.Add(showCodeTap);
+            entryGrid.Children.Add(phoneShowCodeImage, 2, 0);
             var entryLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(10) };
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
@@ -230,7 +230,7 @@ namespace MyIxmeRio
             // The sign-in button is a Frame with a tap gesture, not a Button. It has no pressed
             // state or disabled state of its own, so it keeps taking taps while the overlay is
             // hidden.
-            frameSubmit = new Frame
+            phoneLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = Color.FromRgb(3, 44, 111),
@@ -242,14 +242,14 @@ namespace MyIxmeRio
             // All three idioms route the sign-in tap to the same OnTappedAccedi handler.
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            frameSubmit.GestureRecognizers.Add(loginTap);
+            phoneLoginFrame.GestureRecognizers.Add(loginTap);
             // Two equal star columns put the icon on the left half and the label on the right half
             // of the 80-wide button.
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            imageSubmitIcon = new Image
+            phoneLoginImage = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 WidthRequest = 20,
@@ -257,18 +257,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(imageSubmitIcon, 0, 0);
-            labelSubmitText = new Label
+            loginGrid.Children.Add(phoneLoginImage, 0, 0);
+            phoneLoginLabel = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(labelSubmitText, 1, 0);
-            frameSubmit.Content = loginGrid;
+            loginGrid.Children.Add(phoneLoginLabel, 1, 0);
+            phoneLoginFrame.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(frameSubmit);
+            loginLayout.Children.Add(phoneLoginFrame);
             codeLayout.Children.Add(loginLayout);
 
             // The forgot-code link is a tappable Label. Only the phone and tablet layouts create
@@ -303,7 +303,7 @@ namespace MyIxmeRio
             };
             contentLayout.Children.Add(phoneCodeFrame);
 
-            labelSubtitle = new Label
+            phoneInfoLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -319,10 +319,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 WidthRequest = 500,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = labelSubtitle
+                Content = phoneInfoLabel
             });
 
-            labelSmall = new Label
+            phoneNoteLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -330,7 +330,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(labelSmall);
+            noteInner.Children.Add(phoneNoteLabel);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             // The bottom margin of 10 leaves space below the last card before the end of the
@@ -368,8 +368,8 @@ namespace MyIxmeRio
             };
             // Added after the ScrollView, so it draws above the page and receives touches first
             // while visible.
-            layoutLoading = BuildLoadingOverlay(phoneActivityIndicator);
-            root.Children.Add(layoutLoading);
+            phoneLoadingOverlay = BuildLoadingOverlay(phoneActivityIndicator);
+            root.Children.Add(phoneLoadingOverlay);
 
             return root;
         }
@@ -397,7 +397,7 @@ namespace MyIxmeRio
             bannerLayout.Children.Add(tabletBannerGrid);
             tabletMainLayout.Children.Add(bannerLayout);
 
-            labelHintSecond = new Label
+            tabletTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -410,7 +410,7 @@ namespace MyIxmeRio
                 HasShadow = false,
                 WidthRequest = 700,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = labelHintSecond
+                Content = tabletTitleLabel
             };
             var titleLayout = new StackLayout { Padding = new Thickness(5) };
             titleLayout.Children.Add(titleFrame);
@@ -418,13 +418,13 @@ namespace MyIxmeRio
 
             var contentLayout = new StackLayout { Padding = new Thickness(20, 0, 20, 0) };
 
-            labelDetail = new Label
+            tabletStatusLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            contentLayout.Children.Add(labelDetail);
+            contentLayout.Children.Add(tabletStatusLabel);
 
             var codeLayout = new StackLayout();
 
@@ -436,27 +436,27 @@ namespace MyIxmeRio
             };
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            labelAccountName = new Label
+            tabletAccountLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(labelAccountName, 0, 0);
-            imageAccount = new Image
+            headerGrid.Children.Add(tabletAccountLabel, 0, 0);
+            tabletAccountImage = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(imageAccount, 1, 0);
+            headerGrid.Children.Add(tabletAccountImage, 1, 0);
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(6) };
             headerLayout.Children.Add(headerGrid);
             codeLayout.Children.Add(headerLayout);
 
-            boxViewDivider = new BoxView
+            tabletHeaderLine = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -464,7 +464,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(boxViewDivider);
+            lineLayout.Children.Add(tabletHeaderLine);
             codeLayout.Children.Add(lineLayout);
 
             // Unlike the phone grid, this grid declares an explicit row. A single undeclared row
@@ -490,7 +490,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             entryGrid.Children.Add(codeCaption, 0, 0);
-            entryConfirm = new Entry
+            tabletCodeEntry = new Entry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -500,11 +500,11 @@ namespace MyIxmeRio
                 PlaceholderColor = Color.FromRgb(153, 153, 153),
                 IsPassword = true
             };
-            entryGrid.Children.Add(entryConfirm, 1, 0);
+            entryGrid.Children.Add(tabletCodeEntry, 1, 0);
             // A 32-unit pull-back sized for the 24-wide icon places it just inside the right end
             // of the entry. StartAndExpand anchors it to the left of its column before the margin
             // shifts it.
-            imageConfirmToggle = new Image
+            tabletShowCodeImage = new Image
             {
                 Margin = new Thickness(-32, 0, 0, 0),
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -514,8 +514,8 @@ namespace MyIxmeRio
             };
             var showCodeTap = new TapGestureRecognizer();
             showCodeTap.Tapped += OnButtonTapped;
-            imageConfirmToggle.GestureRecognizers.Add(showCodeTap);
-            entryGrid.Children.Add(imageConfirmToggle, 2, 0);
+            tabletShowCodeImage.GestureRecognizers.Add(showCodeTap);
+            entryGrid.Children.Add(tabletShowCodeImage, 2, 0);
             var entryLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(15) };
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
@@ -531,7 +531,7 @@ namespace MyIxmeRio
 
             // Bottom padding of 13 against 10 on the other sides raises the content slightly. The
             // icon's top margin of 4 compensates for this.
-            frameConfirm = new Frame
+            tabletLoginFrame = new Frame
             {
                 HasShadow = false,
                 BackgroundColor = Color.FromRgb(3, 44, 111),
@@ -542,12 +542,12 @@ namespace MyIxmeRio
             };
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            frameConfirm.GestureRecognizers.Add(loginTap);
+            tabletLoginFrame.GestureRecognizers.Add(loginTap);
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            imageConfirmIcon = new Image
+            tabletLoginImage = new Image
             {
                 Margin = new Thickness(5, 4, 0, 0),
                 WidthRequest = 30,
@@ -555,18 +555,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(imageConfirmIcon, 0, 0);
-            labelConfirmText = new Label
+            loginGrid.Children.Add(tabletLoginImage, 0, 0);
+            tabletLoginLabel = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(labelConfirmText, 1, 0);
-            frameConfirm.Content = loginGrid;
+            loginGrid.Children.Add(tabletLoginLabel, 1, 0);
+            tabletLoginFrame.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(frameConfirm);
+            loginLayout.Children.Add(tabletLoginFrame);
             codeLayout.Children.Add(loginLayout);
 
             var forgotLabel = new Label
@@ -595,7 +595,7 @@ namespace MyIxmeRio
             };
             contentLayout.Children.Add(tabletCodeFrame);
 
-            labelConfirmHint = new Label
+            tabletInfoLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -609,10 +609,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 WidthRequest = 680,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
-                Content = labelConfirmHint
+                Content = tabletInfoLabel
             });
 
-            labelPrimary = new Label
+            tabletNoteLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -620,7 +620,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(labelPrimary);
+            noteInner.Children.Add(tabletNoteLabel);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             tabletNoteFrame = new Frame
@@ -650,8 +650,8 @@ namespace MyIxmeRio
                 WidthRequest = 30,
                 IsRunning = true
             };
-            layoutRoot = BuildLoadingOverlay(tabletActivityIndicator);
-            root.Children.Add(layoutRoot);
+            tabletLoadingOverlay = BuildLoadingOverlay(tabletActivityIndicator);
+            root.Children.Add(tabletLoadingOverlay);
 
             return root;
         }
@@ -679,7 +679,7 @@ namespace MyIxmeRio
             desktopBannerGrid.Children.Add(desktopBannerLabel);
             topLayout.Children.Add(desktopBannerGrid);
 
-            labelCaption = new Label
+            desktopTitleLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -691,7 +691,7 @@ namespace MyIxmeRio
                 BackgroundColor = Color.White,
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = labelCaption
+                Content = desktopTitleLabel
             };
             var titleLayout = new StackLayout { Padding = new Thickness(10) };
             titleLayout.Children.Add(titleFrame);
@@ -736,27 +736,27 @@ namespace MyIxmeRio
             };
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
             headerGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            labelAccountTitle = new Label
+            desktopAccountLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
-            headerGrid.Children.Add(labelAccountTitle, 0, 0);
-            imageAccountLogo = new Image
+            headerGrid.Children.Add(desktopAccountLabel, 0, 0);
+            desktopAccountImage = new Image
             {
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20,
                 HeightRequest = 20
             };
-            headerGrid.Children.Add(imageAccountLogo, 1, 0);
+            headerGrid.Children.Add(desktopAccountImage, 1, 0);
             var headerLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(7) };
             headerLayout.Children.Add(headerGrid);
             codeLayout.Children.Add(headerLayout);
 
-            boxViewSeparator = new BoxView
+            desktopHeaderLine = new BoxView
             {
                 Color = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -764,7 +764,7 @@ namespace MyIxmeRio
                 HeightRequest = 3
             };
             var lineLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(0) };
-            lineLayout.Children.Add(boxViewSeparator);
+            lineLayout.Children.Add(desktopHeaderLine);
             codeLayout.Children.Add(lineLayout);
 
             // The caption sits directly in the horizontal stack, outside the entry grid. The grid
@@ -792,7 +792,7 @@ namespace MyIxmeRio
             entryGrid.ColumnDefinitions.Add(new ColumnDefinition());
             // MyCustomPasswordNumericEntry replaces the plain Entry, and no IsPassword value is
             // set here. Masking and input rules come from that type.
-            entryPassword = new MyCustomPasswordNumericEntry
+            desktopCodeEntry = new MyCustomPasswordNumericEntry
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
@@ -801,19 +801,19 @@ namespace MyIxmeRio
                 Placeholder = "",
                 PlaceholderColor = Color.FromRgb(153, 153, 153)
             };
-            entryGrid.Children.Add(entryPassword, 0, 0);
+            entryGrid.Children.Add(desktopCodeEntry, 0, 0);
             entryLayout.Children.Add(entryGrid);
             codeLayout.Children.Add(entryLayout);
 
             // On desktop the status label sits inside the code card under the entry. On phone and
             // tablet it sits above the card.
-            labelForgotCode = new Label
+            desktopStatusLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(0, 46, 110),
                 HorizontalOptions = LayoutOptions.CenterAndExpand
             };
-            codeLayout.Children.Add(labelForgotCode);
+            codeLayout.Children.Add(desktopStatusLabel);
 
             codeLayout.Children.Add(new BoxView
             {
@@ -826,7 +826,7 @@ namespace MyIxmeRio
 
             // HasShadow is not set here, unlike the phone and tablet buttons and the other desktop
             // frames. This frame and the code card keep the Frame default.
-            frameFifth = new Frame
+            desktopLoginFrame = new Frame
             {
                 BackgroundColor = Color.FromRgb(3, 44, 111),
                 WidthRequest = 90,
@@ -836,12 +836,12 @@ namespace MyIxmeRio
             };
             var loginTap = new TapGestureRecognizer();
             loginTap.Tapped += OnTappedAccedi;
-            frameFifth.GestureRecognizers.Add(loginTap);
+            desktopLoginFrame.GestureRecognizers.Add(loginTap);
             var loginGrid = new Grid();
             loginGrid.RowDefinitions.Add(new RowDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
             loginGrid.ColumnDefinitions.Add(new ColumnDefinition());
-            imageFifth = new Image
+            desktopLoginImage = new Image
             {
                 Margin = new Thickness(5, 0, 0, 0),
                 WidthRequest = 20,
@@ -849,18 +849,18 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(imageFifth, 0, 0);
-            labelTimer = new Label
+            loginGrid.Children.Add(desktopLoginImage, 0, 0);
+            desktopLoginLabel = new Label
             {
                 Text = "",
                 TextColor = Color.White,
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 VerticalOptions = LayoutOptions.CenterAndExpand
             };
-            loginGrid.Children.Add(labelTimer, 1, 0);
-            frameFifth.Content = loginGrid;
+            loginGrid.Children.Add(desktopLoginLabel, 1, 0);
+            desktopLoginFrame.Content = loginGrid;
             var loginLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            loginLayout.Children.Add(frameFifth);
+            loginLayout.Children.Add(desktopLoginFrame);
             codeLayout.Children.Add(loginLayout);
 
             desktopCodeFrame = new Frame
@@ -880,7 +880,7 @@ namespace MyIxmeRio
             // side.
             var rightLayout = new StackLayout { Padding = new Thickness(10, 0, 20, 30) };
 
-            labelNote = new Label
+            desktopInfoLabel = new Label
             {
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
@@ -892,10 +892,10 @@ namespace MyIxmeRio
                 BackgroundColor = Color.FromRgb(138, 154, 178),
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Content = labelNote
+                Content = desktopInfoLabel
             });
 
-            labelFootnote = new Label
+            desktopNoteLabel = new Label
             {
                 Text = "",
                 TextColor = Color.FromRgb(3, 45, 114),
@@ -903,7 +903,7 @@ namespace MyIxmeRio
                 HorizontalOptions = LayoutOptions.Start
             };
             var noteInner = new StackLayout { Padding = new Thickness(10) };
-            noteInner.Children.Add(labelFootnote);
+            noteInner.Children.Add(desktopNoteLabel);
             var noteLayout = new StackLayout();
             noteLayout.Children.Add(noteInner);
             desktopNoteFrame = new Frame

@@ -27,38 +27,38 @@ namespace MyIxmeRio
                     onlyIcon.Icon = (FileImageSource)StringTable.Text36();
 
                     ToolbarItems.Add(onlyIcon);
-                    imageConfirmToggle.HeightRequest = 25;
+                    tabletShowCodeImage.HeightRequest = 25;
                 }
                 else if (Device.RuntimePlatform == StringTable.Text74())
                 {
                     NavigationPage.SetHasNavigationBar(this, false);
 
-                    entryCode.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Entry));
-                    labelHeadline.FontAttributes = FontAttributes.None;
-                    labelHintSecond.FontAttributes = FontAttributes.None;
-                    labelCaption.FontAttributes = FontAttributes.None;
-                    labelSubtitle.FontAttributes = FontAttributes.None;
-                    labelConfirmHint.FontAttributes = FontAttributes.None;
-                    labelNote.FontAttributes = FontAttributes.None;
-                    labelSmall.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                    labelPrimary.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                    entryPassword.FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
-                    labelFootnote.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                    imageEyeToggle.IsVisible = false;
+                    phoneCodeEntry.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Entry));
+                    phoneTitleLabel.FontAttributes = FontAttributes.None;
+                    tabletTitleLabel.FontAttributes = FontAttributes.None;
+                    desktopTitleLabel.FontAttributes = FontAttributes.None;
+                    phoneInfoLabel.FontAttributes = FontAttributes.None;
+                    tabletInfoLabel.FontAttributes = FontAttributes.None;
+                    desktopInfoLabel.FontAttributes = FontAttributes.None;
+                    phoneNoteLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    tabletNoteLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    desktopCodeEntry.FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
+                    desktopNoteLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    phoneShowCodeImage.IsVisible = false;
                 }
                 if (Device.RuntimePlatform == StringTable.Text0() || Device.RuntimePlatform == StringTable.Text1())
                 {
-                    labelHeadline.FontAttributes = FontAttributes.Bold;
-                    labelHintSecond.FontAttributes = FontAttributes.Bold;
-                    labelCaption.FontAttributes = FontAttributes.Bold;
-                    labelSubtitle.FontAttributes = FontAttributes.Bold;
-                    labelConfirmHint.FontAttributes = FontAttributes.Bold;
-                    labelNote.FontAttributes = FontAttributes.Bold;
-                    labelSmall.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                    labelPrimary.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    phoneTitleLabel.FontAttributes = FontAttributes.Bold;
+                    tabletTitleLabel.FontAttributes = FontAttributes.Bold;
+                    desktopTitleLabel.FontAttributes = FontAttributes.Bold;
+                    phoneInfoLabel.FontAttributes = FontAttributes.Bold;
+                    tabletInfoLabel.FontAttributes = FontAttributes.Bold;
+                    desktopInfoLabel.FontAttributes = FontAttributes.Bold;
+                    phoneNoteLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    tabletNoteLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                 }
-                labelTip.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                entryCode.FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
+                phoneBannerLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                phoneCodeEntry.FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
                 if (Device.RuntimePlatform == StringTable.Text1() || Device.RuntimePlatform == StringTable.Text74())
                 {
                     NavigationPage.SetHasBackButton(this, true);
@@ -104,18 +104,18 @@ namespace MyIxmeRio
                 }
 
                 String color = SessionManager.C();
-                labelAccountHolder.Text =  name;
-                labelAccountName.Text =  name;
-                labelAccountTitle.Text =  name;
-                labelAccountHolder.TextColor = Color.FromHex(color);
-                labelAccountName.TextColor = Color.FromHex(color);
-                labelAccountTitle.TextColor = Color.FromHex(color);
-                boxViewAccent.Color = Color.FromHex(color);
-                boxViewDivider.Color = Color.FromHex(color);
-                boxViewSeparator.Color = Color.FromHex(color);
-                imageHolder.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
-                imageAccount.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
-                imageAccountLogo.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
+                phoneAccountLabel.Text =  name;
+                tabletAccountLabel.Text =  name;
+                desktopAccountLabel.Text =  name;
+                phoneAccountLabel.TextColor = Color.FromHex(color);
+                tabletAccountLabel.TextColor = Color.FromHex(color);
+                desktopAccountLabel.TextColor = Color.FromHex(color);
+                phoneHeaderLine.Color = Color.FromHex(color);
+                tabletHeaderLine.Color = Color.FromHex(color);
+                desktopHeaderLine.Color = Color.FromHex(color);
+                phoneAccountImage.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
+                tabletAccountImage.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
+                desktopAccountImage.Source = credentials.imgType + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265();
             }
             catch (Exception)
             {
@@ -133,31 +133,31 @@ namespace MyIxmeRio
         {
             try
             {
-                if (!entryCode.IsPassword || !entryConfirm.IsPassword || !entryPassword.IsPassword)
+                if (!phoneCodeEntry.IsPassword || !tabletCodeEntry.IsPassword || !desktopCodeEntry.IsPassword)
                 {
-                    entryCode.IsPassword = true;
-                    imageEyeToggle.Source = StringTable.Text214();
+                    phoneCodeEntry.IsPassword = true;
+                    phoneShowCodeImage.Source = StringTable.Text214();
                     if (Device.RuntimePlatform == StringTable.Text0())
                     {
                         //close
-                        imageEyeToggle.Margin = new Thickness(-10, 0, 0, 0);
-                        imageEyeToggle.BackgroundColor = Color.FromHex(StringTable.Text173());
+                        phoneShowCodeImage.Margin = new Thickness(-10, 0, 0, 0);
+                        phoneShowCodeImage.BackgroundColor = Color.FromHex(StringTable.Text173());
                     }
 
-                    entryConfirm.IsPassword = true;
-                    imageConfirmToggle.Source = StringTable.Text214();
+                    tabletCodeEntry.IsPassword = true;
+                    tabletShowCodeImage.Source = StringTable.Text214();
 
-                    entryPassword.IsPassword = true;
+                    desktopCodeEntry.IsPassword = true;
                 }
                 else
                 {
-                    entryCode.IsPassword = false;
-                    imageEyeToggle.Source = StringTable.Text215();
+                    phoneCodeEntry.IsPassword = false;
+                    phoneShowCodeImage.Source = StringTable.Text215();
 
-                    entryConfirm.IsPassword = false;
-                    imageConfirmToggle.Source = StringTable.Text215();
+                    tabletCodeEntry.IsPassword = false;
+                    tabletShowCodeImage.Source = StringTable.Text215();
 
-                    entryPassword.IsPassword = false;
+                    desktopCodeEntry.IsPassword = false;
                 }
             }
             catch
@@ -173,9 +173,9 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        labelHiddenFirst.IsVisible = true;
-                        labelDetail.IsVisible = true;
-                        labelForgotCode.IsVisible = true;
+                        phoneStatusLabel.IsVisible = true;
+                        tabletStatusLabel.IsVisible = true;
+                        desktopStatusLabel.IsVisible = true;
                     });
                     return true;
                 });
@@ -184,15 +184,15 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        frameSubmit.IsEnabled = false;
-                        labelSubmitText.TextColor = Color.White;
-                        frameSubmit.BackgroundColor = Color.FromHex(StringTable.Text280());
-                        frameConfirm.IsEnabled = false;
-                        labelConfirmText.TextColor = Color.White;
-                        frameConfirm.BackgroundColor = Color.FromHex(StringTable.Text280());
-                        frameFifth.IsEnabled = false;
-                        labelTimer.TextColor = Color.White;
-                        frameFifth.BackgroundColor = Color.FromHex(StringTable.Text280());
+                        phoneLoginFrame.IsEnabled = false;
+                        phoneLoginLabel.TextColor = Color.White;
+                        phoneLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text280());
+                        tabletLoginFrame.IsEnabled = false;
+                        tabletLoginLabel.TextColor = Color.White;
+                        tabletLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text280());
+                        desktopLoginFrame.IsEnabled = false;
+                        desktopLoginLabel.TextColor = Color.White;
+                        desktopLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text280());
                     });
                     return true;
                 });
@@ -209,9 +209,9 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        labelHiddenFirst.IsVisible = false;
-                        labelDetail.IsVisible = false;
-                        labelForgotCode.IsVisible = false;
+                        phoneStatusLabel.IsVisible = false;
+                        tabletStatusLabel.IsVisible = false;
+                        desktopStatusLabel.IsVisible = false;
                     });
                     return true;
                 });
@@ -220,23 +220,23 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        frameSubmit.IsEnabled = true;
+                        phoneLoginFrame.IsEnabled = true;
 
-                        labelSubmitText.TextColor = Color.White;
-                        frameSubmit.BackgroundColor = Color.FromHex(StringTable.Text281());
-                        imageSubmitIcon.Source = StringTable.Text249();
+                        phoneLoginLabel.TextColor = Color.White;
+                        phoneLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text281());
+                        phoneLoginImage.Source = StringTable.Text249();
 
-                        frameConfirm.IsEnabled = true;
+                        tabletLoginFrame.IsEnabled = true;
 
-                        labelConfirmText.TextColor = Color.White;
-                        frameConfirm.BackgroundColor = Color.FromHex(StringTable.Text281());
-                        imageConfirmIcon.Source = StringTable.Text249();
+                        tabletLoginLabel.TextColor = Color.White;
+                        tabletLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text281());
+                        tabletLoginImage.Source = StringTable.Text249();
 
-                        frameFifth.IsEnabled = true;
+                        desktopLoginFrame.IsEnabled = true;
 
-                        labelTimer.TextColor = Color.White;
-                        frameFifth.BackgroundColor = Color.FromHex(StringTable.Text281());
-                        imageFifth.Source = StringTable.Text249();
+                        desktopLoginLabel.TextColor = Color.White;
+                        desktopLoginFrame.BackgroundColor = Color.FromHex(StringTable.Text281());
+                        desktopLoginImage.Source = StringTable.Text249();
                     });
                     return true;
                 });
@@ -254,15 +254,15 @@ namespace MyIxmeRio
                 Boolean ciao = false;
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    ciao = entryCode.Text == null || entryCode.Text.Equals(StringTable.Text3());
+                    ciao = phoneCodeEntry.Text == null || phoneCodeEntry.Text.Equals(StringTable.Text3());
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    ciao = entryConfirm.Text == null || entryConfirm.Text.Equals(StringTable.Text3());
+                    ciao = tabletCodeEntry.Text == null || tabletCodeEntry.Text.Equals(StringTable.Text3());
                 }
                 else if (Device.Idiom == TargetIdiom.Desktop)
                 {
-                    ciao = entryPassword.Text == null || entryPassword.Text.Equals(StringTable.Text3());
+                    ciao = desktopCodeEntry.Text == null || desktopCodeEntry.Text.Equals(StringTable.Text3());
                 }
                 if (ciao)
                 {
@@ -282,15 +282,15 @@ namespace MyIxmeRio
                 {
                     if (Device.Idiom == TargetIdiom.Phone)
                     {
-                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(entryCode.Text.Trim());
+                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(phoneCodeEntry.Text.Trim());
                     }
                     else if (Device.Idiom == TargetIdiom.Tablet)
                     {
-                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(entryConfirm.Text.Trim());
+                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(tabletCodeEntry.Text.Trim());
                     }
                     else if (Device.Idiom == TargetIdiom.Desktop)
                     {
-                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(entryPassword.Text.Trim());
+                        ClassGlobal.Default.secureCodePersonal = ClassSimmetricCriptography.MD5Enc(desktopCodeEntry.Text.Trim());
                     }
 
                     ClassGlobal.Default.message = StringTable.Text3();
@@ -417,9 +417,9 @@ namespace MyIxmeRio
             {
                 Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                 {
-                    labelHiddenFirst.Text = StringTable.Text3();
-                    labelDetail.Text = StringTable.Text3();
-                    labelForgotCode.Text = StringTable.Text3();
+                    phoneStatusLabel.Text = StringTable.Text3();
+                    tabletStatusLabel.Text = StringTable.Text3();
+                    desktopStatusLabel.Text = StringTable.Text3();
                     ViewStack();
                     return false;
                 });
@@ -548,15 +548,15 @@ namespace MyIxmeRio
             {
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    layoutRoot.IsVisible = true;
-                    layoutLoading.IsVisible = true;
+                    tabletLoadingOverlay.IsVisible = true;
+                    phoneLoadingOverlay.IsVisible = true;
                 }
                 else if (Device.RuntimePlatform == StringTable.Text0())
                 {
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        layoutRoot.IsVisible = true;
-                        layoutLoading.IsVisible = true;
+                        tabletLoadingOverlay.IsVisible = true;
+                        phoneLoadingOverlay.IsVisible = true;
                     });
                 }
             }
