@@ -30,13 +30,12 @@ namespace MyIxmeRio
         {
             BackgroundColor = Color.FromRgb(240, 239, 239);
 
-            var idiomContent = new OnIdiom<View>
+            Content = new OnIdiom<View>
             {
                 Phone = BuildPhoneLayout(),
                 Tablet = BuildTabletLayout(),
                 Desktop = BuildDesktopLayout()
             };
-            Content = idiomContent;
         }
 
         /// <summary>

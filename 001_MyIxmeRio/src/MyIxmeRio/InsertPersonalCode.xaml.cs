@@ -21,10 +21,10 @@ namespace MyIxmeRio
 
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    NavigationPage.SetTitleIcon(this, (FileImageSource)StringTable.Text35());
+                    NavigationPage.SetTitleIcon(this, StringTable.Text35());
 
                     var onlyIcon = new ToolbarItem();
-                    onlyIcon.Icon = (FileImageSource)StringTable.Text36();
+                    onlyIcon.Icon = StringTable.Text36();
 
                     ToolbarItems.Add(onlyIcon);
                     tabletShowCodeImage.HeightRequest = 25;
@@ -251,20 +251,20 @@ namespace MyIxmeRio
             try
             {
                 HideStack();
-                Boolean ciao = false;
+                Boolean isCodeEmpty = false;
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    ciao = phoneCodeEntry.Text == null || phoneCodeEntry.Text.Equals(StringTable.Text3());
+                    isCodeEmpty = phoneCodeEntry.Text == null || phoneCodeEntry.Text.Equals(StringTable.Text3());
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    ciao = tabletCodeEntry.Text == null || tabletCodeEntry.Text.Equals(StringTable.Text3());
+                    isCodeEmpty = tabletCodeEntry.Text == null || tabletCodeEntry.Text.Equals(StringTable.Text3());
                 }
                 else if (Device.Idiom == TargetIdiom.Desktop)
                 {
-                    ciao = desktopCodeEntry.Text == null || desktopCodeEntry.Text.Equals(StringTable.Text3());
+                    isCodeEmpty = desktopCodeEntry.Text == null || desktopCodeEntry.Text.Equals(StringTable.Text3());
                 }
-                if (ciao)
+                if (isCodeEmpty)
                 {
                     ViewStack();
 
@@ -351,8 +351,7 @@ namespace MyIxmeRio
                         {
                             HideStack();
                             ViewStack();
-                            MessagePritetorPage pageabilitaimmedianet = new MessagePritetorPage();
-                            await Navigation.PushModalAsync(pageabilitaimmedianet);
+                            await Navigation.PushModalAsync(new MessagePritetorPage());
                         });
                         return true;
                     });
@@ -366,8 +365,7 @@ namespace MyIxmeRio
                     {
                         HideStack();
                         ViewStack();
-                        ErroreFatalePage pagemessfatale = new ErroreFatalePage();
-                        await Navigation.PushModalAsync(pagemessfatale);
+                        await Navigation.PushModalAsync(new ErroreFatalePage());
                     });
                     return true;
                 });
@@ -517,8 +515,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        LogoutPage page = new LogoutPage();
-                        await Navigation.PushModalAsync(page);
+                        await Navigation.PushModalAsync(new LogoutPage());
                     });
                     return true;
                 });
