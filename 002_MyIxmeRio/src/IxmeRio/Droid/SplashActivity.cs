@@ -30,8 +30,7 @@ namespace IxmeRio.Droid
                 {
                     foreach (var key in this.Intent.Extras.KeySet())
                     {
-                        string value = this.Intent.Extras.GetString(key);
-                        dicIntent.Add(key, value);
+                        dicIntent.Add(key, this.Intent.Extras.GetString(key));
                     }
                     if (!dicIntent.ContainsKey("myixmerioauth") && !dicIntent.ContainsKey("myixmeriominor"))
                     {

@@ -13,8 +13,7 @@ namespace MyIxmeRio.Droid{
             intent.AddFlags(ActivityFlags.NewTask);
             intent.SetAction(Android.Provider.Settings.ActionApplicationDetailsSettings);
             string packageName = "it.company.pritetor";
-            var uri = Android.Net.Uri.FromParts("package", packageName, null);
-            intent.SetData(uri);
+            intent.SetData(Android.Net.Uri.FromParts("package", packageName, null));
             Android.App.Application.Context.StartActivity(intent);
         }
     }

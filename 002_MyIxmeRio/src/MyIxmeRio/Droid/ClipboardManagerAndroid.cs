@@ -9,8 +9,7 @@ namespace MyIxmeRio.Droid
         public void Copy(string text)
         {
             var clipboard = (ClipboardManager) Forms.Context.GetSystemService(Context.ClipboardService);
-            var clip = ClipData.NewPlainText("Copiato", text);
-            clipboard.PrimaryClip = clip;
+            clipboard.PrimaryClip = ClipData.NewPlainText("Copiato", text);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace MyIxmeRio.Droid
             {
                 if (e.NewElement != null)
                 {
-                    var nativeList = Control;
-                    nativeList.NestedScrollingEnabled = true;
+                    Control.NestedScrollingEnabled = true;
                 }
             }
             catch (Exception) { }

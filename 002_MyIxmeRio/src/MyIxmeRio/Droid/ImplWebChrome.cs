@@ -56,7 +56,7 @@ namespace MyIxmeRio.Droid
 
             mUploadMessage = filePathCallback;
             var intent = fileChooserParams.CreateIntent();
-            (activity).StartActivity(intent, FILECHOOSER_RESULTCODE, OnActivityResult);
+            activity.StartActivity(intent, FILECHOOSER_RESULTCODE, OnActivityResult);
 
             return true;
         }

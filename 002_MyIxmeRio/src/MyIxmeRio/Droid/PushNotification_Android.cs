@@ -5,8 +5,7 @@ namespace MyIxmeRio.Droid
     {
         public string GetToken()
         {
-            var token = MainActivity.GetToken();
-            return token;
+            return MainActivity.GetToken();
         }
     }
 }
