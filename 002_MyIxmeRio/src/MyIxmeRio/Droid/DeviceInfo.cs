@@ -10,7 +10,7 @@ namespace MyIxmeRio.Droid
     {
         public bool notOriginal()
         {
-            var boolean = false;
+            var rooted = false;
             try
             {
                 Process proc = Java.Lang.Runtime.GetRuntime().Exec("su");
@@ -24,9 +24,9 @@ namespace MyIxmeRio.Droid
             }
             catch (Java.Lang.Exception x) //gestione rooted
             {
-                boolean = false;
+                rooted = false;
             }
-            return boolean;
+            return rooted;
         }
 
 

@@ -17,9 +17,9 @@ namespace MyIxmeRio.Droid
             {
                 var body = message.GetNotification().Body;
                 Dictionary<string, string> dicIntent = new Dictionary<string, string>();
-                foreach (var key in message.Data)
+                foreach (var entry in message.Data)
                 {
-                    dicIntent.Add(key.Key, key.Value);
+                    dicIntent.Add(entry.Key, entry.Value);
                 }
 
                 if (dicIntent.ContainsKey("myixmerioauth") || dicIntent.ContainsKey("myixmeriominor"))

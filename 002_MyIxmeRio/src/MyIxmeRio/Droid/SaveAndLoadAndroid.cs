@@ -142,13 +142,13 @@ namespace MyIxmeRio.Droid
                 foreach (var file in files)
                 {
                     // GetFiles already returns full paths, and Path.Combine keeps a rooted second
-                    // argument, so ff is simply the file itself.
-                    string ff = Path.Combine(documentsPath, file);
+                    // argument, so filePath is simply the file itself.
+                    string filePath = Path.Combine(documentsPath, file);
                     var filenameActual = Path.GetFileName(file).ToLower();
                     // Solo i file user e favorites
-                    if (File.Exists(ff) && (filenameActual.StartsWith("user") || filenameActual.StartsWith("favorites")))
+                    if (File.Exists(filePath) && (filenameActual.StartsWith("user") || filenameActual.StartsWith("favorites")))
                     {
-                        File.Delete(ff);
+                        File.Delete(filePath);
                     }
                 }
                 return true;
@@ -277,12 +277,12 @@ namespace MyIxmeRio.Droid
                         // Prendo il file completo
                         string fileContent = File.ReadAllText(file);
                         // Devo decriptare il file
-                        string ctextd = ClassSimmetricCriptography.DecryptAes(fileContent);
+                        string decryptedContent = ClassSimmetricCriptography.DecryptAes(fileContent);
                         // Converto in oggetto json
-                        var legg = JObject.Parse(ctextd);
+                        var credentials = JObject.Parse(decryptedContent);
                         // Prendo lo username
-                        string us = (string)legg["user"];
-                        if (us.Equals(username))
+                        string fileUsername = (string)credentials["user"];
+                        if (fileUsername.Equals(username))
                         {
                             // SE lo username è uguale rispetto a quello che c'è nel file, restituisco il nome del file per poter
                             // fare il set o get delle credenziali di quel file
@@ -363,8 +363,7 @@ namespace MyIxmeRio.Droid
                 string filePath = Path.Combine(documentsPath, filename);
                 // With no existence check, a missing file ends in the catch below and returns an
                 // empty string.
-                string ctext = File.ReadAllText(filePath);
-                return ctext;
+                return File.ReadAllText(filePath);
             }
             catch (Exception)
             {
@@ -386,8 +385,8 @@ namespace MyIxmeRio.Droid
                     {
                         string fileContent = File.ReadAllText(file);
                         // Devo decriptare il file
-                        var jsonAction = JObject.Parse(ClassSimmetricCriptography.DecryptAes(fileContent));
-                        string typeAccount = jsonAction["tipoAccount"].ToString();
+                        var credentials = JObject.Parse(ClassSimmetricCriptography.DecryptAes(fileContent));
+                        string typeAccount = credentials["tipoAccount"].ToString();
                         // Only the exact upper-case value "IDENTITY" counts; the first matching
                         // file ends the search.
                         if (typeAccount.Equals("IDENTITY"))
