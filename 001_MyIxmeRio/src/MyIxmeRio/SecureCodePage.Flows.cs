@@ -148,13 +148,11 @@ namespace MyIxmeRio
         /// <summary>
         /// Sets the form up before the page is pushed: both code entries empty and masked, no error shown.
         /// </summary>
-        public void modulo()
+        public void PrepareForm()
         {
             phoneCodeEntry.Text = phonePasswordEntry.Text = tabletCodeEntry.Text = tabletPasswordEntry.Text = StringTable.Text3();
             phoneCodeEntry.IsPassword = phonePasswordEntry.IsPassword = tabletCodeEntry.IsPassword = tabletPasswordEntry.IsPassword = true;
             firstErrorLabel.IsVisible = secondErrorLabel.IsVisible = false;
         }
-
-        public void passo3() => modulo();
     }
 }

@@ -17,7 +17,7 @@ namespace MyIxmeRio
         /// runs and re-added by DisabilitaActivity.
         /// </summary>
         TapGestureRecognizer accessTapRecognizer = new TapGestureRecognizer();
-        string emptyText = ConnectionChecker.GetStoredUserName();
+        string emptyText = ClassGlobal.Default.user;
         string enteredCode = StringTable.Text3();
         string savedCode = StringTable.Text3();
         string pendingCode = StringTable.Text3();
@@ -127,7 +127,7 @@ namespace MyIxmeRio
                                 enteredCode = tabletCodeEntry.Text.Trim().ToUpper();
                             }
                             // The stored user name is what gets passed here, not the entered code.
-                            ClassProfile.SetAccount(ConnectionChecker.GetStoredUserName());
+                            ClassProfile.SetAccount(ClassGlobal.Default.user);
                             // Not awaited. The timer callback returns while the server calls are
                             // still running.
                             VerificaTouch();
@@ -736,7 +736,7 @@ namespace MyIxmeRio
             {
                 if (Device.RuntimePlatform == Device.Android)
                 {
-                    if (String.IsNullOrEmpty(ConnectionChecker.GetStoredUserName()))
+                    if (String.IsNullOrEmpty(ClassGlobal.Default.user))
                     {
                         try
                         {
@@ -778,7 +778,7 @@ namespace MyIxmeRio
                 }
                 else
                 {
-                    if (String.IsNullOrEmpty(ConnectionChecker.GetStoredUserName()))
+                    if (String.IsNullOrEmpty(ClassGlobal.Default.user))
                     {
                         try
                         {

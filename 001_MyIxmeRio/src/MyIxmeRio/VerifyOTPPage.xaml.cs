@@ -286,8 +286,8 @@ namespace MyIxmeRio
         {
             var secureCode = new SecureCodePage();
 
-            // modulo is called before the push, so the page is configured before it appears.
-            secureCode.modulo();
+            // PrepareForm is called before the push, so the page is configured before it appears.
+            secureCode.PrepareForm();
 
             await Application.Current.MainPage.Navigation.PushAsync(secureCode);
 
@@ -314,8 +314,8 @@ namespace MyIxmeRio
 				   {
 				       var secureCode = new SecureCodePage();
 				   
-				       // passo3 is called before the push, like modulo in GoToSecureCode.
-				       secureCode.passo3();
+				       // PrepareForm is called before the push, as in GoToSecureCode.
+				       secureCode.PrepareForm();
 				   
 				       await Application.Current.MainPage.Navigation.PushAsync(secureCode);
 				   });

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 
 namespace MyIxmeRio.Class
 {
-    public static class T
+    public static class OtpPageValues
     {
         public static string Version => " ";
         public static string UserCodeTitle => "CODICE OTP";
