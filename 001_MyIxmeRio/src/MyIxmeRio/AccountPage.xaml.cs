@@ -236,9 +236,7 @@ namespace MyIxmeRio
                     // The handler is reattached at once because MessagePage2 is pushed directly
                     // rather than posted.
                     tapPhone.Tapped += OnTappedP;
-                    string ip = StringTable.Text75();
-                    string porta = StringTable.Text76();
-                    Navigation.PushAsync(new MessagePage2(ip, porta, StringTable.Text77()));
+                    Navigation.PushAsync(new MessagePage2(StringTable.Text75(), StringTable.Text76(), StringTable.Text77()));
                 }
                 
                 else
@@ -271,9 +269,7 @@ namespace MyIxmeRio
                 if (!ConnectionChecker.isWiFiConnected())
                 {
                     tapTablet.Tapped += OnTappedT;
-                    string ip = StringTable.Text75();
-                    string porta = StringTable.Text76();
-                    Navigation.PushAsync(new MessagePage2(ip, porta, StringTable.Text77()));
+                    Navigation.PushAsync(new MessagePage2(StringTable.Text75(), StringTable.Text76(), StringTable.Text77()));
                 }
                 else
                 {
@@ -292,9 +288,7 @@ namespace MyIxmeRio
                 if (!ConnectionChecker.isWiFiConnected())
                 {
                     tapDesktop.Tapped += OnTappedD;
-                    string ip = StringTable.Text75();
-                    string porta = StringTable.Text76();
-                    Navigation.PushAsync(new MessagePage2(ip, porta, StringTable.Text77()));
+                    Navigation.PushAsync(new MessagePage2(StringTable.Text75(), StringTable.Text76(), StringTable.Text77()));
                 }
                 else
                 {

@@ -48,12 +48,12 @@ namespace MyIxmeRio
                 {
                     if(SessionManager.Fisso() == StringTable.Text130())
                     {
-                        GenerateOTPFakePage cernia = new GenerateOTPFakePage()
+                        GenerateOTPFakePage OTP = new GenerateOTPFakePage()
                         {
                             Icon = StringTable.Text327(), 
                              Title = StringTable.Text328()
                         };
-                        Children.Add(cernia);
+                        Children.Add(OTP);
                     }
                     else
                     {
@@ -92,7 +92,7 @@ namespace MyIxmeRio
             }
             catch (Exception)
             {
-                var taskErrorConnection = Task.Run(() => sottoErrorLogout());
+                var taskErrorLogout = Task.Run(() => sottoErrorLogout());
             }
         }
 

@@ -100,8 +100,8 @@ namespace MyIxmeRio
                 FAQGroup g = new FAQGroup(group.FAQ, group.Expanded);
                 if (group.Expanded)
                 {
-                    foreach (string property in group)
-                        g.Add(property);
+                    foreach (string answer in group)
+                        g.Add(answer);
                 }
 
                 currentGroupsList.Add(g);
