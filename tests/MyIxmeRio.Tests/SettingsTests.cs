@@ -75,14 +75,14 @@ namespace MyIxmeRio.Tests
             Plugin.Fingerprint.CrossFingerprint.Enrolled = true;
             string screen = Settings().Render();
             Assert.Contains("[4] switch switchFaceID: off", screen);
-            Assert.Contains("[" + (AddAccount + 1) + "] tap carWithFaceID", screen);
+            Assert.Contains("[" + (AddAccount + 1) + "] tap carAddAccount", screen);
         }
 
         [Fact]
         public void TheAddAccountRowSignsASecondUserInToThePersonalCodeSetup()
         {
             var host = Settings();
-            Assert.Contains("[" + AddAccount + "] tap carWithFaceID", host.Render());
+            Assert.Contains("[" + AddAccount + "] tap carAddAccount", host.Render());
             host.Run("tap " + AddAccount);
             AppFixture.Until(host, "== LoginPage");
             Assert.True(ClassGlobal.Default.addAccount);

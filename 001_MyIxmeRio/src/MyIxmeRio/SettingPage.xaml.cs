@@ -17,7 +17,7 @@ namespace MyIxmeRio
     {
         #region attributi privati   
         private Switch switchFaceID;
-        private StackLayout carWithFaceID;
+        private StackLayout carAddAccount;
         private string deviceId = ConnectionChecker.GetDeviceId();
         private static double widthActivityIndicator = ConnectionChecker.GetScreenWidth() / 2;
         /// <summary>
@@ -131,8 +131,8 @@ namespace MyIxmeRio
                     telephone.FontAttributes = FontAttributes.Bold;
                 }
 
-                StackLayout carIpoteca;
-                carIpoteca = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
+                StackLayout carCodice;
+                carCodice = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
                 Label labelCodice = new Label() { Text = StringTable.GetString723(), TextColor = Color.FromRgb(3, 45, 114), FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52()), VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.StartAndExpand, FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)) };
                 if (Device.RuntimePlatform == StringTable.Text74())
                 {
@@ -146,11 +146,11 @@ namespace MyIxmeRio
                 // First subscription. From here on the pair is toggled by DisabilitaPulsante /
                 // AbilitaPulsante.
                 tapGestureRecognizerCodeConfirm.Tapped += TapGestureRecognizerTappedCode_Tapped;
-                carIpoteca.Children.Add(acceso);
-                carIpoteca.Children.Add(labelCodice);
-                carIpoteca.GestureRecognizers.Add(tapGestureRecognizerCodeConfirm);
+                carCodice.Children.Add(acceso);
+                carCodice.Children.Add(labelCodice);
+                carCodice.GestureRecognizers.Add(tapGestureRecognizerCodeConfirm);
 
-                carWithFaceID = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
+                carAddAccount = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
                 Label labelPass = new Label() { Text = StringTable.GetString725(), TextColor = Color.FromRgb(3, 45, 114), FontFamily = Device.OnPlatform<string>(StringTable.Text51(), StringTable.Text52(), StringTable.Text52()), VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.StartAndExpand, FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label)) };
                 if (Device.RuntimePlatform == StringTable.Text74())
                 {
@@ -162,9 +162,9 @@ namespace MyIxmeRio
                 }
                 Image pass = new Image() { Source = StringTable.Text125(), WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.CenterAndExpand };
                 tapGestureRecognizerChangeAccess.Tapped += TapGestureRecognizerTappedAddAccount_Tapped;
-                carWithFaceID.Children.Add(pass);
-                carWithFaceID.Children.Add(labelPass);
-                carWithFaceID.GestureRecognizers.Add(tapGestureRecognizerChangeAccess);
+                carAddAccount.Children.Add(pass);
+                carAddAccount.Children.Add(labelPass);
+                carAddAccount.GestureRecognizers.Add(tapGestureRecognizerChangeAccess);
 
                 StackLayout carEmail;
                 carEmail = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
@@ -321,13 +321,13 @@ namespace MyIxmeRio
                     tableSet.Children.Add(carFaceID, 0, 0);
                     tableSet.Children.Add(carTelefono, 0, 1);
                     tableSet.Children.Add(carListaRic, 0, 2);
-                    tableSet.Children.Add(carWithFaceID, 0, 3);
+                    tableSet.Children.Add(carAddAccount, 0, 3);
                     tableSet.Children.Add(carEmail, 0, 4);
-                    // The security-code row (carIpoteca) is not shown for accounts whose type
+                    // The security-code row (carCodice) is not shown for accounts whose type
                     // equals Text130.
                     if (SessionManager.GetAccountType() != StringTable.Text130())
                     {
-                        tableSet.Children.Add(carIpoteca, 0, 5);
+                        tableSet.Children.Add(carCodice, 0, 5);
                     }
                     tableSet.Children.Add(cardoc, 0, 6);
                 }
@@ -337,11 +337,11 @@ namespace MyIxmeRio
                     // 0–5, with 4 unused when the code row is skipped.
                     tableSet.Children.Add(carTelefono, 0, 0);
                     tableSet.Children.Add(carListaRic, 0, 1);
-                    tableSet.Children.Add(carWithFaceID, 0, 2);
+                    tableSet.Children.Add(carAddAccount, 0, 2);
                     tableSet.Children.Add(carEmail, 0, 3);
                     if (SessionManager.GetAccountType() != StringTable.Text130())
                     {
-                        tableSet.Children.Add(carIpoteca, 0, 4);
+                        tableSet.Children.Add(carCodice, 0, 4);
                     }
                     tableSet.Children.Add(cardoc, 0, 5);
                 }
@@ -435,35 +435,35 @@ namespace MyIxmeRio
                 // image-plus-caption grid, not just the image.
                 code.GestureRecognizers.Add(tapGestureRecognizerGarCattivoPagatore);
 
-                Frame cornice = new Frame { HasShadow = false };
-                cornice.HorizontalOptions = LayoutOptions.FillAndExpand;
-                cornice.VerticalOptions = LayoutOptions.FillAndExpand;
-                cornice.BackgroundColor = Color.FromHex(StringTable.GetString753());
-                cornice.Content = code;
+                Frame codeFrame = new Frame { HasShadow = false };
+                codeFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                codeFrame.VerticalOptions = LayoutOptions.FillAndExpand;
+                codeFrame.BackgroundColor = Color.FromHex(StringTable.GetString753());
+                codeFrame.Content = code;
 
-                Frame corn = new Frame { HasShadow = false };
-                corn.HorizontalOptions = LayoutOptions.FillAndExpand;
-                corn.VerticalOptions = LayoutOptions.FillAndExpand;
-                corn.BackgroundColor = Color.FromHex(StringTable.GetString754());
-                corn.Content = passGrid;
+                Frame passFrame = new Frame { HasShadow = false };
+                passFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                passFrame.VerticalOptions = LayoutOptions.FillAndExpand;
+                passFrame.BackgroundColor = Color.FromHex(StringTable.GetString754());
+                passFrame.Content = passGrid;
 
-                Frame corne = new Frame { HasShadow = false };
-                corne.HorizontalOptions = LayoutOptions.FillAndExpand;
-                corne.VerticalOptions = LayoutOptions.FillAndExpand;
-                corne.BackgroundColor = Color.FromHex(StringTable.GetString755());
-                corne.Content = emailGrid;
+                Frame emailFrame = new Frame { HasShadow = false };
+                emailFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                emailFrame.VerticalOptions = LayoutOptions.FillAndExpand;
+                emailFrame.BackgroundColor = Color.FromHex(StringTable.GetString755());
+                emailFrame.Content = emailGrid;
 
-                Frame cornic = new Frame { HasShadow = false };
-                cornic.HorizontalOptions = LayoutOptions.FillAndExpand;
-                cornic.VerticalOptions = LayoutOptions.FillAndExpand;
-                cornic.BackgroundColor = Color.FromHex(StringTable.GetString753());
-                cornic.Content = tel;
+                Frame telFrame = new Frame { HasShadow = false };
+                telFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                telFrame.VerticalOptions = LayoutOptions.FillAndExpand;
+                telFrame.BackgroundColor = Color.FromHex(StringTable.GetString753());
+                telFrame.Content = tel;
 
-                Frame cornici = new Frame { HasShadow = false };
-                cornici.HorizontalOptions = LayoutOptions.FillAndExpand;
-                cornici.VerticalOptions = LayoutOptions.FillAndExpand;
-                cornici.BackgroundColor = Color.FromHex(StringTable.GetString754());
-                cornici.Content = tessera;
+                Frame tesseraFrame = new Frame { HasShadow = false };
+                tesseraFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                tesseraFrame.VerticalOptions = LayoutOptions.FillAndExpand;
+                tesseraFrame.BackgroundColor = Color.FromHex(StringTable.GetString754());
+                tesseraFrame.Content = tessera;
 
                 tapGestureRecognizerGarMorositaUtenze.Tapped += TapGestureRecognizerMU_Tapped;
                 passGrid.GestureRecognizers.Add(tapGestureRecognizerGarMorositaUtenze);
@@ -479,101 +479,95 @@ namespace MyIxmeRio
                 var tableSet1 = new Grid { ColumnSpacing = 0, RowSpacing = 0 };
                 tableSet1.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) });
                 tableSet1.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) });
-                tableSet1.Children.Add(cornice, 0, 0);
-                tableSet1.Children.Add(corn, 1, 0);
-                tableSet1.Children.Add(corne, 0, 1);
-                tableSet1.Children.Add(cornic, 1, 1);
-                tableSet1.Children.Add(cornici, 0, 2);
+                tableSet1.Children.Add(codeFrame, 0, 0);
+                tableSet1.Children.Add(passFrame, 1, 0);
+                tableSet1.Children.Add(emailFrame, 0, 1);
+                tableSet1.Children.Add(telFrame, 1, 1);
+                tableSet1.Children.Add(tesseraFrame, 0, 2);
 
                 StackLayout nomeFrame = new StackLayout();
                 nomeFrame.Children.Add(tableSet1);
 
-                Frame fr = new Frame();
-                fr.BackgroundColor = Color.White;
-                fr.HasShadow = false;
-                fr.WidthRequest = 700;
-                fr.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                fr.Content = credenzial;
+                Frame headerFrame = new Frame();
+                headerFrame.BackgroundColor = Color.White;
+                headerFrame.HasShadow = false;
+                headerFrame.WidthRequest = 700;
+                headerFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                headerFrame.Content = credenzial;
                 // On Text74 desktop the frames drop their margin and fill their column. Elsewhere
                 // they are centred with the requested width (700 here, 680 for the others).
                 if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Desktop)
                 {
-                    fr.Margin = 0;
-                    fr.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    headerFrame.Margin = 0;
+                    headerFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
                 }
 
-                Frame frame = new Frame();
-                frame.BackgroundColor = Color.White;
-                frame.HasShadow = false;
-                frame.WidthRequest = 680;
-                frame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                frame.Content = email2;
-                Frame fr2 = frame;
-                Frame frame2 = new Frame();
-                frame2.Margin = new Thickness(0, 20, 0, 0);
-                frame2.BackgroundColor = Color.White;
-                frame2.HasShadow = false;
-                frame2.WidthRequest = 680;
-                frame2.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                frame2.Content = telephone;
-                Frame fr3 = frame2;
+                Frame settingsTitleFrame = new Frame();
+                settingsTitleFrame.BackgroundColor = Color.White;
+                settingsTitleFrame.HasShadow = false;
+                settingsTitleFrame.WidthRequest = 680;
+                settingsTitleFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                settingsTitleFrame.Content = email2;
+                Frame linksTitleFrame = new Frame();
+                linksTitleFrame.Margin = new Thickness(0, 20, 0, 0);
+                linksTitleFrame.BackgroundColor = Color.White;
+                linksTitleFrame.HasShadow = false;
+                linksTitleFrame.WidthRequest = 680;
+                linksTitleFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                linksTitleFrame.Content = telephone;
                 if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Desktop)
                 {
-                    fr2.Margin = 0;
-                    fr2.HorizontalOptions = LayoutOptions.FillAndExpand;
-                    fr3.Margin = new Thickness(0, 20, 0, 0);
-                    fr3.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    settingsTitleFrame.Margin = 0;
+                    settingsTitleFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    linksTitleFrame.Margin = new Thickness(0, 20, 0, 0);
+                    linksTitleFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
                 }
 
-                Frame frame3 = new Frame();
-                frame3.BackgroundColor = Color.White;
-                frame3.HasShadow = false;
-                frame3.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                frame3.WidthRequest = 680;
-                frame3.Content = tableSet;
-                Frame fr4 = frame3;
-                Frame frame4 = new Frame();
-                frame4.BackgroundColor = Color.White;
-                frame4.HasShadow = false;
-                frame4.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                frame4.WidthRequest = 680;
-                frame4.Content = tableSet2;
-                Frame fr5 = frame4;
+                Frame settingsFrame = new Frame();
+                settingsFrame.BackgroundColor = Color.White;
+                settingsFrame.HasShadow = false;
+                settingsFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                settingsFrame.WidthRequest = 680;
+                settingsFrame.Content = tableSet;
+                Frame linksFrame = new Frame();
+                linksFrame.BackgroundColor = Color.White;
+                linksFrame.HasShadow = false;
+                linksFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                linksFrame.WidthRequest = 680;
+                linksFrame.Content = tableSet2;
                 if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Desktop)
                 {
-                    fr4.Margin = 0;
-                    fr4.HorizontalOptions = LayoutOptions.FillAndExpand;
-                    fr5.Margin = 0;
-                    fr5.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    settingsFrame.Margin = 0;
+                    settingsFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    linksFrame.Margin = 0;
+                    linksFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
                 }
 
-                Frame cornic10 = new Frame();
-                cornic10.BackgroundColor = Color.FromHex(StringTable.Text287());
-                cornic10.Margin = new Thickness(0, 20, 0, 0);
-                cornic10.HasShadow = false;
-                cornic10.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                cornic10.WidthRequest = 680;
-                cornic10.Content = labelInfo;
-                Frame cc = cornic10;
+                Frame infoFrame = new Frame();
+                infoFrame.BackgroundColor = Color.FromHex(StringTable.Text287());
+                infoFrame.Margin = new Thickness(0, 20, 0, 0);
+                infoFrame.HasShadow = false;
+                infoFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                infoFrame.WidthRequest = 680;
+                infoFrame.Content = labelInfo;
                 if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Desktop)
                 {
-                    cc.Margin = new Thickness(0, 20, 0, 0);
-                    cc.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    infoFrame.Margin = new Thickness(0, 20, 0, 0);
+                    infoFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
                 }
 
-                Frame frame5 = new Frame();
-                frame5.BackgroundColor = Color.White;
-                frame5.Margin = new Thickness(0, 0, 0, 20);
-                frame5.HasShadow = false;
-                frame5.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                frame5.WidthRequest = 680;
-                frame5.Content = tableSet1;
-                Frame fram = frame5;
+                Frame tilesFrame = new Frame();
+                tilesFrame.BackgroundColor = Color.White;
+                tilesFrame.Margin = new Thickness(0, 0, 0, 20);
+                tilesFrame.HasShadow = false;
+                tilesFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                tilesFrame.WidthRequest = 680;
+                tilesFrame.Content = tableSet1;
 
                 if (Device.RuntimePlatform == StringTable.Text74() && Device.Idiom == TargetIdiom.Desktop)
                 {
-                    fram.Margin = 0;
-                    fram.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    tilesFrame.Margin = 0;
+                    tilesFrame.HorizontalOptions = LayoutOptions.FillAndExpand;
                 }
                 // Content goes only to the layouts of the current idiom's branch. Any other idiom
                 // matches none of these branches and the page stays empty.
@@ -582,42 +576,42 @@ namespace MyIxmeRio
                     // Phone and tablet stack everything in one column: user header, accounts
                     // label, settings rows, second label, link rows, info banner, then the tile
                     // grid.
-                    impostazioni.Children.Add(fr);
-                    tabella.Children.Add(fr2);
-                    tabella.Children.Add(fr4);
-                    tabella.Children.Add(fr3);
-                    tabella.Children.Add(fr5);
-                    tabella.Children.Add(cc);
-                    tabella.Children.Add(fram);
+                    impostazioni.Children.Add(headerFrame);
+                    tabella.Children.Add(settingsTitleFrame);
+                    tabella.Children.Add(settingsFrame);
+                    tabella.Children.Add(linksTitleFrame);
+                    tabella.Children.Add(linksFrame);
+                    tabella.Children.Add(infoFrame);
+                    tabella.Children.Add(tilesFrame);
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    impostazioni1.Children.Add(fr);
-                    tabella1.Children.Add(fr2);
-                    tabella1.Children.Add(fr4);
-                    tabella1.Children.Add(fr3);
-                    tabella1.Children.Add(fr5);
-                    tabella1.Children.Add(cc);
-                    tabella1.Children.Add(fram);
+                    impostazioni1.Children.Add(headerFrame);
+                    tabella1.Children.Add(settingsTitleFrame);
+                    tabella1.Children.Add(settingsFrame);
+                    tabella1.Children.Add(linksTitleFrame);
+                    tabella1.Children.Add(linksFrame);
+                    tabella1.Children.Add(infoFrame);
+                    tabella1.Children.Add(tilesFrame);
                 }
                 else if (Device.Idiom == TargetIdiom.Desktop)
                 {
                     // Desktop splits the same content. The settings go in the left column
                     // (tabella2), the info banner and tiles in the right column (tabella3).
-                    impostazioni2.Children.Add(fr);
-                    tabella2.Children.Add(fr2);
-                    tabella2.Children.Add(fr4);
-                    tabella2.Children.Add(fr3);
-                    tabella2.Children.Add(fr5);
-                    tabella3.Children.Add(cc);
-                    tabella3.Children.Add(fram);
+                    impostazioni2.Children.Add(headerFrame);
+                    tabella2.Children.Add(settingsTitleFrame);
+                    tabella2.Children.Add(settingsFrame);
+                    tabella2.Children.Add(linksTitleFrame);
+                    tabella2.Children.Add(linksFrame);
+                    tabella3.Children.Add(infoFrame);
+                    tabella3.Children.Add(tilesFrame);
                 }
                 // Clearing these locals detaches nothing. The views stay referenced by the layouts
                 // they were added to.
                 credenzial = null;
                 email2 = null;
                 telephone = null;
-                carIpoteca = null;
+                carCodice = null;
                 carEmail = null;
                 carTelefono = null;
                 carListaRic = null;
@@ -1509,15 +1503,15 @@ namespace MyIxmeRio
             // 3→2, 2→1 and 1→0 all keep it running. The fourth tick takes it to -1, re-attaches
             // the handlers and stops. The handlers therefore come back about four seconds after
             // the call, not three.
-            int third = 3;
+            int countdown = 3;
 
             // Device.StartTimer repeats while the callback returns true and stops for good once it
             // returns false. The callback runs on the UI thread, so the += below does not race the
             // -= in DisabilitaPulsante.
             Device.StartTimer(TimeSpan.FromSeconds(1), () =>
             {
-                third--;
-                if (third >= 0)
+                countdown--;
+                if (countdown >= 0)
                 {
                     return true;
                 }
