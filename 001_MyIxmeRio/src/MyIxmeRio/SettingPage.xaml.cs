@@ -27,11 +27,11 @@ namespace MyIxmeRio
         /// </summary>
         private TapGestureRecognizer tapGestureRecognizerCodeConfirm = new TapGestureRecognizer();
         private TapGestureRecognizer tapGestureRecognizerSwitchOff = new TapGestureRecognizer();
-        private TapGestureRecognizer tapGestureRecognizerTapLogOff = new TapGestureRecognizer();
+        private TapGestureRecognizer tapGestureRecognizerAccount = new TapGestureRecognizer();
         private TapGestureRecognizer tapGestureRecognizerChangeAccess = new TapGestureRecognizer();
-        private TapGestureRecognizer tapGestureRecognizerNotificatVerificaDoc = new TapGestureRecognizer();
-        private TapGestureRecognizer tapGestureRecognizerNotificatCnsGaranzie = new TapGestureRecognizer();
-        private TapGestureRecognizer tapGestureRecognizerNotificatModificaPass = new TapGestureRecognizer();
+        private TapGestureRecognizer tapGestureRecognizerPass = new TapGestureRecognizer();
+        private TapGestureRecognizer tapGestureRecognizerDoc = new TapGestureRecognizer();
+        private TapGestureRecognizer tapGestureRecognizerNotifiche = new TapGestureRecognizer();
         private TapGestureRecognizer tapGestureRecognizerListaRichieste = new TapGestureRecognizer();
         private TapGestureRecognizer tapGestureRecognizerGarSofferenza = new TapGestureRecognizer();
         private TapGestureRecognizer tapGestureRecognizerGarMorositaTrac = new TapGestureRecognizer();
@@ -178,10 +178,10 @@ namespace MyIxmeRio
                     email.FontAttributes = FontAttributes.Bold;
                 }
                 Image mail = new Image() { Source = StringTable.Text168(), WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.CenterAndExpand };
-                tapGestureRecognizerTapLogOff.Tapped += TapGestureRecognizerTappedAccount_Tapped;
+                tapGestureRecognizerAccount.Tapped += TapGestureRecognizerTappedAccount_Tapped;
                 carEmail.Children.Add(mail);
                 carEmail.Children.Add(email);
-                carEmail.GestureRecognizers.Add(tapGestureRecognizerTapLogOff);
+                carEmail.GestureRecognizers.Add(tapGestureRecognizerAccount);
 
                 StackLayout carTelefono;
                 carTelefono = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
@@ -195,10 +195,10 @@ namespace MyIxmeRio
                     credenzial2.FontAttributes = FontAttributes.Bold;
                 }
                 Image telefono = new Image() { Source = StringTable.GetString728(), WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.CenterAndExpand };
-                tapGestureRecognizerNotificatModificaPass.Tapped += tapGestureRecognizerTappedNotifiche_Tapped;
+                tapGestureRecognizerNotifiche.Tapped += tapGestureRecognizerTappedNotifiche_Tapped;
                 carTelefono.Children.Add(telefono);
                 carTelefono.Children.Add(credenzial2);
-                carTelefono.GestureRecognizers.Add(tapGestureRecognizerNotificatModificaPass);
+                carTelefono.GestureRecognizers.Add(tapGestureRecognizerNotifiche);
 
                 StackLayout carListaRic;
                 carListaRic = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
@@ -231,10 +231,10 @@ namespace MyIxmeRio
 
                 Image telefono2 = new Image() { Source = StringTable.GetString724(), WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.CenterAndExpand };
 
-                tapGestureRecognizerNotificatVerificaDoc.Tapped += TapGestureRecognizerTappedPass_Tapped;
+                tapGestureRecognizerPass.Tapped += TapGestureRecognizerTappedPass_Tapped;
                 carTelefono2.Children.Add(telefono2);
                 carTelefono2.Children.Add(credenzial3);
-                carTelefono2.GestureRecognizers.Add(tapGestureRecognizerNotificatVerificaDoc);
+                carTelefono2.GestureRecognizers.Add(tapGestureRecognizerPass);
 
                 StackLayout carGar;
                 carGar = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
@@ -249,10 +249,10 @@ namespace MyIxmeRio
                 }
                 Image garanzia = new Image() { Source = StringTable.GetString737(), WidthRequest = 30, HeightRequest = 30, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.CenterAndExpand };
 
-                tapGestureRecognizerNotificatCnsGaranzie.Tapped += TapGestureRecognizerTappedDoc_Tapped;
+                tapGestureRecognizerDoc.Tapped += TapGestureRecognizerTappedDoc_Tapped;
                 carGar.Children.Add(garanzia);
                 carGar.Children.Add(infoGar);
-                carGar.GestureRecognizers.Add(tapGestureRecognizerNotificatCnsGaranzie);
+                carGar.GestureRecognizers.Add(tapGestureRecognizerDoc);
 
                 StackLayout cardoc;
                 cardoc = new StackLayout { Orientation = StackOrientation.Horizontal, Padding = 10, BackgroundColor = Color.FromHex(StringTable.Text173()) };
@@ -1472,14 +1472,14 @@ namespace MyIxmeRio
             {
                 // Detaching a handler that is not currently attached is a no-op for C# events, so
                 // calling this twice is harmless. The recognizers for notifications
-                // (tapGestureRecognizerNotificatModificaPass) and the request list
+                // (tapGestureRecognizerNotifiche) and the request list
                 // (tapGestureRecognizerListaRichieste) are not in this list. Those two rows stay
                 // tappable while the others are off.
-                tapGestureRecognizerNotificatVerificaDoc.Tapped -= TapGestureRecognizerTappedPass_Tapped;
-                tapGestureRecognizerNotificatCnsGaranzie.Tapped -= TapGestureRecognizerTappedDoc_Tapped;
+                tapGestureRecognizerPass.Tapped -= TapGestureRecognizerTappedPass_Tapped;
+                tapGestureRecognizerDoc.Tapped -= TapGestureRecognizerTappedDoc_Tapped;
                 tapGestureRecognizerCodeConfirm.Tapped -= TapGestureRecognizerTappedCode_Tapped;
                 tapGestureRecognizerChangeAccess.Tapped -= TapGestureRecognizerTappedAddAccount_Tapped;
-                tapGestureRecognizerTapLogOff.Tapped -= TapGestureRecognizerTappedAccount_Tapped;
+                tapGestureRecognizerAccount.Tapped -= TapGestureRecognizerTappedAccount_Tapped;
                 tapGestureRecognizerSwitchOff.Tapped -= TapGestureRecognizer_Tapped_Disconnetti;
                 tapGestureRecognizerGarSofferenza.Tapped -= TapGestureRecognizerGS_Tapped;
                 tapGestureRecognizerGarMorositaTrac.Tapped -= TapGestureRecognizerMO_Tapped;
@@ -1522,11 +1522,11 @@ namespace MyIxmeRio
                     // and each stays subscribed once. This list must hold the same
                     // recognizer–handler pairs as DisabilitaPulsante.
                     DisabilitaPulsante();
-                    tapGestureRecognizerNotificatVerificaDoc.Tapped += TapGestureRecognizerTappedPass_Tapped;
-                    tapGestureRecognizerNotificatCnsGaranzie.Tapped += TapGestureRecognizerTappedDoc_Tapped;
+                    tapGestureRecognizerPass.Tapped += TapGestureRecognizerTappedPass_Tapped;
+                    tapGestureRecognizerDoc.Tapped += TapGestureRecognizerTappedDoc_Tapped;
                     tapGestureRecognizerCodeConfirm.Tapped += TapGestureRecognizerTappedCode_Tapped;
                     tapGestureRecognizerChangeAccess.Tapped += TapGestureRecognizerTappedAddAccount_Tapped;
-                    tapGestureRecognizerTapLogOff.Tapped += TapGestureRecognizerTappedAccount_Tapped;
+                    tapGestureRecognizerAccount.Tapped += TapGestureRecognizerTappedAccount_Tapped;
                     tapGestureRecognizerSwitchOff.Tapped += TapGestureRecognizer_Tapped_Disconnetti;
                     tapGestureRecognizerGarSofferenza.Tapped += TapGestureRecognizerGS_Tapped;
                     tapGestureRecognizerGarMorositaTrac.Tapped += TapGestureRecognizerMO_Tapped;
