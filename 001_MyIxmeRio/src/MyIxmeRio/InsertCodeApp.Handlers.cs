@@ -22,7 +22,7 @@ namespace MyIxmeRio
             {
                 ClassGlobal.Default.Disconnessione = true;
 
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 // Popping to root before pushing VerifyPage leaves it directly above the root
                 // page.
@@ -34,17 +34,17 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
         private async void OpenProfile()
         {
-            global::App.Messages.SessionManager.B();
+            ClassProfile.VerifyAuthToken();
 
-            // The profile opens only when i() returns 1; any other value goes to
+            // The profile opens only when GetAccountSize() returns 1; any other value goes to
             // ControllaNotifiche.
-            if (global::App.Messages.SessionManager.i() == 1)
+            if (ClassProfile.GetAccountSize() == 1)
             {
                 await Navigation.PushAsync(new ProfilePage());
             }
@@ -59,12 +59,12 @@ namespace MyIxmeRio
             // This flag is set before the prompt, so it is true whichever button is chosen.
             ClassGlobal.Default.Disconnessione = true;
 
-            // Both choices reset counterCode to 5 and call SetArray(). Only accept returns to root, and
+            // Both choices reset counterCode to 5 and call DeleteAllCredentials(). Only accept returns to root, and
             // neither pushes VerifyPage.
             if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString620(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString578()))
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -74,9 +74,9 @@ namespace MyIxmeRio
             else
             {
                 ClassGlobal.Default.counterCode = 5;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
 
 
@@ -85,10 +85,10 @@ namespace MyIxmeRio
 
         private async void BackButton(object sender, EventArgs e)
         {
-            // Only the accept button runs n(); cancel just closes the alert.
+            // Only the accept button runs TerminaApp(); cancel just closes the alert.
             if (await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString625(), global::App.Text.StringTable.Text210(), global::App.Text.StringTable.GetString604()))
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -99,7 +99,7 @@ namespace MyIxmeRio
             {
 
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
 
                 await Navigation.PopToRootAsync();
@@ -109,7 +109,7 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -119,7 +119,7 @@ namespace MyIxmeRio
             if (!(await DisplayAlert(global::App.Text.StringTable.GetString576(), global::App.Text.StringTable.GetString626(), global::App.Text.StringTable.GetString578(), global::App.Text.StringTable.GetString579())))
             {
                 ClassGlobal.Default.Disconnessione = true;
-                global::App.Messages.SessionManager.SetArray();
+                ClassProfile.DeleteAllCredentials();
 
                 await Navigation.PopToRootAsync();
                 ClassGlobal.Default.MethodReload();
@@ -128,7 +128,7 @@ namespace MyIxmeRio
             }
             else
             {
-                global::App.Messages.SessionManager.n();
+                ClassProfile.TerminaApp();
             }
         }
 
@@ -139,11 +139,11 @@ namespace MyIxmeRio
             { 
                 // These images are shown before availability is checked, so they stay visible even
                 // when no fingerprint is available.
-                ThirdPreviewImage.IsVisible = true;
-                FifthImage.IsVisible = true;
-                SeventhImage.IsVisible = true;
+                FirstFingerprintImage.IsVisible = true;
+                SecondFingerprintImage.IsVisible = true;
+                ThirdFingerprintImage.IsVisible = true;
 
-                var t = global::App.Messages.ConnectionChecker.b();
+                var t = ClassDeviceInfo.GetModel();
 
                 var isAvailable = await CrossFingerprint.Current.IsAvailableAsync();
 
@@ -223,26 +223,25 @@ namespace MyIxmeRio
 
             internal bool Tick()
             {
-                int j = remaining;
-                remaining = j - 1;
+                remaining = remaining - 1;
                 if (remaining >= 0)
                 {
-                    owner.ContentGrid.IsVisible = true;
-                    owner.TitleLabel.Text = text;
+                    owner.FirstMessageGrid.IsVisible = true;
+                    owner.FirstMessageLabel.Text = text;
 
-                    owner.FooterGrid.IsVisible = true;
-                    owner.FooterLabel.Text = text;
+                    owner.SecondMessageGrid.IsVisible = true;
+                    owner.SecondMessageLabel.Text = text;
 
-                    owner.ThirdGrid.IsVisible = true;
-                    owner.EighthLabel.Text = text;
+                    owner.ThirdMessageGrid.IsVisible = true;
+                    owner.ThirdMessageLabel.Text = text;
                     return true;
                 }
 
                 // The grids are hidden and the global message is set only on the call where the
                 // count drops below zero.
-                owner.ContentGrid.IsVisible = false;
-                owner.FooterGrid.IsVisible = false;
-                owner.ThirdGrid.IsVisible = false;
+                owner.FirstMessageGrid.IsVisible = false;
+                owner.SecondMessageGrid.IsVisible = false;
+                owner.ThirdMessageGrid.IsVisible = false;
 
                 ClassGlobal.Default.message = global::App.Text.StringTable.Text3();
                 return false;
@@ -253,13 +252,13 @@ namespace MyIxmeRio
 
         private async void BiometriaNon(object sender, EventArgs e)
         {
-            // SetArray() and DisabilitaActivity run before the alert, and n() only after it is dismissed.
-            global::App.Messages.SessionManager.SetArray();
+            // DeleteAllCredentials() and DisabilitaActivity run before the alert, and TerminaApp() only after it is dismissed.
+            ClassProfile.DeleteAllCredentials();
             DisabilitaActivity();
 
             await DisplayAlert(global::App.Text.StringTable.GetString622(), global::App.Text.StringTable.GetString623(), global::App.Text.StringTable.GetString624());
 
-            global::App.Messages.SessionManager.n();
+            ClassProfile.TerminaApp();
 
         }
     }

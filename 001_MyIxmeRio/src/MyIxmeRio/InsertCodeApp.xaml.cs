@@ -22,7 +22,7 @@ namespace MyIxmeRio
 
                 try
                 {
-                    string tokening = SessionManager.n(SessionManager.m());
+                    string tokening = SecurityAuth.GetSecret(ClassProfile.GetUserID());
 
                     if (String.IsNullOrEmpty(tokening))
                     {
@@ -66,38 +66,38 @@ namespace MyIxmeRio
                 {
                     NavigationPage.SetHasNavigationBar(this, false);
                     FirstCodeEntry.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Entry));
-                    FirstFieldLabel.FontAttributes = FontAttributes.None;
-                    FifthFieldLabel.FontAttributes = FontAttributes.None;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.None;
-                    FourthFieldLabel.FontAttributes = FontAttributes.None;
-                    SixthFieldLabel.FontAttributes = FontAttributes.None;
-                    EleventhLabel.FontAttributes = FontAttributes.None;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.None;
+                    SecondTitleLabel.FontAttributes = FontAttributes.None;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.None;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.None;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.None;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.None;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                     ThirdCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
-                    ThirdSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    ThirdInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                     FirstToggleIcon.IsVisible = false;
                 }
 
                 if (Device.RuntimePlatform == StringTable.Text0() || Device.RuntimePlatform == StringTable.Text1())
                 {
-                    FirstFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FifthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SeventhFieldLabel.FontAttributes = FontAttributes.Bold;
-                    FourthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    SixthFieldLabel.FontAttributes = FontAttributes.Bold;
-                    EleventhLabel.FontAttributes = FontAttributes.Bold;
-                    FirstSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
-                    SecondSizedLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    FirstTitleLabel.FontAttributes = FontAttributes.Bold;
+                    SecondTitleLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdTitleLabel.FontAttributes = FontAttributes.Bold;
+                    FirstNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    SecondNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    ThirdNoticeLabel.FontAttributes = FontAttributes.Bold;
+                    FirstInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+                    SecondInfoLabel.FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
                 }
-                TwelfthLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
+                MessageLabel.FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label));
                 FirstCodeEntry.FontFamily = Device.OnPlatform(StringTable.Text51(), StringTable.Text52(), StringTable.Text52());
 
                 if (!ClassGlobal.Default.dictNotifications.ContainsKey(StringTable.Text213()))
                 {
                     try
                     {
-                        if (SessionManager.j(null))
+                        if (ClassProfile.GetTouchID(null))
                         {
                             Touch();
                         }
@@ -184,13 +184,13 @@ namespace MyIxmeRio
                 var authResult = await CrossFingerprint.Current.AuthenticateAsync(ConstantsString.scan);
                 if (authResult.Authenticated)
                 {
-                    SessionManager.h(ClassGlobal.Default.secureCode);
-                    SessionManager.B();
+                    ClassProfile.SalvaSecureCodeAndroid(ClassGlobal.Default.secureCode);
+                    ClassProfile.VerifyAuthToken();
                     GoToProfileAndVerifyCode();
                 }
                 else
                 {
-                    SessionManager.m(String.Empty);
+                    ClassProfile.SetAccount(String.Empty);
                 }
             }
         }
@@ -260,16 +260,16 @@ namespace MyIxmeRio
                 ClassGlobal.Default.generaCodice = true;
                 if (!ClassGlobal.Default.isEnabledTouch)
                 {
-                    if (SessionManager.E(ClassSimmetricCriptography.MD5Enc(ClassGlobal.Default.secureCode)))
+                    if (ClassProfile.VerifySecureCode(ClassSimmetricCriptography.MD5Enc(ClassGlobal.Default.secureCode)))
                     {
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             if (ClassGlobal.Default.deviSalvare)
                             {
-                                SessionManager.h(ClassGlobal.Default.secureCode);
+                                ClassProfile.SalvaSecureCodeAndroid(ClassGlobal.Default.secureCode);
                             }
-                            SessionManager.B();
-                            if (SessionManager.i() == 1)
+                            ClassProfile.VerifyAuthToken();
+                            if (ClassProfile.GetAccountSize() == 1)
                             {
                                 Navigation.PushAsync(new ProfilePage());
                             }
@@ -307,7 +307,7 @@ namespace MyIxmeRio
 
                                         if (ClassGlobal.Default.dictNotifications.ContainsKey(ConstantsString.account))
                                         {
-                                            if (SessionManager.I(null))
+                                            if (ClassProfile.IsMaster(null))
                                             {
                                                 await Navigation.PushAsync(new ProfilePage());
                                             }
@@ -320,7 +320,7 @@ namespace MyIxmeRio
                                                 await Navigation.PushAsync(new LoginPage());
                                             }
                                         }
-                                        else if (SessionManager.i() == 1)
+                                        else if (ClassProfile.GetAccountSize() == 1)
                                         {
                                             await Navigation.PushAsync(new LoginPage());
                                         }
@@ -389,11 +389,11 @@ namespace MyIxmeRio
                     {
                         if (entry.Key.Equals(StringTable.Text32()))
                         {
-                            SessionManager.b(entry.Value);
+                            ClassProfile.SetAccount(entry.Value);
 
                             Device.BeginInvokeOnMainThread(() =>
                             {
-                                if (SessionManager.I(null))
+                                if (ClassProfile.IsMaster(null))
                                 {
                                     Navigation.PushAsync(new ProfilePage());
                                 }
@@ -431,7 +431,7 @@ namespace MyIxmeRio
         }
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
             return true;
         }
         public void AbilitaGrid(int tempogrid, String mess)
@@ -444,11 +444,11 @@ namespace MyIxmeRio
                     int minutes = tempogrid / 60;
                     if (minutes == 0)
                     {
-                        TwelfthLabel.Text = mess;
-                        NinthCodeFrame.IsVisible = true;
+                        MessageLabel.Text = mess;
+                        MessageGrid.IsVisible = true;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
@@ -463,10 +463,10 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        TwelfthLabel.Text = mess;
+                        MessageLabel.Text = mess;
                         if (tempogrid == 0)
                         {
-                            NinthCodeFrame.IsVisible = false;
+                            MessageGrid.IsVisible = false;
                             ThirdCodeEntry.Text = null;
                             ThirdCodeEntry.IsPassword = true;
                             SecondCodeEntry.Text = null;
@@ -499,14 +499,14 @@ namespace MyIxmeRio
         {
             try
             {
-                if (!ConnectionChecker.A())
+                if (!ClassDeviceInfo.VerifyConn())
                 {
                     Task<bool> task = Task.Run(() =>
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
-                            SessionManager.D();
-                            SessionManager.r(String.Empty);
+                            ClassProfile.DeleteAllCredentials();
+                            ClassProfile.SaveBlocked(String.Empty);
                             await Navigation.PopAsync(false);
                             await Navigation.PopAsync(false);
                             await Navigation.PushAsync(new LoginPage());
@@ -551,8 +551,8 @@ namespace MyIxmeRio
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         ClassGlobal.Default.generaCodice = true;
-                        SessionManager.D();
-                        SessionManager.r(String.Empty);
+                        ClassProfile.DeleteAllCredentials();
+                        ClassProfile.SaveBlocked(String.Empty);
 
                         if (Device.RuntimePlatform == ConstantsString.Android)
                         {

@@ -127,7 +127,7 @@ namespace MyIxmeRio
                                 enteredCode = tabletCodeEntry.Text.Trim().ToUpper();
                             }
                             // The stored user name is what gets passed here, not the entered code.
-                            SessionManager.SaveUserCode(ConnectionChecker.GetStoredUserName());
+                            ClassProfile.SetAccount(ConnectionChecker.GetStoredUserName());
                             // Not awaited. The timer callback returns while the server calls are
                             // still running.
                             VerificaTouch();
@@ -177,7 +177,7 @@ namespace MyIxmeRio
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.Invalidate();
+            ClassProfile.TerminaApp();
             return true;
         }
         /// <summary>
@@ -303,18 +303,18 @@ namespace MyIxmeRio
                     campoTroppoLungo = (tabletCodeEntry.Text.Trim().Length > 6);
                 }
             }
-            Boolean codiceCorrectoConferma = false;
+            Boolean codiceDiversoConferma = false;
             // The mismatch is only evaluated once both fields are present and the code is not
             // short.
             if (!campoVuotoCodice && !campoVuotoConferma && !campoCorto)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
-                    codiceCorrectoConferma = (!phoneCodeEntry.Text.Trim().Equals(phonePasswordEntry.Text.Trim()));
+                    codiceDiversoConferma = (!phoneCodeEntry.Text.Trim().Equals(phonePasswordEntry.Text.Trim()));
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    codiceCorrectoConferma = (!tabletCodeEntry.Text.Trim().Equals(tabletPasswordEntry.Text.Trim()));
+                    codiceDiversoConferma = (!tabletCodeEntry.Text.Trim().Equals(tabletPasswordEntry.Text.Trim()));
                 }
             }
             // Messages have a priority order. Code problems (Text354) win over a missing
@@ -333,7 +333,7 @@ namespace MyIxmeRio
                 secondErrorLabel.IsVisible = true;
                 firstErrorLabel.IsVisible = true;
             }
-            else if (codiceCorrectoConferma)
+            else if (codiceDiversoConferma)
             {
                 firstErrorLabel.Text = StringTable.Text356();
                 secondErrorLabel.Text = StringTable.Text356();
@@ -349,7 +349,7 @@ namespace MyIxmeRio
             }
             // Any single failed rule blocks the submit, even when the message shown refers to a
             // different rule.
-            if (campoVuotoCodice || campoVuotoConferma || campoCorto || codiceCorrectoConferma || campoTroppoLungo)
+            if (campoVuotoCodice || campoVuotoConferma || campoCorto || codiceDiversoConferma || campoTroppoLungo)
             {
                 return false;
             }

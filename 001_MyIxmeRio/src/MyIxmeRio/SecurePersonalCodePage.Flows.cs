@@ -23,12 +23,12 @@ namespace MyIxmeRio
 			// restarts at VerifyPage.
 			if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString681(), StringTable.GetString578(), StringTable.GetString579()))
 			{
-				SessionManager.ClosePopups();
+				ClassProfile.TerminaApp();
 			}
 			else
 			{
 				ClassGlobal.Default.Disconnessione = true;
-				SessionManager.LogOut();
+				ClassProfile.DeleteAllCredentials();
 				await Navigation.PopToRootAsync();
 				ClassGlobal.Default.MethodReload();
 				await Navigation.PushAsync(new VerifyPage());
@@ -37,8 +37,8 @@ namespace MyIxmeRio
 
 
 		/// <summary>
-		/// Returns true only when the response parses and neither field equals "Errore". TokenValue
-		/// and SessionValue are assigned before that check, so they can hold "Errore" after a false
+		/// Returns true only when the response parses and neither field equals "Errore". OtpSecret
+		/// and OtpSerial are assigned before that check, so they can hold "Errore" after a false
 		/// result.
 		/// </summary>
 		async Task<bool> GeneraToken()
@@ -54,10 +54,10 @@ namespace MyIxmeRio
 					// A missing key yields a null token, and calling ToString on it throws, which
 					// lands in the catch below.
 					var potential_server = (o[StringTable.Text77()]).ToString();
-					TokenValue = (o["data_protocollo_ws"]).ToString();
-					SessionValue = (o["porta_ws"]).ToString();
+					OtpSecret = (o["data_protocollo_ws"]).ToString();
+					OtpSerial = (o["porta_ws"]).ToString();
 
-					if (SessionValue.Equals("Errore") || TokenValue.Equals("Errore"))
+					if (OtpSerial.Equals("Errore") || OtpSecret.Equals("Errore"))
 					{
 						return false;
 					}
@@ -110,7 +110,7 @@ namespace MyIxmeRio
 				}
 				else
 				{
-					SessionManager.ClosePopups();
+					ClassProfile.TerminaApp();
 				}
 			});
 			return true;
@@ -120,32 +120,32 @@ namespace MyIxmeRio
 		{
 			ClassGlobal.Default.firstTime = true;
 
-			ClassGlobal.Default.codiceSblocco = SessionManager.GenerateUnlockCode();
+			ClassGlobal.Default.codiceSblocco = ClassProfile.GetCodiceSblocco();
 
-			SessionManager.SignMeOut(null);
+			ClassProfile.AddAccount(null);
 
-			Credentials credenzialiProfilazione = SessionManager.GetUserCredentials(null);
+			Credentials credenzialiProfilazione = ClassProfile.GetCredentials(null);
 
 			credenzialiProfilazione.touchID = SessionManager.CanUseTouchId(SessionManager.GetDeviceService().GetDeviceInfo()) ? StringTable.GetString382() : StringTable.GetString381();
 
-			credenzialiProfilazione.color = SessionManager.GetUserAvatarColor(null);
+			credenzialiProfilazione.color = ClassProfile.GetColor(null);
 
 			credenzialiProfilazione.personalCode = HashedCode;
 
 			credenzialiProfilazione.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
 
-			credenzialiProfilazione.stO = TokenValue;
+			credenzialiProfilazione.stO = OtpSecret;
 
-			credenzialiProfilazione.slO = SessionValue;
+			credenzialiProfilazione.slO = OtpSerial;
 
 			// Navigation to the profile happens only if saving succeeds, but the method returns
 			// true either way.
-			if (SessionManager.SetUserCredentials(credenzialiProfilazione))
+			if (ClassProfile.SaveCredentials(credenzialiProfilazione))
 			{
 				Device.BeginInvokeOnMainThread(async () =>
 				{
 					ClassGlobal.Default.addAccount = false;
-					SessionManager.TorneraAlProfilo();
+					ClassProfile.VerifyAuthToken();
 					await Navigation.PushAsync(new ProfilePage());
 				});
 			}
@@ -165,7 +165,7 @@ namespace MyIxmeRio
 				}
 				else
 				{
-					SessionManager.ClosePopups();
+					ClassProfile.TerminaApp();
 				}
 			});
 

@@ -27,37 +27,37 @@ namespace MyIxmeRio
                 }
                 else
                 {
-                    List<Dictionary<string, string>> Services;
+                    List<Dictionary<string, string>> rows;
 
-                    if (ConnectionChecker.A())
+                    if (ClassDeviceInfo.VerifyConn())
                     {
-                        string json = await new HttpClientHelper().C();
+                        string json = await new HttpClientHelper().GetFavoritesAsync();
 
                         if (json != null)
                         {
-                            Services = JsonConvert
+                            rows = JsonConvert
                                 .DeserializeObject<List<Dictionary<string, string>>>(json);
 
                             // The raw JSON is saved for offline use only after it has
                             // deserialized, so a malformed reply throws before replacing the saved
                             // copy.
-                            SessionManager.B(json);
+                            ClassProfile.SalvaPreferiti(json);
                         }
                         else
                         {
-                            Services = new List<Dictionary<string, string>>();
+                            rows = new List<Dictionary<string, string>>();
                             // An empty reply also reaches the empty-catalogue prompt below.
                             Device.BeginInvokeOnMainThread(ApplyServicesLayoutAlt);
                         }
                     }
                     else
                     {
-                        string sonoStato = SessionManager.o();
+                        string sonoStato = ClassProfile.GetPreferiti();
 
                         // This value in the session store means no copy was saved.
                         if (sonoStato.Equals(StringTable.Text3()))
                         {
-                            Services = new List<Dictionary<string, string>>();
+                            rows = new List<Dictionary<string, string>>();
                         }
                         else
                         {
@@ -66,27 +66,27 @@ namespace MyIxmeRio
                             // below still appears instead of the outer catch.
                             try
                             {
-                                Services = JsonConvert
+                                rows = JsonConvert
                                     .DeserializeObject<List<Dictionary<string, string>>>(sonoStato);
 
                             }
                             catch (Exception E)
                             {
-                                Services = new List<Dictionary<string, string>>();
+                                rows = new List<Dictionary<string, string>>();
                             }
                         }
                     }
 
-                    // With no services, declining the alert calls n(). With services, accepting
-                    // calls n() and declining logs out.
-                    if (!Services.Any())
+                    // With no services, declining the alert calls TerminaApp(). With services, accepting
+                    // calls TerminaApp() and declining logs out.
+                    if (!rows.Any())
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
                             if (!await DisplayAlert(StringTable.GetString576(), StringTable.GetString687(),
                                 StringTable.Text210(), StringTable.GetString578()))
                             {
-                                SessionManager.n();
+                                ClassProfile.TerminaApp();
                             }
                         });
                     }
@@ -97,16 +97,16 @@ namespace MyIxmeRio
                             if (await DisplayAlert(StringTable.GetString576(), StringTable.GetString612(), StringTable.GetString578(),
                                 StringTable.GetString579()))
                             {
-                                SessionManager.n();
+                                ClassProfile.TerminaApp();
                             }
                             else
                             {
-                                // Order matters here: the flag is set and g() runs before
+                                // Order matters here: the flag is set and GetCredentials() runs before
                                 // returning to root, and VerifyPage is pushed only after the
                                 // reload, so it sits directly above the root page.
                                 ClassGlobal.Default.Disconnessione = true;
                                 
-                                SessionManager.g();
+                                ClassProfile.GetCredentials();
                                 await Navigation.PopToRootAsync();
                                 ClassGlobal.Default.MethodReload();
                                 await Navigation.PushAsync(new VerifyPage());
@@ -119,7 +119,7 @@ namespace MyIxmeRio
                     // Every entry must hold all five keys. A missing key throws
                     // KeyNotFoundException into the outer catch, and then no list gets an
                     // ItemsSource.
-                    foreach (var servizioCorrente in Services)
+                    foreach (var servizioCorrente in rows)
                     {
                         string nomeServizio = servizioCorrente[StringTable.GetString688()];
                         string url = servizioCorrente[StringTable.GetString689()];
@@ -147,12 +147,12 @@ namespace MyIxmeRio
                     }
                     else if (Device.Idiom == TargetIdiom.Tablet)
                     {
-                        compactListView.ItemsSource = services;
+                        tabletListView.ItemsSource = services;
                     }
 
                     else if (Device.Idiom == TargetIdiom.Desktop)
                     {
-                        tabletListView.ItemsSource = services;
+                        desktopListView.ItemsSource = services;
                     }
 
                 }
@@ -161,7 +161,7 @@ namespace MyIxmeRio
             catch (Exception e)
             {
                 // The error handler runs on a pool thread and its task is not awaited.
-                Task<bool> temp = Task.Run(ScheduleOnMainThread);
+                Task<bool> temp = Task.Run(ShowLoadErrorAlert);
             }
 
         }

@@ -19,11 +19,11 @@ namespace MyIxmeRio
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 // The later assignment overrides this one on the Text0 platform, so it must stay
-                // after this line. With a() = 700, the height is 200 here and about 66.7 after the
+                // after this line. With GetAltezza() = 700, the height is 200 here and about 66.7 after the
                 // override.
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -53,14 +53,14 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                // The Text0 platform again overrides the general value. With a() = 900, this gives
+                // The Text0 platform again overrides the general value. With GetAltezza() = 900, this gives
                 // 100, or 60 after the override.
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -82,20 +82,20 @@ namespace MyIxmeRio
                 footerGrid.IsVisible = false;
                 footerStack.IsVisible = true;
                 // On desktop the action controls are shown inside footerStack, while footerGrid
-                // and the tablet stack are hidden.
+                // and desktopStack are hidden.
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                // With a() = 900, the panel is 180 high. Its width is fixed at 500, matching
+                // With GetAltezza() = 900, the panel is 180 high. Its width is fixed at 500, matching
                 // actionFrame.
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;
@@ -117,9 +117,9 @@ namespace MyIxmeRio
             {
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -142,12 +142,12 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -168,15 +168,15 @@ namespace MyIxmeRio
                 footerStack.IsVisible = true;
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;
@@ -196,9 +196,9 @@ namespace MyIxmeRio
             {
                 headerFrame.IsVisible = true;
                 headerFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                summaryFrame.HeightRequest = ConnectionChecker.a() / 3.5;
+                summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 3.5;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    summaryFrame.HeightRequest = ConnectionChecker.a() / 10.5;
+                    summaryFrame.HeightRequest = ClassDeviceInfo.GetAltezza() / 10.5;
                 listFrame.IsVisible = false;
                 nameFrame.IsVisible = false;
                 searchBar.IsVisible = false;
@@ -221,12 +221,12 @@ namespace MyIxmeRio
             {
                 bodyFrame.IsVisible = true;
                 bodyFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
-                topPanel.HeightRequest = ConnectionChecker.a() / 9;
+                topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 9;
                 if (Device.RuntimePlatform == StringTable.Text0())
-                    topPanel.HeightRequest = ConnectionChecker.a() / 15;
-                compactFrame.IsVisible = false;
-                compactPanelFrame.IsVisible = false;
-                compactSearchBar.IsVisible = false;
+                    topPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 15;
+                tabletListFrame.IsVisible = false;
+                tabletPanelFrame.IsVisible = false;
+                tabletSearchBar.IsVisible = false;
                 bodyLabel.IsVisible = true;
                 bodyLabel.Text = StringTable.GetString408();
                 bodyLabel.TextColor = Color.White;
@@ -247,15 +247,15 @@ namespace MyIxmeRio
                 footerStack.IsVisible = true;
                 footerStack.Children.Add(actionStack);
 
-                tabletStack.IsVisible = false;
+                desktopStack.IsVisible = false;
 
                 actionFrame.BackgroundColor = Color.FromHex(StringTable.GetString407());
                 actionFrame.WidthRequest = 500;
                 actionFrame.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                bottomPanel.HeightRequest = ConnectionChecker.a() / 5;
+                bottomPanel.HeightRequest = ClassDeviceInfo.GetAltezza() / 5;
                 bottomPanel.WidthRequest = 500;
                 bottomPanel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                tabletSearchBar.IsVisible = false;
+                desktopSearchBar.IsVisible = false;
                 secondaryLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
                 secondaryLabel.Text = StringTable.GetString408();
                 secondaryLabel.TextColor = Color.White;
@@ -290,19 +290,19 @@ namespace MyIxmeRio
         /// never reflects the choice. The dialog and everything after it run later on the UI
         /// thread.
         /// </summary>
-        private bool ScheduleOnMainThread()
+        private bool ShowLoadErrorAlert()
         {
             Device.BeginInvokeOnMainThread(async () =>
             {
-                bool a3 = await DisplayAlert(StringTable.GetString576(), StringTable.GetString686(), StringTable.GetString578(), StringTable.GetString579());
-                        if (a3)
+                bool accepted = await DisplayAlert(StringTable.GetString576(), StringTable.GetString686(), StringTable.GetString578(), StringTable.GetString579());
+                        if (accepted)
             {
-                SessionManager.n();
+                ClassProfile.TerminaApp();
             }
-            else if(!a3)
+            else if(!accepted)
             {
                 ClassGlobal.Default.Disconnessione = true;
-                SessionManager.g();
+                ClassProfile.GetCredentials();
                 // The stack is popped to the root before VerifyPage is pushed. The stack then ends
                 // as root plus VerifyPage, and this page is not left underneath it.
                 await Navigation.PopToRootAsync();

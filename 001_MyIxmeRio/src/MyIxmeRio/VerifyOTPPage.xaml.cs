@@ -43,7 +43,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });
@@ -77,7 +77,7 @@ namespace MyIxmeRio
                     {
                         AbilitaActivity();
 
-                        if (ConnectionChecker.A())
+                        if (ClassDeviceInfo.VerifyConn())
                         {
                             // StringTable.Text3 stays the code when the idiom is neither phone nor
                             // tablet.
@@ -100,7 +100,7 @@ namespace MyIxmeRio
                             {
                                 Device.BeginInvokeOnMainThread(async () =>
                                 {
-                                    SessionManager.n();
+                                    ClassProfile.TerminaApp();
                                 });
                                 return true;
                             });
@@ -122,7 +122,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });
@@ -141,35 +141,35 @@ namespace MyIxmeRio
 
             // On an idiom that is neither phone nor tablet, both flags stay false and validation
             // passes.
-            bool erroreVuotoLabel = false;
+            bool erroreVuoto = false;
             if (Device.Idiom == TargetIdiom.Phone)
             {
                 // Null or equal to StringTable.Text3 counts as empty and gets the empty-field
                 // message rather than the length message.
-                erroreVuotoLabel = (codiceUsername.Text == null || codiceUsername.Text.Equals(StringTable.Text3()));
+                erroreVuoto = (codiceUsername.Text == null || codiceUsername.Text.Equals(StringTable.Text3()));
             }
             else if (Device.Idiom == TargetIdiom.Tablet)
             {
-                erroreVuotoLabel = (tabletCodice.Text == null || tabletCodice.Text.Equals(StringTable.Text3()));
+                erroreVuoto = (tabletCodice.Text == null || tabletCodice.Text.Equals(StringTable.Text3()));
             }
 
-            bool erroreInputLabel = false;
-            if (!erroreVuotoLabel)
+            bool erroreInput = false;
+            if (!erroreVuoto)
             {
                 if (Device.Idiom == TargetIdiom.Phone)
                 {
                     // The trimmed code must be exactly six characters. This runs only after the
                     // null/empty check, so Trim never sees null.
-                    erroreInputLabel = codiceUsername.Text.Trim().Length < 6 || codiceUsername.Text.Trim().Length > 6;
+                    erroreInput = codiceUsername.Text.Trim().Length < 6 || codiceUsername.Text.Trim().Length > 6;
                 }
                 else if (Device.Idiom == TargetIdiom.Tablet)
                 {
-                    erroreInputLabel = tabletCodice.Text.Trim().Length < 6 || tabletCodice.Text.Trim().Length > 6;
+                    erroreInput = tabletCodice.Text.Trim().Length < 6 || tabletCodice.Text.Trim().Length > 6;
                 }
             }
 
 
-            if (erroreVuotoLabel)
+            if (erroreVuoto)
             {
                 // Every failed validation restores the tappable frames and hides the indicator
                 // before the message is shown.
@@ -192,7 +192,7 @@ namespace MyIxmeRio
 
                 return false;
             }
-            else if (erroreInputLabel)
+            else if (erroreInput)
             {
                 DisabilitaActivity();
                 _ = Task.Run(() =>
@@ -216,7 +216,7 @@ namespace MyIxmeRio
 
         protected override bool OnBackButtonPressed()
         {
-            SessionManager.n();
+            ClassProfile.TerminaApp();
 
             // Returning true consumes the back press, so the page is not popped and only
             // SessionManager.n runs.
@@ -328,7 +328,7 @@ namespace MyIxmeRio
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        SessionManager.n();
+                        ClassProfile.TerminaApp();
                     });
                     return true;
                 });
