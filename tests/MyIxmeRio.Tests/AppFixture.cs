@@ -60,8 +60,8 @@ namespace MyIxmeRio.Tests
             Credentials credentials = ClassProfile.GetCredentials();
             credentials.secureCode = ClassSimmetricCriptography.MD5Enc(secureCode);
             credentials.personalCode = ClassSimmetricCriptography.MD5Enc(personalCode);
-            credentials.stO = (string)token["data_protocollo_ws"];
-            credentials.slO = (string)token["porta_ws"];
+            credentials.OtpSecret = (string)token["data_protocollo_ws"];
+            credentials.OtpSerial = (string)token["porta_ws"];
             credentials.touchID = "NO";
             credentials.dataCambioCodice = DateTime.Today.ToString("dd/MM/yyyy");
             ClassProfile.SaveCredentials(credentials);

@@ -40,8 +40,8 @@ namespace MyIxmeRio.Tests
             ClassProfile.AddAccount();
             Credentials credentials = ClassProfile.GetCredentials();
             credentials.personalCode = ClassSimmetricCriptography.MD5Enc("111111");
-            credentials.stO = (string)token["data_protocollo_ws"];
-            credentials.slO = (string)token["porta_ws"];
+            credentials.OtpSecret = (string)token["data_protocollo_ws"];
+            credentials.OtpSerial = (string)token["porta_ws"];
             credentials.touchID = "NO";
             ClassProfile.SaveCredentials(credentials);
             ClassProfile.SetColor();

@@ -51,8 +51,7 @@ namespace MyIxmeRio
         {
             try
             {
-                string model = Xamarin.Essentials.DeviceInfo.VersionString;
-                return model;
+                return Xamarin.Essentials.DeviceInfo.VersionString;
             }
             catch (System.Exception exc)
             {
@@ -84,8 +83,7 @@ namespace MyIxmeRio
         {
             try
             {
-                string model = Acr.DeviceInfo.DeviceInfo.Hardware.DeviceId;
-                return model;
+                return Acr.DeviceInfo.DeviceInfo.Hardware.DeviceId;
             }
             catch (System.Exception exc)
             {

@@ -64,7 +64,7 @@ namespace MyIxmeRio {
             ClassGlobal.Default.isAuthenticated = true;
             try {
                 if(ClassDeviceInfo.VerifyConn()) {
-                    string tokenExp = Xamarin.Forms.DependencyService.Get<IPushNotifications>().GetToken();
+                    string pushToken = Xamarin.Forms.DependencyService.Get<IPushNotifications>().GetToken();
 
                     // The outer task only schedules work on the main thread and returns true at
                     // once. Registration finishes later, its result is only logged, and nothing
@@ -78,8 +78,7 @@ namespace MyIxmeRio {
                             // error returned by registration.
                             if(GetBlocked() != null || SecurityAuth.GetSecret(null) != null) {
                                 System.Diagnostics.Debug.WriteLine("GetBlocked");
-                                string regis = await ClassNotificationsAPI.RegisterForNotifications(tokenExp);
-                                reg = regis;
+                                reg = await ClassNotificationsAPI.RegisterForNotifications(pushToken);
                             } else {
                                 reg = "";
                                 System.Diagnostics.Debug.WriteLine("no secret");
@@ -304,8 +303,8 @@ namespace MyIxmeRio {
         /// </summary>
         public static double DifferenzaDate() {
             DateTime dataAttuale = DateTime.UtcNow;
-            DateTime codice = ClassProfile.GetDataCambioCodice();
-            TimeSpan differenza = dataAttuale - codice;
+            DateTime dataCambioCodice = ClassProfile.GetDataCambioCodice();
+            TimeSpan differenza = dataAttuale - dataCambioCodice;
 
             return differenza.TotalDays;
         }
@@ -313,9 +312,7 @@ namespace MyIxmeRio {
         public static DateTime GetDataCambioCodice() {
             Credentials credentials = ClassProfile.GetCredentials();
             // The stored date is written as "dd/MM/yyyy" by CambioCodiceSblocco.
-            DateTime codice = DateTime.ParseExact(credentials.dataCambioCodice, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-
-            return codice;
+            return DateTime.ParseExact(credentials.dataCambioCodice, "dd/MM/yyyy", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -493,9 +490,7 @@ namespace MyIxmeRio {
             crd.familyName = familyName;
             crd.color = color;
 
-            String CRD = Newtonsoft.Json.JsonConvert.SerializeObject(crd);
-            
-            return CRD;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(crd);
         }
         public static string JsonConvertObject(object item) {
             string json = null;
@@ -823,8 +818,7 @@ namespace MyIxmeRio {
                 OneTimeClass oneTime = new OneTimeClass();
                 oneTime.Secret = Base32.ToBytes(ClassProfile.GetSecret());
                 oneTime.CalculateOneTimePassword();
-                int h = oneTime.OneTimePassword;
-                String toReturn = h.ToString();
+                String toReturn = oneTime.OneTimePassword.ToString();
                 // Left-pads to six digits, so 4271 becomes "004271".
                 toReturn = toReturn.PadLeft(6, '0');
                 return toReturn;

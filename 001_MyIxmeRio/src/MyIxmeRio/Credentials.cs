@@ -10,10 +10,10 @@ namespace MyIxmeRio
 
         /// <summary>The OTP secret under another name.</summary>
         [JsonIgnore]
-        public string stO { get => secretOtp; set => secretOtp = value; }
+        public string OtpSecret { get => secretOtp; set => secretOtp = value; }
 
         /// <summary>The OTP serial under another name.</summary>
         [JsonIgnore]
-        public string slO { get => serialOtp; set => serialOtp = value; }
+        public string OtpSerial { get => serialOtp; set => serialOtp = value; }
     }
 }

@@ -29,8 +29,8 @@ namespace MyIxmeRio
             credentials.touchID = ClassGlobal.Default.touchid ? StringTable.GetString382() : StringTable.GetString381();
             credentials.secureCode = ClassSimmetricCriptography.MD5Enc(this.enteredCode);
             credentials.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
-            credentials.stO = this.savedCode;
-            credentials.slO = this.pendingCode;
+            credentials.OtpSecret = this.savedCode;
+            credentials.OtpSerial = this.pendingCode;
             credentials.color = ClassGlobal.Default.Color[0];
             if (ClassProfile.SaveCredentials(credentials))
             {

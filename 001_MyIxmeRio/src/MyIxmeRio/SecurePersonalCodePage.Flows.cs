@@ -134,9 +134,9 @@ namespace MyIxmeRio
 
 			credenzialiProfilazione.dataCambioCodice = DateTime.Today.ToString(StringTable.GetString383());
 
-			credenzialiProfilazione.stO = OtpSecret;
+			credenzialiProfilazione.OtpSecret = OtpSecret;
 
-			credenzialiProfilazione.slO = OtpSerial;
+			credenzialiProfilazione.OtpSerial = OtpSerial;
 
 			// Navigation to the profile happens only if saving succeeds, but the method returns
 			// true either way.

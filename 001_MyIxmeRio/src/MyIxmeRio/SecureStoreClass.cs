@@ -16,7 +16,7 @@ namespace MyIxmeRio
         {
             try
             {
-                bool b = CrossSecureStorage.Current.SetValue(key, val);
+                CrossSecureStorage.Current.SetValue(key, val);
             }
             catch(Exception exc)
             { }

@@ -39,8 +39,7 @@ namespace MyIxmeRio
 
         public static bool SaveSecret(string secret)
         {
-            bool b = ClassProfile.SaveSecretKeyUser(secret);
-            return b;
+            return ClassProfile.SaveSecretKeyUser(secret);
         }
 
         public static string GetSecret(string user = null)
