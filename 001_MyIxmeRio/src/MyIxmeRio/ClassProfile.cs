@@ -247,8 +247,7 @@ namespace MyIxmeRio {
 
         public static String GetContenutoFromFile(string filename) {
             String credenziali = DependencyService.Get<ISaveAndLoad>().GetCredentialFromFileName(filename);
-            string cred_dec = ClassSimmetricCriptography.DecryptAes(credenziali);
-            return cred_dec;
+            return ClassSimmetricCriptography.DecryptAes(credenziali);
         }
 
         public static bool VerifySecureCode(string secureCode) {
