@@ -185,7 +185,7 @@ namespace MyIxmeRio.Tests
         {
             app.ConfigureAccount();
             ConfigureSecond();
-            Assert.Equal(new[] { AppFixture.User, Second }, SessionManager.GetAccounts().ElencoAccout());
+            Assert.Equal(new[] { AppFixture.User, Second }, SessionManager.GetAccounts().ElencoAccount());
             Assert.Equal(2, ClassProfile.GetAccountSize());
             Assert.True(ClassProfile.IsMaster(AppFixture.User));
             Assert.False(ClassProfile.IsMaster(Second));

@@ -10,6 +10,6 @@ namespace MyIxmeRio
             this.accounts = accounts;
         }
 
-        public string[] ElencoAccout() => accounts.accountList;
+        public string[] ElencoAccount() => accounts.accountList;
     }
 }

@@ -127,7 +127,7 @@ namespace MyIxmeRio
             try
             {
                 AccountCollection elenco = SessionManager.GetAccounts();
-                foreach (string n in elenco.ElencoAccout())
+                foreach (string n in elenco.ElencoAccount())
                 {
                     string _id = ClassProfile.GetNomeAccount(n);
                     string img = ClassProfile.GetColor(n);

@@ -19,11 +19,5 @@ namespace MyIxmeRio
             Data = data;
             Colore = colore;
         }
-
-        /// <summary>The request's description, which names the user it is about.</summary>
-        public string CMINORE() => Descrizione;
-
-        /// <summary>The request's id, as the server knows it.</summary>
-        public string CNOTIFICATION() => Numero;
     }
 }

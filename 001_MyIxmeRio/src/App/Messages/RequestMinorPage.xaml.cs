@@ -52,7 +52,7 @@ namespace App.Messages
                     ContentVerify.Children.Add(stepper);
                 }
 
-                LblUser.Text = minorRequest.CMINORE();
+                LblUser.Text = minorRequest.Descrizione;
 
                 NavigationPage.SetHasBackButton(this, true);
 
@@ -107,7 +107,7 @@ namespace App.Messages
         {
             ShowOverlay();
             // The value sent is the entry text, i.e. the stepper value from 1 to 60 as a string.
-            string risposta = await new PushNotificationClient().ConnectRESTService(NotificationStatus.Verified, minorRequest.CNOTIFICATION(), DependencyService.Get<IPushNotifications>().GetToken(), true, EntryInserisci.Text);
+            string risposta = await new PushNotificationClient().ConnectRESTService(NotificationStatus.Verified, minorRequest.Numero, DependencyService.Get<IPushNotifications>().GetToken(), true, EntryInserisci.Text);
             if (risposta.Equals(StringTable.Text3()))
             {
                 // The overlay is hidden before the alert in both outcomes.
@@ -126,7 +126,7 @@ namespace App.Messages
         async void BtnDissent_Clicked(object sender, EventArgs e)
         {   
             ShowOverlay();
-            string risposta = await new PushNotificationClient().ConnectRESTService(NotificationStatus.Rejected, minorRequest.CNOTIFICATION(), DependencyService.Get<IPushNotifications>().GetToken(), true, EntryInserisci.Text);
+            string risposta = await new PushNotificationClient().ConnectRESTService(NotificationStatus.Rejected, minorRequest.Numero, DependencyService.Get<IPushNotifications>().GetToken(), true, EntryInserisci.Text);
             if (risposta.Equals(StringTable.Text3()))
             {
                 RunBackgroundCheck();
