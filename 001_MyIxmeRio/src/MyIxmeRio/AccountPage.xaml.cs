@@ -129,14 +129,14 @@ namespace MyIxmeRio
                 AccountCollection elenco = SessionManager.GetAccounts();
                 foreach (string n in elenco.ElencoAccount())
                 {
-                    string _id = ClassProfile.GetNomeAccount(n);
-                    string img = ClassProfile.GetColor(n);
+                    string name = ClassProfile.GetNomeAccount(n);
+                    string color = ClassProfile.GetColor(n);
                     listaAccount.Add(new Account()
                     {
-                        NomeAccount = _id,
-                        Tipologia= SessionManager.GetTipologia(n) + img.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265(),
+                        NomeAccount = name,
+                        Tipologia= SessionManager.GetTipologia(n) + color.Replace(StringTable.Text264(), StringTable.Text3()) + StringTable.Text265(),
                         IdAccount = n,
-                        Colore = img,
+                        Colore = color,
                 });
                     // Only the current idiom's list is bound, and the same collection is
                     // reassigned on every pass. With no accounts the loop body never runs, nothing

@@ -31,9 +31,9 @@ namespace MyIxmeRio
             {
                 if (Device.RuntimePlatform == StringTable.Text1())
                 {
-                    bool Benio = ClassProfile.GetTouchID(null);
+                    bool touchEnabled = ClassProfile.GetTouchID(null);
 
-                    if (Benio)
+                    if (touchEnabled)
                     {
                         Touch();
                     }

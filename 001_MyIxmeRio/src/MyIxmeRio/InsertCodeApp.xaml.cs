@@ -22,9 +22,9 @@ namespace MyIxmeRio
 
                 try
                 {
-                    string tokening = SecurityAuth.GetSecret(ClassProfile.GetUserID());
+                    string secret = SecurityAuth.GetSecret(ClassProfile.GetUserID());
 
-                    if (String.IsNullOrEmpty(tokening))
+                    if (String.IsNullOrEmpty(secret))
                     {
                         Task<bool> task = Task.Run(() =>
                         {

@@ -13,9 +13,9 @@ namespace MyIxmeRio
         private async void  OnRefresh(object sender, EventArgs e)
         {
 
-            string btnSendStr = await new HttpClientHelper().UnregisterDeviceAsync(ClassProfile.GetNomeAccount());
+            string response = await new HttpClientHelper().UnregisterDeviceAsync(ClassProfile.GetNomeAccount());
 
-            if (btnSendStr.Equals(StringTable.Text3()))
+            if (response.Equals(StringTable.Text3()))
             {
                 ClassProfile.DeleteCredentials();
 

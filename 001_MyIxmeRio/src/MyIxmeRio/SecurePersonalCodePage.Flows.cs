@@ -46,16 +46,16 @@ namespace MyIxmeRio
 			try
 			{
 
-				string temp = await new HttpClientHelper().PostGouvernanceApiToken();
+				string tokenResponse = await new HttpClientHelper().PostGouvernanceApiToken();
 
-				if (temp != null)
+				if (tokenResponse != null)
 				{
-					var o = JObject.Parse(temp);
-					// A missing key yields a null token, and calling ToString on it throws, which
+					var token = JObject.Parse(tokenResponse);
+					// A missing key yields a null value, and calling ToString on it throws, which
 					// lands in the catch below.
-					var potential_server = (o[StringTable.Text77()]).ToString();
-					OtpSecret = (o["data_protocollo_ws"]).ToString();
-					OtpSerial = (o["porta_ws"]).ToString();
+					var potential_server = (token[StringTable.Text77()]).ToString();
+					OtpSecret = (token["data_protocollo_ws"]).ToString();
+					OtpSerial = (token["porta_ws"]).ToString();
 
 					if (OtpSerial.Equals("Errore") || OtpSecret.Equals("Errore"))
 					{

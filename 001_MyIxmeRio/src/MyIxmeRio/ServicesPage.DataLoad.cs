@@ -52,10 +52,10 @@ namespace MyIxmeRio
                     }
                     else
                     {
-                        string sonoStato = ClassProfile.GetPreferiti();
+                        string savedServices = ClassProfile.GetPreferiti();
 
                         // This value in the session store means no copy was saved.
-                        if (sonoStato.Equals(StringTable.Text3()))
+                        if (savedServices.Equals(StringTable.Text3()))
                         {
                             rows = new List<Dictionary<string, string>>();
                         }
@@ -67,7 +67,7 @@ namespace MyIxmeRio
                             try
                             {
                                 rows = JsonConvert
-                                    .DeserializeObject<List<Dictionary<string, string>>>(sonoStato);
+                                    .DeserializeObject<List<Dictionary<string, string>>>(savedServices);
 
                             }
                             catch (Exception E)
