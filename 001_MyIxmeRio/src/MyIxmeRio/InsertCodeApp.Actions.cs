@@ -1,5 +1,4 @@
 using System;
-using App.Messages;
 using App.Text;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using App.Messages;
 using App.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

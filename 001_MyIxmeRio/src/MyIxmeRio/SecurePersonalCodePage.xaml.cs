@@ -1,4 +1,3 @@
-using App.Messages;
 using App.Text;
 using System;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using App.Messages;
 using App.Text;
 using Newtonsoft.Json;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using Xamarin.Forms;
-using App.Messages;
 using App.Text;
 
 namespace MyIxmeRio

@@ -1,4 +1,3 @@
-using App.Messages;
 using MyIxmeRio.Utils;
 using System;
 using System.Collections.ObjectModel;

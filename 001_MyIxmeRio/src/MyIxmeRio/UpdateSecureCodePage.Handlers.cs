@@ -3,7 +3,6 @@ using System.Net.Http;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using App.Messages;
 using App.Text;
 
 namespace MyIxmeRio

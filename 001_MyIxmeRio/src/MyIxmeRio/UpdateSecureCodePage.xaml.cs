@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using App.Messages;
 using App.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
